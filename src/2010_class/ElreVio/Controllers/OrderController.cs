@@ -1,0 +1,255 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Web;
+using System.Web.Mvc;
+using ElreVio.Models;
+using ElreVio.ViewModels;
+using ElreVio.Core;
+using ElreVio.OrderService;
+using System.Data.Objects;
+using System.Data.Common;
+using ElreVio.YeePayOrder;
+
+namespace ElreVio.Controllers
+{
+    public partial class OrderController : Controller
+    {
+        /// <summary>
+        /// 完成配货上架
+        /// </summary>
+        /// <returns></returns>
+        /// 
+       [SalesManager.AuthFilter]
+        public ActionResult CompleteAllot()
+        {
+            string bNum = Request["bNum"];
+            CoreBusinessEntities b = new CoreBusinessEntities();
+            try
+            {
+                b.Connection.Open();
+                var ordList = (from o in b.Order where o.BatchNumber == bNum && o.OrderStatus != "配货完成" && o.OrderStatus != "未拣货缺货" && o.OrderStatus != "取消" select o).ToList();
+                foreach (Order ord in ordList)
+                {
+                    var odd = ((from od in b.OrderDetail where od.OrderSN == ord.OrderSN select od).ToList() );
+                    var opb = ((from p in b.OrderBrandPresent where p.OrderSN == ord.OrderSN select p ).ToList() );
+                        if (odd.Sum(t => t.GoodsNumber) <= odd.Sum(t => t.AllotItemCount) && opb.Sum(t => t.Amount) <= opb.Sum(t => t.AllotItemCount))
+                        {//完全已配货完成
+                            ord.OrderStatus = "配货完成";
+                            try
+                            {
+                                OrderOpeHelper.Remote_Add(ord.OrderSN, "", 0, "系统", "", "AllotingComplete", DateTime.Now);
+                            }
+                            catch { }
+                        }
+                        else
+                        {//部分配货缺货 进入配货缺货表
+                            foreach (OrderDetail od in odd)
+                            {
+                                var tmpOd = ((from t in b.TempOrderDetail where t.ItemID == od.ItemID select t).FirstOrDefault() );
+                                if (tmpOd == null)
+                                {
+                                    tmpOd = new TempOrderDetail { BarCode = od.BarCode, GoodsName = od.GoodsName, GoodsNumber = od.GoodsNumber, GoodsSn = od.GoodsSn, ItemID = od.ItemID, Integral = od.Integral, BatchNumber = od.BatchNumber, OrderSN = od.OrderSN, ShopPrice = od.ShopPrice, StockStatus = od.StockStatus, AllotItemCount = od.AllotItemCount };
+                                    b.AddToTempOrderDetail(tmpOd);
+                                }
+                            }
+
+                            foreach (OrderBrandPresent p in opb)
+                            {
+                                var tmpO = ((from t in  b.TempOrderBrandPresent where t.OrderBrandPresentID == p.OrderBrandPresentID select t ).FirstOrDefault());
+                                if (tmpO == null)
+                                {
+                                    tmpO = new TempOrderBrandPresent { Amount = p.Amount, BarCode = p.BarCode, BatchNumber = p.BatchNumber, Goodssn = p.Goodssn, OrderBrandPresentID = p.OrderBrandPresentID, OrderSN = p.OrderSN, PresentName = p.PresentName, AllotItemCount = p.AllotItemCount };
+                                    b.AddToTempOrderBrandPresent(tmpO);
+                                }
+                            }
+                            ord.OrderStatus = "已配货缺货";
+                            try
+                            {
+                                OrderOpeHelper.Remote_Add(ord.OrderSN, "", 0, "系统", "", "AllotingStockout", DateTime.Now);
+                            }
+                            catch { }
+                        }
+
+                }
+
+                var bat = (from b1 in b.Batch where b1.BatchNumber== bNum select b1).FirstOrDefault ();
+                bat.BatchStatus = "配货完成";
+                b.SaveChanges();
+                try
+                {
+                    var ordList2 = (from o in b.Order where o.BatchNumber == bNum select o).ToList();
+                    foreach (Order od in ordList2)
+                    {
+                        UpdateOrder.Update_RemoteOrderStatus(od.OrderSN, od.OrderStatus);
+                    }
+                }
+                catch { }
+                b.Connection.Dispose();
+            }
+            finally
+            {
+                if (b != null)
+                    ((IDisposable)b).Dispose();
+            }
+
+            return RedirectToAction("ImportData");
+
+        }
+        [SalesManager.AuthFilter]
+        public ActionResult Warehouse()
+        {
+            string bNum = Request["bNum"];
+            CoreBusinessEntities b = new CoreBusinessEntities();
+            try
+            {
+                List<TakeGoods> tgList = (from tg in b.TakeGoods where tg.BatchNumber == bNum && tg.DispatctArea == "C001" orderby tg.BrandID select tg).ToList();
+                return View(tgList);
+            }
+            finally
+            {
+                if (b != null)
+                    ((IDisposable)b).Dispose();
+            }
+        }
+        [SalesManager.AuthFilter]
+        public ActionResult Outlet()
+        {
+
+            string bNum = Request["bNum"];
+            CoreBusinessEntities b = new CoreBusinessEntities();
+            try
+            {
+                List<TakeGoods> tgList = (from tg in b.TakeGoods where tg.BatchNumber == bNum && tg.DispatctArea == "001" orderby tg.BrandID select tg).ToList();
+                return View(tgList);
+            }
+            finally
+            {
+                if (b != null)
+                    ((IDisposable)b).Dispose();
+            }
+        }
+
+        private static string SafeOrderSNs(string OrderSNs)
+        {
+            List<string> ids = new List<string>();
+            foreach (string s in (OrderSNs ?? "").Split(','))
+            {
+                int sn;
+                if (int.TryParse(s.Trim().Trim('\''), out sn))
+                    ids.Add(sn.ToString());
+            }
+            return string.Join(",", ids);
+        }
+
+        public List<OrderDetail> GetOrderDetailList(string OrderSNs)
+        {
+            CoreBusinessEntities entities = new CoreBusinessEntities();
+            string esqlQuery = "select a.ItemID, a.GoodsName,a.GoodsNumber,a.GoodsSn,a.ShopPrice,a.OrderSN from CoreBusinessEntities.OrderDetail as a where a.OrderSN in {"+SafeOrderSNs(OrderSNs)+"} ";
+            List<DbDataRecord> data = entities.CreateQuery<DbDataRecord>(esqlQuery).ToList();
+            entities.Dispose();
+            List<OrderDetail> list = new List<OrderDetail>();
+            foreach (DbDataRecord order in data) 
+            {
+                list.Add(new OrderDetail() 
+                { 
+                     GoodsNumber =Convert.ToInt32( order["GoodsNumber"]),
+                     GoodsName =order["GoodsName"].ToString(),
+                     GoodsSn =order["GoodsSn"].ToString(),
+                     ItemID =Convert.ToInt32( order["ItemID"]),
+                     OrderSN =Convert.ToInt32( order["OrderSN"]),
+                     ShopPrice =Convert.ToDecimal( order["ShopPrice"]),
+                });
+            }
+            return list;
+        }
+        public List<OrderBrandPresent> GetOrderBrandPresentList(string OrderSNs)
+        {
+
+            CoreBusinessEntities entities = new CoreBusinessEntities();
+            string esqlQuery = "select a.OrderSN,a.Amount, a.GoodsSN,a.OrderBrandPresentID,a.PresentName from CoreBusinessEntities.OrderBrandPresent as a where a.OrderSN in {" + SafeOrderSNs(OrderSNs) + "} ";
+            List<DbDataRecord> data = entities.CreateQuery<DbDataRecord>(esqlQuery).ToList();
+            entities.Dispose(); List<OrderBrandPresent> list = new List<OrderBrandPresent>();
+            foreach (DbDataRecord order in data)
+            {
+                list.Add(new OrderBrandPresent()
+                {
+                    Amount = Convert.ToInt32(order["Amount"]),
+                    Goodssn = order["Goodssn"].ToString(),
+                    OrderBrandPresentID = Convert.ToInt32(order["OrderBrandPresentID"]),
+                    OrderSN = Convert.ToInt32(order["OrderSN"]),
+                    PresentName = order["PresentName"].ToString(),
+                });
+            }
+            return list;
+        }
+
+        /// <summary>
+        /// 删除订单
+        /// </summary>
+        /// <param name="id"></param>
+        /// <returns></returns>
+        [SalesManager.AuthFilter]
+        public ActionResult RemoteOrderDel(int id)
+        {
+            BackOrderService.BackOrderEntities entity = new BackOrderService.BackOrderEntities(new Uri("http://service.order.example/BackOrderService.svc/"));
+            string val = entity.Execute<string>(new Uri("http://service.order.example/backOrderService.svc/DelOrder?OrderSN='" + id + "'")).FirstOrDefault();
+            return RedirectToAction("NewOrderList");
+        }
+
+        #region 跟踪日志
+        /// <summary>
+        /// 订单操作日志
+        /// </summary>
+        /// <param name="id"></param>
+        /// <returns></returns>
+        [SalesManager.AuthFilter]
+        public ActionResult OrderOpeList(int id)
+        {
+            BackOrderService.BackOrderEntities entity = new BackOrderService.BackOrderEntities(new Uri("http://service.order.example/BackOrderService.svc/"));
+            var opeList = entity.BackOrderOpe.Where(o=>o.OrderSN==id).ToList();
+            return View(opeList);
+        }
+
+        public ActionResult AddOrderRemark(int orderSn)
+        {
+            return View();
+        }
+        #endregion
+        #region 会员订单查询
+        /// <summary>
+        /// 会员订单查询
+        /// </summary>
+        /// <returns></returns>
+        public ActionResult SerchOrderByOL(string orderSn)
+        {
+            return View();
+        }
+        #endregion
+
+        #region 新建订单
+        /// <summary>
+        /// 通过会员信息生成订单
+        /// </summary>
+        /// <returns></returns>
+        public ActionResult NewOrderByMember()
+        {
+            DateTime today = DateTime.Now.Date;
+            DateTime.TryParse(Request["nowTime"], out today);
+            DateTime beginTime = Convert.ToDateTime(today.Date.ToString("yyyy-MM-dd") + " 00:00:01");
+            DateTime endTime = Convert.ToDateTime(today.Date.ToString("yyyy-MM-dd") + " 23:59:59");
+            BackOrderService.BackOrderEntities entity = new BackOrderService.BackOrderEntities(new Uri("http://service.order.example/BackOrderService.svc/"));
+
+            var backOrders = entity.BackOrder.Where(c => c.AddTime >= beginTime & c.AddTime <= endTime).ToList();
+            if (backOrders != null && backOrders.Count() != 0)
+            {
+                foreach (var backOrder in backOrders)
+                { 
+                    
+                }
+            }
+            return View();
+        }
+        #endregion
+    }
+}

@@ -1,0 +1,49 @@
+using System.Web;
+using System.Web.Mvc;
+using Help888.WebFramework;
+using ElreVio.OrderService;
+using System.Data.Services.Client;
+using System.Security.Cryptography;
+using ElreVio.ProductService;
+using NetPay;
+using ElreVio.Models.Order;
+using ElreVio.BackOrderService;
+using ElreVio.AddressService;
+using ElreVio.ActivityService;
+using System.ServiceModel;
+using ElreVio.OCAgent;
+using System.ServiceModel.Web;
+using ElreVio.BackRemote;
+using JsonHelper;
+using Welraria.ProduceId.Helper;
+using ElreVio.OrderOtherService;
+
+namespace ElreVio.Controllers
+{
+    public partial class OrderController : Controller
+    {
+        #region 代客下单
+        /// <summary>
+        /// 取促销赠品的商品编号
+        /// </summary>
+        private static string rq(ElreVio.BackOrderService.BackOrderBrandPresent p)
+        {
+            return p.Goodssn;
+        }
+        /// <summary>
+        /// 取订单明细的商品数量
+        /// </summary>
+        private static int? rr(ElreVio.BackOrderService.BackOrderDetail od)
+        {
+            return od.GoodsNumber;
+        }
+        /// <summary>
+        /// 取订单明细的商品数量
+        /// </summary>
+        private static int? rs(ElreVio.BackOrderService.BackOrderDetail od)
+        {
+            return od.GoodsNumber;
+        }
+        #endregion
+    }
+}

@@ -1,0 +1,56 @@
+using System;
+using System.Linq;
+using System.Web;
+using System.Web.Mvc;
+using ElreVio.Models;
+using ElreVio.Models.FinOrder;
+using ServiceHelper.DbHelper;
+using System.Data.Objects;
+using ElreVio.Models.Show;
+using JsonHelper;
+using Welraria.ProduceId.Helper;
+using System.Data;
+using System.ServiceModel.Channels;
+using System.ServiceModel;
+using max.create.byCode.Data;
+using level.welraria.helper;
+
+
+namespace ElreVio.Controllers
+{
+    public partial class FinishOrdersController : Controller
+    {
+
+        /// <summary>
+        /// 宅急送订单数据
+        /// </summary>
+        /// <returns></returns>
+        public ActionResult ZhaiLoad()
+        {
+            CoreBusinessEntities db = new CoreBusinessEntities();
+            DateTime nowTime = DateTime.Now;
+
+            var li = (from c in db.FinishOrder
+                      where c.DriversName == "宅急送" && (c.State == "待完成" || c.State == "待取消")
+                  select c).ToList();
+            ZhaiLoad model = new ZhaiLoad();
+            if (li != null && li.Count() != 0)
+            {
+                var orderSnArray = li.Where(c => c.State == "待取消" || c.State == "待完成").Select(c => c.OrderSN).ToArray();
+                var canclArray = li.Where(c => c.State == "待取消").Select(c => c.OrderSN).ToArray();
+                var realArray = li.Where(c => c.State == "待完成").Select(c => c.OrderSN).ToArray();
+                var shouldPrice = db.Order.Where(c => orderSnArray.Contains(c.OrderSN)).ToList();
+                var cancelPrice = db.Order.Where(c => canclArray.Contains(c.OrderSN)).ToList();
+                var realPrice = db.Order.Where(c => realArray.Contains(c.OrderSN)).ToList();
+                decimal? should = shouldPrice.Sum(c => c.OrderAmount + c.ShippingFee);
+                decimal? cancel = cancelPrice.Sum(c => c.OrderAmount + c.ShippingFee);
+                decimal? real = realPrice.Sum(c => c.OrderAmount + c.ShippingFee);
+                model.shoudPrice = should;
+                model.canclPrice = cancel;
+                model.realPrice = real;
+            }
+            db.Dispose();
+            return View(model);
+        }
+    }
+}

@@ -1,0 +1,209 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Web;
+using System.Web.Mvc;
+using Welraria.CShap.Common;
+using System.Data.Objects;
+using ElreVio.ServiceHelper;
+using SalesManager;
+
+namespace ElreVio.Controllers
+{
+    public partial class FinishOrdersController : Controller
+    {
+         [AuthFilter()]
+        public ActionResult ZhaiFinished()
+        {
+            CoreBusinessEntities db = new CoreBusinessEntities();
+            DateTime now = DateTime.Now;
+            CheckOutOrder co = db.CheckOutOrder.Where(c => c.DriversName == "宅急送").OrderByDescending(c => c.AddTime).FirstOrDefault();
+            DateTime xianTime = setBTime(now.ToShortDateString());//当天开始时间
+            DateTime endTIme = setETime(now.ToShortDateString());
+            if (co == null || co.AddTime < xianTime)
+            {
+                List<FinishOrder> edList = db.FinishOrder.Where(c => c.DriversName == "宅急送" && (c.State == "待取消" || c.State == "待完成")).ToList();
+                if (edList != null && edList.Count() > 0)
+                {
+                    int ordercount = 0;
+                    int allcount = 0;
+                    allcount = edList.Count();
+                    int cancelOrderCount = 0;
+                    int?[] intList = edList.Select(c => c.OrderSN).ToArray();
+                    decimal zhaiAmount = Convert.ToDecimal(db.Order.Where(c => intList.Contains(c.OrderSN)).Sum(c => c.OrderAmount + c.ShippingFee));
+                    decimal OrderAmount = 0;//商品实收总价
+                    decimal EDAmount = 0;
+                    List<Student> stuList = new List<Student>();
+
+                    //修改订单状态
+                    db.Connection.Open();
+                    decimal alipayCount = 0;
+                    decimal weixianCount = 0;
+                    decimal daiCount = 0;
+                    decimal xianCount = 0;
+                    using (System.Data.Common.DbTransaction trans = db.Connection.BeginTransaction(System.Data.IsolationLevel.Serializable))
+                    {
+                        foreach (var items in edList)
+                        {
+                            int osn = Convert.ToInt32(items.OrderSN);
+                            if (items.State == "待完成")
+                            {
+                                items.State = "完成";
+                                items.CrossTime = DateTime.Now;
+                                Order ord = db.Order.Where(c => c.OrderSN == osn).FirstOrDefault();
+                                if (ord != null && ord.OrderStatus == "快递中")
+                                {
+                                    Student stu = new Student();
+                                    stu.orderSn = items.OrderSN.ToString();
+                                    stu.eoSN = items.EDSN;
+                                    stu.orderState = "完成";
+                                    stuList.Add(stu);
+                                    decimal coAmount = Convert.ToDecimal(ord.OrderAmount + ord.ShippingFee);
+                                    daiCount += coAmount;
+
+                                    //实收
+                                    OrderAmount += coAmount;
+                                    ordercount++;
+
+                                    EDAmount += Convert.ToDecimal(ord.OrderAmount + ord.ShippingFee) - coAmount;
+                                    ord.OrderStatus = "完成";
+                                    OrderBill bill = db.OrderBill.Where(c => c.OrderSN == osn && c.State == "未收款" && c.DriverName == items.DriversName).FirstOrDefault();
+                                    if (bill != null)
+                                    {
+                                        bill.AllTotal = Convert.ToDecimal(ord.OrderAmount);
+                                        bill.FarePrice = ord.ShippingFee;
+                                        bill.AllAccount = Convert.ToDecimal(ord.OrderAmount) + ord.ShippingFee;
+                                        bill.ActualTotal = coAmount;
+                                        bill.ReMark = "";
+                                        bill.State = "已收款";
+                                        bill.PayTime = now;
+                                    }
+                                }
+                            }
+                            else if (items.State == "待取消")
+                            {
+                                Order ord = db.Order.Where(c => c.OrderSN == items.OrderSN).FirstOrDefault();
+                                decimal coAmount = Convert.ToDecimal(ord.OrderAmount + ord.ShippingFee);
+                                items.State = "取消";
+                                items.CrossTime = DateTime.Now;
+                                OrderBill bill = db.OrderBill.Where(c => c.OrderSN == osn && c.State == "未收款" && c.DriverName == items.DriversName).FirstOrDefault();
+                                cancelOrderCount++;
+                                EDAmount += coAmount;
+                                Student stu = new Student();
+                                stu.orderSn = items.OrderSN.ToString();
+                                stu.eoSN = items.EDSN;
+                                stu.orderState = "取消";
+                                stuList.Add(stu);
+                                //取消订单
+                                UpdateOrder.OrderCancel(osn, db);
+                                if (bill != null)
+                                {
+                                    bill.ActualTotal = coAmount;
+                                    bill.State = "已取消";
+                                    bill.PayTime = DateTime.Now;
+                                }
+                            }
+                        }
+
+
+                       //结账
+                        CheckOutOrder chan = new CheckOutOrder();
+                        chan.AddTime = now;
+                        chan.CancelNumber = cancelOrderCount;
+                        chan.DaiJinPrice = 0;
+                        chan.DriversName = "宅急送";
+                        List<TakeExchangeOrder> exCount = db.TakeExchangeOrder.Where(c => c.CrossTime > xianTime && c.CrossTime < endTIme && c.DriverName == "宅急送" && c.State == "已完").ToList();
+                        if (exCount != null)
+                        {
+                            chan.ExchangePrice = Convert.ToDecimal(exCount.Sum(c => c.ActualTotal));
+                        }
+                        else
+                        {
+                            chan.ExchangePrice = 0;
+                        }
+                        chan.HuanPay = weixianCount;
+                        chan.AliPay = alipayCount;
+                        chan.PosPrice = 0;
+                        chan.RealAccept = OrderAmount + chan.DaiJinPrice;
+                        chan.RealNumber = ordercount;
+                        chan.ShouldAccept = Convert.ToDecimal(zhaiAmount);
+                        chan.ShouldNumber = allcount;
+                        chan.XianPrice = 0;
+                        chan.chinaPayPrice = xianCount;
+                        chan.daiPayPrice = daiCount;
+                        chan.CancelPrice = Convert.ToDecimal(zhaiAmount) - chan.RealAccept;
+                        db.AddToCheckOutOrder(chan);
+                        try
+                        {
+                            db.SaveChanges();
+                            trans.Commit();
+                        }
+                        catch
+                        { }
+                        finally { db.Connection.Dispose(); db.Dispose(); }
+                        foreach (var stu in stuList)
+                        {
+
+                            if (stu.orderState == "完成")
+                            {
+                                FinishedOperate(stu.orderSn, stu.eoSN);
+                            }
+                            else if (stu.orderState == "取消")
+                            {
+                                EndOrder(stu.orderSn);
+                            }
+
+                        }
+                        return Redirect("/FinishOrders/SuccessOrder/宅急送");
+                    }
+                }
+                else
+                {
+                    ViewData["message"] = "今天已结帐，没有可结账的订单";
+                    return RedirectToAction("Message");
+                }
+            }
+            else
+            {
+                ViewData["message"] = "今天已结帐，请明天再结";
+                return RedirectToAction("Message");
+            }
+        }
+
+        public ActionResult SuccessOrder(string ordersn)
+        {
+            CoreBusinessEntities db = new CoreBusinessEntities();
+            DateTime now = DateTime.Now;
+            CheckOutOrder co = db.CheckOutOrder.Where(c => c.DriversName == ordersn).OrderByDescending(c => c.AddTime).FirstOrDefault();
+            db.Dispose();
+            return View(co);
+        }
+
+        public void EndOrder(string ordersn)
+        {
+            try
+            {
+                UpdateOrder.Update_RemoteOrderStatus(Convert.ToInt32(ordersn), "取消");
+                BackOrderService.BackOrderEntities ent = new BackOrderService.BackOrderEntities(new Uri("http://service.order.example/BackOrderService.svc/"));
+                BackOrderService.BackOrderOpe ope = new BackOrderService.BackOrderOpe();
+                ope.OpeUser_id = 789;
+                ope.OpeUser_name = "王明";
+                ope.OpeUser_Phone = "13800000000";
+                ope.OrderOpeTime = DateTime.Now;
+                ope.OrderSN = Convert.ToInt32(ordersn);
+                ope.OrderStatus = "";
+                ope.StepName = "Cancel";
+                ope.Note = "订单已取消!";
+                ent.AddToBackOrderOpe(ope);
+                ent.SaveChanges();
+            }
+            catch
+            {
+                System.IO.File.AppendAllText("d:/a.txt", "取消远程订单出错" + ordersn + "\r\n");
+            }
+       
+        }
+
+
+    }
+}

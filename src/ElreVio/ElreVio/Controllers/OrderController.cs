@@ -1,0 +1,177 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Web;
+using System.Web.Mvc;
+using NetPay;
+using CoreBusiness;
+using level.welraria.helper;
+using Help888.WebFramework;
+using ServiceHelper;
+using ElreVio.Models.Common;
+using ElreVio.Models;
+using ElreVio.Models.Order;
+using ElreVio.OrderService;
+using ElreVio.BackOrderService;
+
+namespace ElreVio.Controllers
+{
+    public partial class OrderController : Controller
+    {
+
+        [SalesManager.AuthFilter]//订单搜索
+        public ActionResult OrderSearch()
+        {
+            var nowTIme = DateTime.Now.AddDays(-60);//当前时间减去60天的时间
+            var orderSN = Server.HtmlDecode(Request["txtOrderSN"] ?? "".Trim());//订单
+            var buyer = Server.HtmlDecode(Request["txtBuyer"] ?? "".Trim());//购买人
+            var consignee = Server.HtmlDecode(Request["txtConsignee"] ?? "".Trim());//收货人
+            var phone = Server.HtmlDecode(Request["phone"] ?? "".Trim());//收货人电话
+            string tel = "";
+            if (phone.Length == 12)
+            {
+                tel = phone.Substring(1, phone.Length - 1);
+            }
+            else
+            {
+                tel = phone;
+            }
+            var brandName = Server.HtmlDecode(Request["brandName"] ?? "".Trim());//商品名称
+
+            var searchlink = new Dictionary<string, string>();//定义连接
+            searchlink.Add("txtOrderSN", orderSN);
+            searchlink.Add("txtBuyer", buyer);
+            searchlink.Add("txtConsignee", consignee);
+            searchlink.Add("phone", tel);
+            searchlink.Add("brandName", brandName);
+            int currPage = 0;//当前页
+            string pageint = Request["page"];
+            if (pageint == "" || pageint == null)
+            {
+                currPage = 1;
+            }
+            else
+            {
+                currPage = Convert.ToInt32(pageint);
+            }
+            List<BackOrder> oc = new List<BackOrder>();//已成交（待确认）
+            List<ElreVio.Models.Order.SearchOrderPro> oc1 = new List<ElreVio.Models.Order.SearchOrderPro>();//临时合并列表
+            List<Order> ex = new List<Order>();//已成交(已确认，付未款)
+            int maxCount = 0;//总数量
+
+            BackOrderEntities servicebackorder = new BackOrderEntities(new Uri("http://service.order.example/BackOrderService.svc/"));
+            CoreBusinessEntities dataDb = new CoreBusinessEntities();
+            if (orderSN != "" && orderSN != null)//订单搜索
+            {
+                int sn = Convert.ToInt32(orderSN);
+                ex = dataDb.Order.Where(o => o.OrderSN == sn).ToList();
+                oc = servicebackorder.BackOrder.Where(o => o.OrderSN == sn && o.OrderStatus == "待确认").ToList();
+                maxCount = oc.Count() + ex.Count();
+            }
+            if (consignee != "" && consignee != null)//关键词搜索
+            {
+                maxCount = servicebackorder.BackOrder.Where(o => o.Consignee == consignee && o.OrderStatus == "待确认").Count() + dataDb.Order.Where(o => o.Consignee == consignee).Count();
+                ex = dataDb.Order.Where(o => o.Consignee == consignee).OrderByDescending(b => b.OrderID).Skip((currPage - 1) * 8).Take(8).ToList();
+                oc = servicebackorder.BackOrder.Where(o => o.Consignee == consignee && o.OrderStatus == "待确认").OrderByDescending(b => b.OrderID).Skip((currPage - 1) * 8).Take(8).ToList();
+            }
+            if (buyer != "" && buyer != null)//购买人搜索
+            {
+                string reg = @"^\d*$";
+                if (System.Text.RegularExpressions.Regex.IsMatch(buyer, reg))
+                {
+                    int uid = Convert.ToInt32(buyer);
+                    maxCount = servicebackorder.BackOrder.Where(o => o.OrderStatus == "待确认" && (o.buyer == buyer || o.UserID == uid)).Count() + dataDb.Order.Where(o => (o.buyer == buyer || o.UserID == uid)).Count();
+                    ex = dataDb.Order.Where(o => (o.buyer == buyer || o.UserID == uid)).OrderByDescending(b => b.OrderID).Skip((currPage - 1) * 8).Take(8).ToList();
+                    oc = servicebackorder.BackOrder.Where(o => o.OrderStatus == "待确认" && (o.buyer == buyer || o.UserID == uid)).OrderByDescending(b => b.OrderID).Skip((currPage - 1) * 8).Take(8).ToList();
+                   
+                }
+                else
+                {
+                    maxCount = servicebackorder.BackOrder.Where(o => o.buyer == buyer && o.OrderStatus == "待确认").Count() + dataDb.Order.Where(o => o.buyer == buyer).Count();
+                    ex = dataDb.Order.Where(o => o.buyer == buyer).OrderByDescending(b => b.OrderID).Skip((currPage - 1) * 8).Take(8).ToList();
+                    oc = servicebackorder.BackOrder.Where(o => o.buyer == buyer && o.OrderStatus == "待确认").OrderByDescending(b => b.OrderID).Skip((currPage - 1) * 8).Take(8).ToList();
+                    
+                }
+            }
+            if (tel != "" && tel != null)//手机号搜索
+            {
+                maxCount = servicebackorder.BackOrder.Where(o => o.OrderStatus == "待确认" && (o.Tel == tel || o.Mobile.Contains(tel))).Count() + dataDb.Order.Where(o => (o.Tel == tel || o.Mobile == tel)).Count();
+                ex = dataDb.Order.Where(o => (o.Tel == tel || o.Mobile.Contains(tel))).OrderByDescending(b => b.OrderID).Skip((currPage - 1) * 8).Take(8).ToList();
+                oc = servicebackorder.BackOrder.Where(o => o.OrderStatus == "待确认" && (o.Tel == tel || o.Mobile.Contains(tel))).OrderByDescending(b => b.OrderID).Skip((currPage - 1) * 8).Take(8).ToList();
+            }
+            
+            if (brandName != "" && brandName != null)//商品名称搜索
+            {
+                var newBOrder = new List<BackOrder>();
+                var msns = servicebackorder.BackOrder.Where(a => a.OrderStatus == "待确认").ToList();
+                foreach (var item in msns)
+                {
+                    try
+                    {
+                        var sb = servicebackorder.BackOrderDetail.Where(c => c.OrderSN == item.OrderSN && c.GoodsName.Contains(brandName)).FirstOrDefault();
+                        if (sb != null) newBOrder.Add(item);
+                    }
+                    catch (Exception ex1)
+                    {
+
+                    }
+
+                }
+                maxCount = newBOrder.Count();
+                oc = newBOrder.Skip((currPage - 1) * 8).Take(8).ToList();
+            }
+            if (maxCount == 0)
+            {
+                return Redirect("/TipInfo/Message/此查询条件没有找到订单记录");
+            }
+            else
+            {
+                int[] allsn = oc.Select(o => o.OrderSN).Concat(ex.Select(o => o.OrderSN)).ToArray();
+                //调仓库服务
+                List<int> st = GoodsStock.RemoteStockOutOrderSN(allsn);
+
+                //合并集合
+                oc1 = new List<SearchOrderPro>();
+                oc = oc.Where(b => b.OrderTime.Value >= nowTIme).ToList();//再次筛选订单时间
+                foreach (var o in oc)
+                {
+                    oc1.Add(new SearchOrderPro()
+                    {
+                        Address = o.Address,
+                        AddTime = o.AddTime,
+                        Consignee = o.Consignee,
+                        Mobile = o.Mobile,
+                        OrderAmount = o.OrderAmount,
+                        OrderID = o.OrderID,
+                        OrderSN = o.OrderSN,
+                        OrderStatus = o.OrderStatus,
+                        PayName = o.PayName,
+                        RunningNumber = o.RunningNumber,
+                        Tel = o.Tel,                        
+                        stockout = st.Where(a => a == o.OrderSN).Count() > 0 ? true : false
+                    });
+                }
+                foreach (var o in ex)
+                {
+                    oc1.Add(new SearchOrderPro()
+                    {
+                        Address = o.Address,
+                        AddTime = o.AddTime,
+                        Consignee = o.Consignee,
+                        Mobile = o.Mobile,
+                        OrderAmount = o.OrderAmount,
+                        OrderID = o.OrderID,
+                        OrderSN = o.OrderSN,
+                        OrderStatus = o.OrderStatus,
+                        PayName = o.PayName,
+                        RunningNumber = o.RunningNumber,
+                        Tel = o.Tel,                        
+                        stockout = st.Where(a => a == o.OrderSN).Count() > 0 ? true : false
+                    });
+                }
+                PagingModel<SearchOrderPro> pm = new PagingModel<SearchOrderPro>(oc1, currPage, maxCount, 8, "/Order/OrderSearch/", searchlink);
+                return View(pm);
+            }
+        }
+    }
+}

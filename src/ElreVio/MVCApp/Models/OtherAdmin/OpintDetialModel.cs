@@ -1,0 +1,11 @@
+using System.Collections.Generic;
+using System.Web;
+using ElreVio.GiftService;
+
+namespace welraria.member.admin.Models
+{
+    public class OpintDetailModel
+    {
+         public List<PointOperDetail> listPoint { get; set; }
+    }
+}

@@ -1,0 +1,12 @@
+using System.Collections.Generic;
+using welraria.order.enums;
+
+namespace ElreVio.Models.Allot
+{
+    public class FindOrderModel
+    {
+        public List<int> listOrderSN { get; set; }
+        public string msg { get; set; }
+        public string BarCode { get; set; }
+    }
+}

@@ -1,0 +1,11 @@
+using N_PowerManments.model;
+using ElreVio.api.UrlHelper;
+
+namespace welraria.evaluate.admin.Models.EvaluateModel
+{
+    public class  EvaluateIdModel
+    {
+        public int eid { get; set; }
+        public ElreVio.EvaluateService.Evaluate evaluate { get; set; }
+    }
+}

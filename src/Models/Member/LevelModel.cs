@@ -1,0 +1,11 @@
+using welraria.member.qxgl.models;
+using ElreVio.GiftService;
+
+namespace welraria.member.admin.Models
+{
+    public class LevelModel
+    {
+        public ElreVio.GiftService.MemberLevel memberLevel { get; set; }
+        public int memberIntergrl { get; set; }
+    }
+}

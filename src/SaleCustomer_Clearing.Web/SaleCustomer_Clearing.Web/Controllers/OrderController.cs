@@ -1,0 +1,145 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Web;
+using System.Web.Mvc;
+using ElreVio.Models;
+using ElreVio.Models.Account;
+using Help888.WebFramework;
+using ElreVio.Models.Promotion;
+using ElreVio.Models.Order;
+using ElreVio.Models.Order.CurrencyOrder;
+using System.Data.Objects.DataClasses;
+using System.Security.Cryptography;
+using CoreBussinessData;
+using level.welraria.helper;
+using Help888.Common;
+using ElreVio.Models.System;
+using ElreVio.Models.Order.Calculation;
+using ElreVio.Models.Cargo;
+using ElreVio.Models.Order.CurrencyOrder.ShoppingTrolly;
+using ElreVio.Models.Barcode.DeliveryInventory;
+using System.Data.Objects;
+using ElreVio.Service.V2.Order;
+using ElreVio.Service.V2.CurrencyPromotion;
+using ElreVio.Service.V2.System;
+using ElreVio.Service.V2.Account;
+using ElreVio.Models.Dispatch.Schedule;
+using ElreVio.HelpExtend;
+using System.Transactions;
+using ElreVio.Models.Goods;
+using ElreVio.Models.Common;
+using ElreVio.Service.V2.Common;
+using ElreVio.Service.V2.Goods;
+using ElreVio.Models.Finance.Payables;
+using ElreVio.Service.V2.Finance.Payables;
+using ElreVio.Models.Purchase;
+using level.configuration;
+
+namespace ElreVio.Controllers
+{     
+	 public partial class OrderController : Controller
+    { 
+		 /// <summary>
+            /// 未拣货缺货
+            /// </summary>
+            /// <returns></returns>
+            [SalesManager.AuthFilter]
+            public ActionResult NotPickingStockoutOrderList()
+            {
+                var core = new CoreBusinessEntities();
+                Dictionary<string, string> searchDic = new Dictionary<string, string>();
+                int currentPage = 0;
+                string page = Request["page"];
+                if (page == "" || page == null)
+                {
+                    currentPage = 1;
+                }
+                else
+                {
+                    currentPage = Convert.ToInt32(page);
+                }
+
+                int count = 0;
+
+                    var items = core.Order.Where(o => o.OrderStatus == "未拣货缺货");
+
+                    count = items.Count();
+                    if (count == 0)
+                    {
+                        core.Dispose();
+                        return Redirect("/TipInfo/Message/此项目下，没有订单记录");
+                    }
+                    else
+                    {
+                        var data = items.OrderByDescending(b => b.OrderID).Skip((currentPage - 1) * 8).Take(8).ToList();
+
+                        var it = GoodsStock.StockOutOrderSN(data.Select(o => o.OrderSN).ToArray());
+                        List<OrderPro> list = new List<OrderPro>();
+                        
+                        foreach (var o in data)
+                        {
+                            list.Add(new OrderPro { order = o, stockout = (it.Where(arr => arr == o.OrderSN).Count() == 0 ? false : true) });
+                        }
+
+                        PagingModel<OrderPro> pm = new PagingModel<OrderPro>(list, currentPage, count, 8, "/Order/NotPickingStockoutOrderList/", searchDic);
+
+                        core.Dispose();
+
+                        return View(pm);
+                    }
+            }
+
+    
+    
+            /// <summary>
+            ///已配货缺货
+            /// </summary>
+            /// <returns></returns>
+            [SalesManager.AuthFilter]
+            public ActionResult PickingStockoutOrderList()
+            {
+                var core = new CoreBusinessEntities();
+                Dictionary<string, string> searchDic = new Dictionary<string, string>();
+                int currentPage = 0;
+                string page = Request["page"];
+                if (page == "" || page == null)
+                {
+                    currentPage = 1;
+                }
+                else
+                {
+                    currentPage = Convert.ToInt32(page);
+                }
+
+                int count = 0;
+
+                    var items = core.Order.Where(o => o.OrderStatus == "已配货缺货");
+
+                    count = items.Count();
+                    if (count == 0)
+                    {
+                        core.Dispose();
+                        return Redirect("/TipInfo/Message/此项目下，没有订单记录");
+                    }
+                    else
+                    {
+                        var data = items.OrderByDescending(b => b.OrderID).Skip((currentPage - 1) * 8).Take(8).ToList();
+
+                        var it = GoodsStock.StockOutOrderSN(data.Select(o => o.OrderSN).ToArray());
+                        List<OrderPro> list = new List<OrderPro>();
+       
+                        foreach (var o in data)
+                        {
+                            list.Add(new OrderPro { order = o, stockout = (it.Where(arr => arr == o.OrderSN).Count() == 0 ? false : true) });
+                        }
+
+                        PagingModel<OrderPro> pm = new PagingModel<OrderPro>(list, currentPage, count, 8, "/Order/PickingStockoutOrderList/", searchDic);
+
+                        core.Dispose();
+
+                        return View(pm);
+                    }
+            }
+       }
+}

@@ -1,0 +1,8 @@
+using System.Web.Mvc;
+
+namespace ElreVio.Controllers
+{
+    public partial class FinishOrdersController : Controller
+    {
+    }
+}

@@ -1,0 +1,303 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Web;
+using System.Web.Mvc;
+using ElreVio.EvaluateService;
+using ConvertInt;
+
+namespace ElreVio.Controllers
+{
+    public class EvaluatesController : Controller
+    {
+        public static int skip = 10;
+        #region 数据源
+        private static string wwwServiceUriConnString = System.Configuration.ConfigurationManager.AppSettings["CommentUriConnString"];
+        public static MemberEvaluateEntities db = new MemberEvaluateEntities(new Uri(wwwServiceUriConnString));
+        #endregion
+
+        /// <summary>
+        /// 评价管理
+        /// </summary>
+        /// <returns></returns>
+        [SalesManager.AuthFilter]
+        public ActionResult EvaluatesShow()
+        {           
+            welraria.evaluate.admin.Models.EvaluateModel.EvaluateShowModel model = new welraria.evaluate.admin.Models.EvaluateModel.EvaluateShowModel();
+            //查询开始时间
+            var bbb = Request["begintime"];
+            DateTime? nowBTime = null,nowETime=null;
+            if (bbb != ""&&bbb!=null)
+            {
+                nowBTime = Convert.ToDateTime(bbb + " 00:00:00");
+                nowETime = Convert.ToDateTime(bbb + " 23:59:59");
+            }
+            //订单号
+            var OrderSN = Request["OrderSN"];
+            int OrderSN1 = ConvertToInt.GetInt(OrderSN, 0);
+            int count=0;
+            //页
+            int PageIndex = 1;
+            int[] itempager = new int[2];
+            if ((Request["PageIndex"] ?? "") != "")
+            {
+                PageIndex = ConvertToInt.GetInt(Request["PageIndex"], 1);
+            }
+            //分页的集合
+            List<Evaluate> listItem = new List<Evaluate>();
+            IQueryable<Evaluate> evtmp=null;
+            string ttt = Request["CType"] ?? "";
+            switch (ttt)
+            {
+                case "1":
+                    evtmp = db.Evaluate.Where(c =>c.GoodsScore > 3);
+                        if(bbb!=""&&bbb != null)
+                            evtmp=evtmp.Where(c => c.CommentTime >= nowBTime && c.CommentTime <=nowETime);
+                        if (OrderSN1 != 0)
+                            evtmp = evtmp.Where(c => c.OrderId == OrderSN1).OrderByDescending(c => c.CommentTime);
+                     model.CType="1";
+                    break;
+                case "0":
+                    evtmp = db.Evaluate.Where(c =>c.GoodsScore == 3);
+                    if (bbb != "" && bbb != null)
+                        evtmp = evtmp.Where(c => c.CommentTime >= nowBTime && c.CommentTime <= nowETime);
+                    if (OrderSN1 != 0)
+                        evtmp = evtmp.Where(c => c.OrderId == OrderSN1).OrderByDescending(c => c.CommentTime);
+                    model.CType = "0";
+                    break;
+                case "11":
+                    evtmp = db.Evaluate.Where(c =>c.GoodsScore < 3);
+                    if (bbb != "" && bbb != null)
+                        evtmp = evtmp.Where(c => c.CommentTime >= nowBTime && c.CommentTime <= nowETime);
+                    if (OrderSN1 != 0)
+                        evtmp = evtmp.Where(c => c.OrderId == OrderSN1).OrderByDescending(c => c.CommentTime);
+                    model.CType = "11";
+                    break;
+                default:
+                    evtmp = db.Evaluate;
+                    if (bbb != "" && bbb != null)
+                        evtmp = evtmp.Where(c => c.CommentTime >= nowBTime && c.CommentTime <= nowETime);
+                    if (OrderSN1 != 0)
+                        evtmp = evtmp.Where(c => c.OrderId == OrderSN1).OrderByDescending(c => c.CommentTime);
+
+                    model.CType = "10";
+                    break;
+            }
+            count=evtmp.Count();
+            itempager = GetBPPageIndex(PageIndex, count);
+            model.PageNumber = itempager[1];
+            listItem = evtmp.OrderByDescending(c => c.CommentTime).Skip(itempager[0]).Take(skip).ToList();
+            model.listItem = listItem;
+            model.CurrentPage = PageIndex;
+            model.BeginTime = bbb;
+            model.OrderSN = OrderSN;
+            return View(model);
+        }
+        private int[] GetBPPageIndex(int p, int count)
+        {
+            int[] obj = new int[2];
+            int PageNumber = count / skip;
+            int dd = count % skip;
+            if (dd != 0)
+            {
+                PageNumber++;
+            }
+            int RealPageIndex = (p - 1) * skip;
+            obj[0] = RealPageIndex;
+            obj[1] = PageNumber;
+            return obj;
+        }
+
+        /// <summary>
+        /// 积分管理
+        /// </summary>
+        /// <returns></returns>
+        [SalesManager.AuthFilter]
+        public ActionResult ScoreShow()
+        {
+            welraria.evaluate.admin.Models.EvaluateModel.ScoreShowModel model = new welraria.evaluate.admin.Models.EvaluateModel.ScoreShowModel();            
+            int count = 0;
+            //页
+            int PageIndex = 1;
+            int[] itempager = new int[2];
+            if ((Request["PageIndex"] ?? "") != "")
+            {
+                PageIndex = ConvertToInt.GetInt(Request["PageIndex"], 1);
+            }
+            count = db.MallScores.Count();
+            itempager = GetBPPageIndex(PageIndex, count);
+            model.PageNumber = itempager[1];
+            model.CurrentPage = PageIndex;
+            model.listScores = db.MallScores.OrderByDescending(s => s.Created).Skip(itempager[0]).Take(skip).ToList();
+            return View(model);
+        }
+
+        /// <summary>
+        /// 删除积分记录
+        /// </summary>
+        /// <returns></returns>
+        [SalesManager.AuthFilter]
+        public ActionResult DeleteScore()
+        {
+            int sid = ConvertToInt.GetInt(Request["sid"] ?? "", 1);
+            var s = db.MallScores.Where(c => c.sid == sid).FirstOrDefault();
+            if (s != null)
+            {
+                db.DeleteObject(s);
+                db.SaveChanges();
+            }
+            return RedirectToAction("ScoreShow");
+        }
+
+        /// <summary>
+        /// 需要回复的评论
+        /// </summary>
+        /// <returns></returns>
+        [SalesManager.AuthFilter]
+        public ActionResult CanReply()
+        {          
+            int count = 0;
+            //页
+            int PageIndex = 1;
+            int[] itempager = new int[2];
+            if ((Request["PageIndex"] ?? "") != "")
+            {
+                PageIndex = ConvertToInt.GetInt(Request["PageIndex"], 1);
+            }      
+            //回复时间              
+            DateTime nowTime = SetTime();
+            var evlist = db.Evaluate.Where(c => c.CommentTime > nowTime);
+            List<Evaluate> listEvalute = new List<Evaluate>();
+            foreach (var item in evlist)
+            {
+                var reply = db.WelraRiaReplys.Where(s => s.eid == item.eid).FirstOrDefault();
+                if (reply == null)
+                {
+                    listEvalute.Add(item);
+                }
+            }
+            welraria.evaluate.admin.Models.EvaluateModel.CanReplyModel model = new welraria.evaluate.admin.Models.EvaluateModel.CanReplyModel();
+            count = listEvalute.Count();
+            itempager = GetBPPageIndex(PageIndex, count);
+            model.PageNumber = itempager[1];
+            model.CurrentPage = PageIndex;
+            model.listEvaluate = listEvalute.Where(c => c.CommentTime > nowTime).OrderByDescending(s => s.CommentTime).Skip(itempager[0]).Take(skip).ToList();
+            return View(model);
+        }
+
+        /// <summary>
+        /// 设置回复
+        /// </summary>
+        /// <returns></returns>
+        [SalesManager.AuthFilter]
+        public ActionResult AddReply()
+        {
+            welraria.evaluate.admin.Models.EvaluateModel.EvaluateIdModel model = new welraria.evaluate.admin.Models.EvaluateModel.EvaluateIdModel();
+            int eid = ConvertToInt.GetInt(Request["eid"] ?? "", 0);
+            model.eid = eid;
+            model.evaluate = db.Evaluate.Where(s => s.eid == eid).FirstOrDefault();
+            return View(model);
+        }
+
+        /// <summary>
+        /// 设置回复
+        /// </summary>
+        /// <param name="formValues"></param>
+        /// <returns></returns>
+        [HttpPost]
+        public ActionResult AddReply(FormCollection formValues)
+        {
+            int eid = ConvertToInt.GetInt(Request["eid"] ?? "", 0);
+            if (eid != 0)
+            {
+                var reply = db.WelraRiaReplys.Where(r => r.eid == eid).FirstOrDefault();//查询我回复过的
+                if (reply == null)//如果没有回复
+                {
+                    WelraRiaReplys sreplay = new WelraRiaReplys();
+                    sreplay.rid = Welraria.ProduceId.Helper.ProduceManager.getTableId("WelraRiaReplys") + 1;
+                    sreplay.eid = eid;//进来的时候已经赋值
+                    sreplay.ReplyContent =Request["ReplyContent"] ?? "";//回复内容
+                    sreplay.ReplyTime = DateTime.Now;//回复时间
+                    db.AddToWelraRiaReplys(sreplay);
+                    db.SaveChanges();
+                    Welraria.ProduceId.Helper.ProduceManager.updateTableId("WelraRiaReplys");
+                }
+            }
+            ViewData["Messages"] = "回复成功";
+            return View("Success");
+        }
+
+        public ActionResult Success()
+        {
+            return View();
+        }
+
+        /// <summary>
+        /// 删除评价
+        /// </summary>
+        /// <returns></returns>
+        [SalesManager.AuthFilter]
+        public ActionResult DeleteEvaluate()
+        {
+            int rid = ConvertToInt.GetInt(Request["eid"] ?? "", 0);
+            var hh = db.Evaluate.Where(c => c.eid == rid).FirstOrDefault();
+            if (hh != null)
+            {
+                var hh1 = db.WelraRiaReplys.Where(c => c.eid == rid).FirstOrDefault();
+                if (hh1 != null)
+                {
+                    db.DeleteObject(hh1);
+                }
+                db.DeleteObject(hh);
+                db.SaveChanges();
+            }
+            ViewData["Messages"] = "删除成功!!";
+            return View("Success");
+        }
+
+        /// <summary>
+        /// 删除评价回复
+        /// </summary>
+        /// <returns></returns>
+        [SalesManager.AuthFilter]
+        public ActionResult DeleteReply()
+        {
+            int rid = ConvertToInt.GetInt(Request["eid"] ?? "", 0);
+            var hh = db.WelraRiaReplys.Where(c => c.eid ==rid).FirstOrDefault();
+            if (hh != null)
+            {
+                db.DeleteObject(hh);
+                db.SaveChanges();
+            }
+            ViewData["Messages"] = "删除成功!!";
+            return View("Success");
+        }
+
+        public ActionResult Index()
+        {
+            return View();
+        }
+
+        public DateTime SetTime()
+        {
+            int day = DateTime.Now.Day;
+            int month = DateTime.Now.Month;
+            int year = DateTime.Now.Year;
+            int day1 = day - 7;
+            int month1 = month;
+            int year1 = year;
+            if (day1 <= 0)
+            {
+                day1 = day1 + 28;
+                month1 = month1 - 1;
+                if (month1 <= 0)
+                {
+                    month1 = 12;
+                    year1 = year1 - 1;
+                }
+            }
+            DateTime sd = Convert.ToDateTime(year1 + "-" + month1 + "-" + day1);
+            return sd;           
+        }
+    }
+}

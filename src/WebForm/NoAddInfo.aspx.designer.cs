@@ -1,0 +1,11 @@
+namespace ElreVio.WebForm
+{
+    public partial class NoAddInfo
+    {
+        protected global::System.Web.UI.HtmlControls.HtmlForm Form1;
+        protected global::System.Web.UI.WebControls.TextBox OrderId;
+        protected global::System.Web.UI.WebControls.TextBox RefundAmount;
+        protected global::System.Web.UI.WebControls.TextBox TransDate;
+        protected global::System.Web.UI.WebControls.Button refund_sub;
+    }
+}

@@ -1,0 +1,36 @@
+using System;
+using System.Linq;
+using System.Web;
+using System.Web.SessionState;
+namespace ElreVio.AjaxService
+{
+    /// <summary>
+    /// SetPrintAgain 再次打印
+    /// </summary>
+    public class SetPrintAgain : IHttpHandler
+    {
+
+        public void ProcessRequest(HttpContext context)
+        {
+            string name = context.Server.UrlDecode(context.Request["name"]);
+            CoreBusinessEntities db = new CoreBusinessEntities();
+            var ss = db.TakeHelp.Where(c => c.DriverName == name).FirstOrDefault();
+            string nowTime = DateTime.Now.ToShortDateString();
+            if (ss != null)
+            {
+                if (ss.IsTrue == "false" && ss.NowTime == nowTime)
+                {
+                    ss.IsTrue = "true";
+                    db.SaveChanges();
+                }
+            }
+        }
+        public bool IsReusable
+        {
+            get
+            {
+                return false;
+            }
+        }
+    }
+}

@@ -1,0 +1,134 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Web;
+using System.Web.Mvc;
+using System.Data.Services.Client;
+using ElreVio.GiftService;
+using ElreVio.Models.ExchangeGift;
+using System.Configuration;
+
+namespace ElreVio.Controllers
+{
+    public class ExchangeGiftController : Controller
+    {
+        // GET: /ExchangeGift/
+        private int skip = 10;
+        private String svc = ConfigurationManager.AppSettings["DataServiceUri"].ToString();
+        private MemberManagerEntities db = new MemberManagerEntities(new Uri(ConfigurationManager.AppSettings["DataServiceUri"].ToString()));
+        [SalesManager.AuthFilter]
+        public ActionResult List()
+        {
+            int PageIndex = 0;
+              int currpage = 1;
+            //返回Model
+            ExchangeModelcs ExchangeModelcs = new ExchangeModelcs();
+            int[] arrInt = new int[2];
+            string pageindex = (Request["PageIndex"] ?? "").Trim();//显示第几页
+            string Type = Request["Type"];
+            if (Type == null || Type == "")
+            {
+                Type = "0";
+            }
+            if (pageindex != "")
+            {
+                currpage = ConvertInt.ConvertToInt.GetInt(pageindex, 1);
+            }
+            List<MemberExchange> ListMemberInfo = db.MemberExchange.Where(c => c.State == Type).OrderByDescending(c => c.AddTime).ToList();
+            PageIndex = ListMemberInfo.Count();
+            arrInt = GetBPPageIndex(currpage, PageIndex);
+            ExchangeModelcs.listGift = ListMemberInfo.Skip(arrInt[0]).Take(skip).ToList();
+            ExchangeModelcs.AllPage = arrInt[1];
+            ExchangeModelcs.CurrentlyPage = currpage;
+            ExchangeModelcs.Type = Type;
+            return View(ExchangeModelcs);
+        }
+        private int[] GetBPPageIndex(int p, int count)
+        {
+            int mods = count / skip;
+            int mod = count % skip;
+            if (mod != 0)
+            {
+                mods++;
+            }
+            int[] intsr = new int[2];
+            int parm = (p - 1) * skip;
+            intsr[0] = parm;
+            intsr[1] = mods;
+            return intsr;
+        }
+        /// <summary>
+        /// 详细
+        /// </summary>
+        /// <param name="id"></param>
+        /// <returns></returns>
+        [SalesManager.AuthFilter]
+        public ActionResult Detail(string id)
+        {
+            ExchangeDetail ExchangeDetail = new ExchangeDetail();
+            int gid = ConvertInt.ConvertToInt.GetInt(id, 0);
+            MemberExchange memberOut = db.MemberExchange.Where(c => c.ID == gid).FirstOrDefault();
+            if (memberOut != null)
+            {
+                ExchangeDetail.exchange = memberOut;
+            }
+            return View(ExchangeDetail);
+        }
+        /// <summary>
+        /// 修改运费
+        /// </summary>
+        /// <returns></returns>
+        [SalesManager.AuthFilter]
+        [AcceptVerbs(HttpVerbs.Post)]
+        public ActionResult Change()
+        {
+            int gid = ConvertInt.ConvertToInt.GetInt(Request["id"], 0);
+            decimal Fare = Convert.ToDecimal(Request["Fare"]);
+            MemberExchange memberOut = db.MemberExchange.Where(c => c.ID == gid).FirstOrDefault();
+            if (memberOut != null)
+            {
+                if (Fare >= 0)
+                {
+                    memberOut.Fare = Fare;
+                    db.UpdateObject(memberOut);
+                    db.SaveChanges();
+                }
+            }
+            return RedirectToAction("List");
+        }
+        /// <summary>
+        /// 确认发货
+        /// </summary>
+        /// <param name="id"></param>
+        /// <returns></returns>
+        [SalesManager.AuthFilter]
+        public ActionResult Confirm(string id)
+        {
+            int gid = ConvertInt.ConvertToInt.GetInt(id, 0);
+            MemberExchange memberOut = db.MemberExchange.Where(c => c.ID == gid).FirstOrDefault();
+            if (memberOut != null && memberOut.State == "0")
+            {
+                memberOut.State = "1";
+                db.UpdateObject(memberOut);
+                db.SaveChanges();
+            }
+            return RedirectToAction("List");
+        }
+        /// <summary>
+        /// 打印
+        /// </summary>
+        /// <returns></returns>
+        [SalesManager.AuthFilter]
+        public ActionResult Print(string id)
+        {
+            PrintModel PrintModel = new PrintModel();
+            int gid = ConvertInt.ConvertToInt.GetInt(id, 0);
+            MemberExchange memberOut = db.MemberExchange.Where(c => c.ID == gid).FirstOrDefault();
+            if (memberOut != null)
+            {
+                PrintModel.exchange = memberOut;
+            }
+            return View(PrintModel);
+        }
+    }
+}
