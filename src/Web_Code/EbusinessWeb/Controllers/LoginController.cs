@@ -3,6 +3,7 @@ using System.Linq;
 using System.Web;
 using System.Web.Mvc;
 using SalesManager;
+using SalesManager.DAL;
 using ElreVio.Help;
 
 namespace ElreVio.Controllers

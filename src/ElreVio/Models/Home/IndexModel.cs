@@ -1,0 +1,7 @@
+namespace ElreVio.Models.Home
+{
+    public class IndexModel
+    {
+        public string Phone { get; set; }
+    }
+}

@@ -1,0 +1,134 @@
+using System;
+using System.Collections.Generic;
+using System.Collections.Specialized;
+using System.Globalization;
+using System.IO;
+using System.Web;
+using System.Web.Mvc;
+using System.Web.Routing;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace ElreVio.Tests
+{
+    /// <summary>
+    /// Runs the program's controllers as MVC joins them (action selection, filters, model binding)
+    /// on a fresh database, keeping the action's result instead of rendering it.
+    /// </summary>
+    public static class Site
+    {
+        public static void FreshDatabase()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "ElreVio.Tests", Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "schema.sql"), Path.Combine(dir, "schema.sql"));
+            AppDomain.CurrentDomain.SetData("DataDirectory", dir);
+        }
+
+        public static int Sql(string sql, params object[] args)
+        {
+            return Stubs.Store.Execute(sql, args);
+        }
+
+        public static object Scalar(string sql, params object[] args)
+        {
+            using (var command = Stubs.Store.Command(sql, args)) return command.ExecuteScalar();
+        }
+
+        /// <summary>Invokes an action; form values make it a POST.</summary>
+        public static ActionResult Invoke(Controller controller, string action, FakeSession session,
+            string id = null, NameValueCollection query = null, NameValueCollection form = null)
+        {
+            var request = new FakeRequest(form == null ? "GET" : "POST", query ?? new NameValueCollection(), form ?? new NameValueCollection());
+            var routeData = new RouteData();
+            routeData.Values["controller"] = controller.GetType().Name.Replace("Controller", "");
+            routeData.Values["action"] = action;
+            if (id != null) routeData.Values["id"] = id;
+            var invoker = new KeepingInvoker();
+            controller.ActionInvoker = invoker;
+            controller.ControllerContext = new ControllerContext(new FakeContext(request, session), routeData, controller);
+            controller.ValueProvider = new ValueProviderCollection
+            {
+                new NameValueCollectionValueProvider(request.Form, CultureInfo.InvariantCulture),
+                new DictionaryValueProvider<object>(routeData.Values, CultureInfo.InvariantCulture),
+                new NameValueCollectionValueProvider(request.QueryString, CultureInfo.InvariantCulture)
+            };
+            Assert.True(invoker.InvokeAction(controller.ControllerContext, action), "no action " + action);
+            return invoker.Result;
+        }
+
+        public static FakeSession SignedIn()
+        {
+            var session = new FakeSession();
+            var result = Invoke(new Controllers.LoginController(), "AdminLogin", session, form: new NameValueCollection { { "account", "admin" }, { "password", "admin" } });
+            Assert.IsType<RedirectToRouteResult>(result);
+            return session;
+        }
+
+        class KeepingInvoker : ControllerActionInvoker
+        {
+            public ActionResult Result;
+
+            protected override void InvokeActionResult(ControllerContext controllerContext, ActionResult actionResult)
+            {
+                Result = actionResult;
+            }
+        }
+    }
+
+    public class FakeSession : HttpSessionStateBase
+    {
+        readonly Dictionary<string, object> values = new Dictionary<string, object>();
+
+        public override object this[string name]
+        {
+            get { object value; return values.TryGetValue(name, out value) ? value : null; }
+            set { values[name] = value; }
+        }
+    }
+
+    public class FakeRequest : HttpRequestBase
+    {
+        readonly string method;
+        readonly NameValueCollection query;
+        readonly NameValueCollection form;
+
+        public FakeRequest(string method, NameValueCollection query, NameValueCollection form)
+        {
+            this.method = method;
+            this.query = query;
+            this.form = form;
+        }
+
+        public override string HttpMethod { get { return method; } }
+        public override NameValueCollection QueryString { get { return query; } }
+        public override NameValueCollection Form { get { return form; } }
+        public override NameValueCollection Headers { get { return new NameValueCollection(); } }
+        public override HttpCookieCollection Cookies { get { return new HttpCookieCollection(); } }
+        public override HttpFileCollectionBase Files { get { return null; } }
+        public override string this[string key] { get { return query[key] ?? form[key]; } }
+        public override string AppRelativeCurrentExecutionFilePath { get { return "~/"; } }
+        public override string PathInfo { get { return ""; } }
+        public override string ApplicationPath { get { return "/"; } }
+        public override Uri Url { get { return new Uri("http://127.0.0.1/"); } }
+        public override void ValidateInput() { }
+    }
+
+    public class FakeContext : HttpContextBase
+    {
+        readonly HttpRequestBase request;
+        readonly HttpSessionStateBase session;
+        readonly System.Collections.IDictionary items = new System.Collections.Hashtable();
+
+        public FakeContext(HttpRequestBase request, HttpSessionStateBase session)
+        {
+            this.request = request;
+            this.session = session;
+        }
+
+        public override HttpRequestBase Request { get { return request; } }
+        public override HttpSessionStateBase Session { get { return session; } }
+        public override System.Collections.IDictionary Items { get { return items; } }
+    }
+}
