@@ -9,7 +9,6 @@ namespace ElreVio.SEBSService {
     using System.Web;
     using System.Xml.Serialization;
     using System.Reflection;
-    using level.welraria.helper;
     using ElreVio;
     using Help888.WebFramework;
     

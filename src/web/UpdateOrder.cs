@@ -536,10 +536,10 @@ namespace ElreVio
                     List<OrderDetail> odList = db.OrderDetail.Where(od => od.OrderSN == osn).ToList();
 
                     decimal price1 = getAllLocal(odList, osn);
-                    int integral = odList.Sum(od => od.GoodsNumber * od.Integral);
+                    int integralTemp = odList.Sum(od => od.GoodsNumber * od.Integral);
 
                     remote_Order.OrderAmount = price1;
-                    remote_Order.Integral = Convert.ToInt32(integral);
+                    remote_Order.Integral = Convert.ToInt32(integralTemp);
 
                     if (remote_Order.OrderAmount >= 99)
                     {
@@ -858,10 +858,10 @@ namespace ElreVio
 
                 price1 = getAll(odList, osn);
 
-                int integral = odList.Sum(od => od.GoodsNumber * od.Integral) ?? 0;
+                int integralTemp = odList.Sum(od => od.GoodsNumber * od.Integral) ?? 0;
 
                 remote_Order.OrderAmount = price1;
-                remote_Order.Integral = Convert.ToInt32(integral);
+                remote_Order.Integral = Convert.ToInt32(integralTemp);
 
                 if (remote_Order.OrderAmount >= 99 && remote_Order.OrderAmount != null)
                 {

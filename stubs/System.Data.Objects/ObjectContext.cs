@@ -7,8 +7,10 @@ using System.Collections.Generic;
 using System.Data.Common;
 using System.Data.EntityClient;
 using System.Data.Objects.DataClasses;
+using System.Data.Services.Common;
 using System.Linq;
 using System.Reflection;
+using System.Text.RegularExpressions;
 using Stubs;
 
 namespace System.Data.Objects
@@ -69,15 +71,25 @@ namespace System.Data.Objects
                 if (!shapes.TryGetValue(type, out shape))
                 {
                     var scalars = type.GetProperties().Where(p => p.IsDefined(typeof(EdmScalarPropertyAttribute), true)).ToArray();
-                    shape = new Shape
+                    var keys = scalars.Where(p => ((EdmScalarPropertyAttribute)p.GetCustomAttributes(typeof(EdmScalarPropertyAttribute), true)[0]).EntityKeyProperty);
+                    if (scalars.Length == 0)
                     {
-                        Scalars = scalars,
-                        Keys = scalars.Where(p => ((EdmScalarPropertyAttribute)p.GetCustomAttributes(typeof(EdmScalarPropertyAttribute), true)[0]).EntityKeyProperty).ToArray()
-                    };
+                        // an entity of a data service client: its simple properties, keyed by [DataServiceKey]
+                        var key = (DataServiceKeyAttribute)type.GetCustomAttributes(typeof(DataServiceKeyAttribute), true).FirstOrDefault();
+                        scalars = type.GetProperties().Where(p => p.CanWrite && IsSimple(p.PropertyType)).ToArray();
+                        keys = scalars.Where(p => key != null && key.KeyNames.Contains(p.Name));
+                    }
+                    shape = new Shape { Scalars = scalars, Keys = keys.ToArray() };
                     shapes[type] = shape;
                 }
                 return shape;
             }
+        }
+
+        static bool IsSimple(Type type)
+        {
+            type = Nullable.GetUnderlyingType(type) ?? type;
+            return type.IsPrimitive || type == typeof(string) || type == typeof(decimal) || type == typeof(DateTime) || type == typeof(Guid);
         }
 
         static object[] Values(object entity, PropertyInfo[] properties)
@@ -203,6 +215,33 @@ namespace System.Data.Objects
             for (int i = 0; parameters != null && i < parameters.Length; i++)
                 commandText = commandText.Replace("{" + i + "}", "@p" + i);
             return Store.Execute(commandText, parameters);
+        }
+
+        /// <summary>
+        /// Entity SQL of the shape "select a.X, a.Y from Container.Set as a where a.K in {1, 2}",
+        /// answered as data records.
+        /// </summary>
+        public ObjectQuery<T> CreateQuery<T>(string queryString, params ObjectParameter[] parameters)
+        {
+            var query = Regex.Match(queryString, @"^\s*select\s+(?<columns>.+?)\s+from\s+(\w+\.)?(?<set>\w+)\s+as\s+(?<alias>\w+)\s+where\s+(?<where>.+?)\s*$",
+                RegexOptions.IgnoreCase | RegexOptions.Singleline);
+            if (!query.Success)
+                throw new NotSupportedException("Entity SQL: " + queryString);
+            var alias = new Regex(@"\b" + query.Groups["alias"].Value + @"\.");
+            string sql = "SELECT " + alias.Replace(query.Groups["columns"].Value, "") + " FROM [" + query.Groups["set"].Value + "] WHERE "
+                + alias.Replace(query.Groups["where"].Value, "").Replace("{", "(").Replace("}", ")");
+            return new ObjectQuery<T>(() =>
+            {
+                using (var command = Store.Command(sql))
+                using (var reader = command.ExecuteReader())
+                {
+                    var records = new List<T>();
+                    var enumerator = new DbEnumerator(reader);
+                    while (enumerator.MoveNext())
+                        records.Add((T)enumerator.Current);
+                    return records;
+                }
+            });
         }
 
         public void Dispose()

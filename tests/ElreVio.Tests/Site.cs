@@ -1,6 +1,8 @@
 using System;
 using System.Collections.Generic;
 using System.Collections.Specialized;
+using System.Configuration;
+using System.Reflection;
 using System.Globalization;
 using System.IO;
 using System.Web;
@@ -18,6 +20,9 @@ namespace ElreVio.Tests
     /// </summary>
     public static class Site
     {
+        static readonly FieldInfo configSystem = typeof(ConfigurationManager).GetField("configSystem", BindingFlags.NonPublic | BindingFlags.Static);
+        static readonly object testConfig = configSystem.GetValue(null);
+
         public static void FreshDatabase()
         {
             string dir = Path.Combine(Path.GetTempPath(), "ElreVio.Tests", Guid.NewGuid().ToString("N"));
@@ -56,6 +61,29 @@ namespace ElreVio.Tests
             };
             Assert.True(invoker.InvokeAction(controller.ControllerContext, action), "no action " + action);
             return invoker.Result;
+        }
+
+        /// <summary>Requests a path of an HTTP handler of the program, as the web server hands it on.</summary>
+        public static string Handle(IHttpHandler handler, string pathAndQuery)
+        {
+            var url = new Uri("http://127.0.0.1:8080" + pathAndQuery);
+            var writer = new StringWriter();
+            // Outside a web host, Mono answers a new HttpContext by switching the configuration to the
+            // web's, which finds no application here: keep the test's own (the program's Web.config).
+            var context = new HttpContext(new HttpRequest("", url.GetLeftPart(UriPartial.Path), url.Query.TrimStart('?')), new HttpResponse(writer));
+            configSystem.SetValue(null, testConfig);
+            HttpContext.Current = context;
+            try
+            {
+                handler.ProcessRequest(context);
+                context.Response.Flush();
+            }
+            finally
+            {
+                HttpContext.Current = null;
+                configSystem.SetValue(null, testConfig);
+            }
+            return writer.ToString();
         }
 
         public static FakeSession SignedIn()

@@ -6,5 +6,53 @@ CREATE TABLE LoginUser (uid INTEGER PRIMARY KEY, Account TEXT NOT NULL, PassWord
 CREATE TABLE LoginPermissions (pid INTEGER PRIMARY KEY, pname TEXT NOT NULL, Description TEXT);
 CREATE TABLE UserPermRelation (uid INTEGER NOT NULL, pid INTEGER NOT NULL, PRIMARY KEY (uid, pid));
 
+-- 订单、批次、配货、送货 (CoreBusinessEntities)
+CREATE TABLE [Batch] ([id] INTEGER PRIMARY KEY, [BatchNumber] TEXT, [BatchStatus] TEXT, [OrderCount] INTEGER, [GoodsCount] INTEGER, [BatchDate] DATETIME, [Operater] TEXT, [ImportOrderCount] INTEGER, [ImportGoodsCount] INTEGER, [ImportDate] DATETIME);
+CREATE TABLE [Operator] ([id] INTEGER PRIMARY KEY, [op_name] TEXT, [op_phone] TEXT, [op_limit] TEXT, [op_pwd] TEXT, [RealName] TEXT);
+CREATE TABLE [Order] ([OrderID] INTEGER PRIMARY KEY, [OrderSN] INTEGER, [UserID] INTEGER, [OrderStatus] TEXT, [PayStatus] INTEGER, [ShippingStatus] INTEGER, [Consignee] TEXT, [Address] TEXT, [Zipcode] TEXT, [Tel] TEXT, [Mobile] TEXT, [Email] TEXT, [BestTime] TEXT, [AddTime] DATETIME, [PayTime] DATETIME, [ShippingTime] DATETIME, [ConfirmTime] DATETIME, [PostScript] TEXT, [PayName] TEXT, [ShippingName] TEXT, [Integral] INTEGER, [OrderAmount] NUMERIC, [credits] INTEGER, [Remark] TEXT, [invoice] INTEGER, [OpLog] TEXT, [RunningNumber] TEXT, [PaymentForGoods] NUMERIC, [Fare] NUMERIC, [Coupons] NUMERIC, [UseBalance] NUMERIC, [provinceID] TEXT, [cityID] TEXT, [areaID] TEXT, [ShippingFee] NUMERIC, [OnlinePayType] TEXT, [OnlinePayUrl] TEXT, [BasicFee] NUMERIC, [StepFee] NUMERIC, [BatchNumber] TEXT, [buyer] TEXT);
+CREATE TABLE [OrderBrandPresent] ([OrderSN] INTEGER, [Amount] INTEGER, [Goodssn] TEXT, [OrderBrandPresentID] INTEGER PRIMARY KEY, [PresentName] TEXT, [BatchNumber] TEXT, [BarCode] TEXT, [StockStatus] TEXT, [AllotItemCount] INTEGER);
+CREATE TABLE [OrderDetail] ([ItemID] INTEGER PRIMARY KEY, [GoodsName] TEXT, [GoodsNumber] INTEGER, [ShopPrice] NUMERIC, [OrderSN] INTEGER, [GoodsSn] TEXT, [Integral] INTEGER, [BatchNumber] TEXT, [StockStatus] TEXT, [BarCode] TEXT, [AllotItemCount] INTEGER);
+CREATE TABLE [OrderOpe] ([OpeID] INTEGER PRIMARY KEY, [OrderSN] INTEGER, [OpeUser_id] INTEGER, [OpeUser_name] TEXT, [OpeUser_Phone] TEXT, [OrderStatus] TEXT, [Note] TEXT, [OrderOpeTime] DATETIME, [ShipingNo] TEXT);
+CREATE TABLE [TakeGoods] ([id] INTEGER PRIMARY KEY, [GoodsSn] TEXT, [GoodsName] TEXT, [BrandID] INTEGER, [TopCategoryID] INTEGER, [BatchNumber] TEXT, [TGStatus] TEXT, [DispatctArea] TEXT, [BarCode] TEXT, [ItemCount] INTEGER, [CategoryID] INTEGER, [TakeItemCount] INTEGER);
+CREATE TABLE [AlloInfo] ([id] INTEGER PRIMARY KEY);
+CREATE TABLE [TempOrderDetail] ([ItemID] INTEGER PRIMARY KEY, [GoodsName] TEXT, [GoodsNumber] INTEGER, [ShopPrice] NUMERIC, [OrderSN] INTEGER, [GoodsSn] TEXT, [Integral] INTEGER, [BatchNumber] TEXT, [StockStatus] TEXT, [BarCode] TEXT, [AllotItemCount] INTEGER);
+CREATE TABLE [TempOrderBrandPresent] ([OrderSN] INTEGER, [Amount] INTEGER, [Goodssn] TEXT, [OrderBrandPresentID] INTEGER PRIMARY KEY, [PresentName] TEXT, [BatchNumber] TEXT, [BarCode] TEXT, [AllotItemCount] INTEGER);
+CREATE TABLE [FinishOrder] ([Id] INTEGER PRIMARY KEY, [DriversName] TEXT, [DriversPhone] TEXT, [GetTime] DATETIME, [CrossTime] DATETIME, [State] TEXT, [OrderSN] INTEGER, [EDSN] TEXT);
+CREATE TABLE [OrderBill] ([BID] INTEGER PRIMARY KEY, [OrderSN] INTEGER, [Consignee] TEXT, [AddTime] DATETIME, [AllTotal] NUMERIC, [FarePrice] NUMERIC, [AllAccount] NUMERIC, [ActualTotal] NUMERIC, [ConAccount] NUMERIC, [ReMark] TEXT, [State] TEXT, [DriverName] TEXT, [PayTime] DATETIME);
+CREATE TABLE [TakeHelp] ([ID] INTEGER PRIMARY KEY, [DriverName] TEXT, [NowTime] TEXT, [IsTrue] TEXT);
+CREATE TABLE [OrderRemark] ([Id] INTEGER PRIMARY KEY, [CustomerName] TEXT, [AddTime] DATETIME, [OrderContent] TEXT, [OrderSn] INTEGER);
+CREATE TABLE [ExchangeOrder] ([ID] INTEGER PRIMARY KEY, [ExchangeID] TEXT, [provinceID] INTEGER, [cityID] INTEGER, [areaID] INTEGER, [Address] TEXT, [Consignee] TEXT, [Mobile] TEXT, [Phone] TEXT, [ReMark] TEXT, [State] TEXT, [RelatedOrderID] INTEGER, [UserID] INTEGER, [AddTime] DATETIME, [ShippingPice] NUMERIC, [AllTotal] NUMERIC, [TakeType] TEXT, [Price] NUMERIC);
+CREATE TABLE [ExchangeOrderDetail] ([ID] INTEGER PRIMARY KEY, [EID] TEXT, [TGoodsSn] TEXT, [TGoodsNumber] INTEGER, [TGoodsName] TEXT, [TType] TEXT, [TPrice] NUMERIC, [TAllTotal] NUMERIC, [AllTotal] NUMERIC, [ApplyId] INTEGER, [State] TEXT);
+CREATE TABLE [TakeExchangeOrder] ([ID] INTEGER PRIMARY KEY, [EID] INTEGER, [KID] TEXT, [DriverName] TEXT, [TakeTime] DATETIME, [CrossTime] DATETIME, [State] TEXT, [ActualTotal] NUMERIC);
+CREATE TABLE [CheckOutOrder] ([id] INTEGER PRIMARY KEY, [ShouldAccept] NUMERIC, [RealAccept] NUMERIC, [PosPrice] NUMERIC, [XianPrice] NUMERIC, [DaiJinPrice] NUMERIC, [AliPay] NUMERIC, [HuanPay] NUMERIC, [CancelPrice] NUMERIC, [ExchangePrice] NUMERIC, [ShouldNumber] INTEGER, [RealNumber] INTEGER, [CancelNumber] INTEGER, [DriversName] TEXT, [AddTime] DATETIME, [daiPayPrice] NUMERIC, [chinaPayPrice] NUMERIC, [cashPayPrice] NUMERIC);
+CREATE TABLE [OrderRecord] ([ID] INTEGER PRIMARY KEY, [orderSn] TEXT, [goodsSn] TEXT, [oldNum] INTEGER, [nowNum] INTEGER, [AddTime] DATETIME, [goodsName] TEXT, [barCode] TEXT);
+
+-- 会员资金与积分 (ExamineEntities)
+CREATE TABLE [ForumCash] ([id] INTEGER PRIMARY KEY, [memberId] INTEGER, [account] TEXT, [addTime] DATETIME, [point] INTEGER, [ToType] INTEGER, [Remarks] TEXT);
+CREATE TABLE [ForumExchange] ([id] INTEGER PRIMARY KEY, [MemberID] INTEGER, [IsCheck] INTEGER, [Remarks] TEXT, [Addtime] DATETIME, [type] INTEGER, [Point] INTEGER, [MemberAccount] TEXT);
+CREATE TABLE [GoodsInfos] ([ID] INTEGER PRIMARY KEY, [MemberID] INTEGER, [Price] NUMERIC, [Remarks] TEXT, [Addtime] DATETIME, [otherMark] TEXT, [cashType] INTEGER);
+CREATE TABLE [MembersInfo] ([MemberID] INTEGER PRIMARY KEY, [Account] TEXT, [PassWord] TEXT, [RealName] TEXT, [Sex] TEXT, [Email] TEXT, [Mobile] TEXT, [Phone] TEXT, [PostCode] TEXT, [Province] INTEGER, [City] INTEGER, [Country] INTEGER, [Address] TEXT, [QQ] TEXT, [RegisterTime] DATETIME, [Source] TEXT, [ImageUrl] TEXT, [Price] NUMERIC, [Recommend] TEXT, [Birthday] DATETIME, [BabyBirthday] DATETIME, [RebateCount] INTEGER);
+CREATE TABLE [PointOperDetail] ([DetailID] INTEGER PRIMARY KEY, [DetailTime] DATETIME, [OperPoint] INTEGER, [OperState] TEXT, [Handler] TEXT, [OperRemark] TEXT, [MemberID] INTEGER);
+CREATE TABLE [ToCash] ([ID] INTEGER PRIMARY KEY, [MemberID] INTEGER, [Price] INTEGER, [IsCheck] INTEGER, [Remarks] TEXT, [Addtime] DATETIME);
+CREATE TABLE [MemberRefundCash] ([id] INTEGER PRIMARY KEY, [orderSn] TEXT, [orderPrice] NUMERIC, [memberId] INTEGER, [AddTime] DATETIME, [adminName] TEXT, [MemberAccount] TEXT, [remark] TEXT);
+
+-- 商城订单服务 (stand-in: BackOrderService)
+CREATE TABLE [BackOrder] ([OrderID] INTEGER PRIMARY KEY, [OrderSN] INTEGER, [UserID] INTEGER, [OrderStatus] TEXT, [PayStatus] INTEGER, [ShippingStatus] INTEGER, [Consignee] TEXT, [Address] TEXT, [Zipcode] TEXT, [Tel] TEXT, [Mobile] TEXT, [Email] TEXT, [BestTime] TEXT, [AddTime] DATETIME, [PayTime] DATETIME, [ShippingTime] DATETIME, [ConfirmTime] DATETIME, [PostScript] TEXT, [PayName] TEXT, [ShippingName] TEXT, [Integral] INTEGER, [OrderAmount] NUMERIC, [credits] INTEGER, [Remark] TEXT, [invoice] INTEGER, [RunningNumber] TEXT, [PaymentForGoods] NUMERIC, [Fare] NUMERIC, [Coupons] NUMERIC, [UseBalance] NUMERIC, [provinceID] TEXT, [cityID] TEXT, [areaID] TEXT, [ShippingFee] NUMERIC, [OnlinePayType] TEXT, [OnlinePayUrl] TEXT, [BasicFee] NUMERIC, [StepFee] NUMERIC, [buyer] TEXT);
+CREATE TABLE [BackOrderDetail] ([ItemID] INTEGER PRIMARY KEY, [OrderSN] INTEGER, [GoodsName] TEXT, [GoodsSn] TEXT, [GoodsNumber] INTEGER, [ShopPrice] NUMERIC, [Integral] INTEGER);
+CREATE TABLE [BackOrderBrandPresent] ([OrderBrandPresentID] INTEGER PRIMARY KEY, [OrderSN] INTEGER, [Goodssn] TEXT, [PresentName] TEXT, [Amount] INTEGER);
+CREATE TABLE [BackOrderOpe] ([OpeID] INTEGER PRIMARY KEY, [OrderSN] INTEGER, [OrderStatus] TEXT, [StepName] TEXT, [Note] TEXT, [OpeUser_id] INTEGER, [OpeUser_name] TEXT, [OpeUser_Phone] TEXT, [OrderOpeTime] DATETIME);
+
+-- 地区服务 (stand-in: PSAService)
+CREATE TABLE [District] ([AreaCode] TEXT PRIMARY KEY, [AreaName] TEXT);
+
+-- 商品服务 (stand-in: wwwService)
+CREATE TABLE [BasicGoodsList] ([GoodsSN] TEXT PRIMARY KEY, [TopCategoryID] INTEGER, [BrandID] INTEGER, [CategoryID] INTEGER);
+
+-- 库存 (SQL 直接读取)
+CREATE TABLE [GoodsOrg] ([PluCode] TEXT, [OrgCode] TEXT, [GCount] INTEGER, [CCount] INTEGER);
+CREATE TABLE [GoodsView] ([PluCode] TEXT PRIMARY KEY, [MainBarCode] TEXT);
+CREATE TABLE [PluPack] ([PackCode] TEXT, [PluCode] TEXT, [Counts] INTEGER);
+CREATE TABLE [Item] ([OrgCode] TEXT, [PluCode] TEXT, [PluQty] INTEGER);
+
 -- 管理员账号
 INSERT INTO LoginUser (Account, PassWord, userType) VALUES ('admin', 'admin', 0);

@@ -5,10 +5,7 @@ using System.Web;
 using System.Web.Mvc;
 using System.Configuration;
 using ElreVio.Models;
-using SEBSHelper;
 using ElreVio.Models.Help;
-using ElreVio.ViewModels;
-using ElreVio.WWWService;
 using ElreVio.BackOrderService;
 
 namespace ElreVio.Controllers
@@ -190,7 +187,7 @@ namespace ElreVio.Controllers
                             ItemID = od.ItemID,
                             OrderSN = Convert.ToInt32(od.OrderSN),
                             ShopPrice = Convert.ToDecimal(od.ShopPrice),
-                            BarCode = gbs.Where(g => g.GoodsCode == od.GoodsSn && g.LOBID == 0).FirstOrDefault() != null ? gbs.Where(g => g.GoodsCode == od.GoodsSn).FirstOrDefault().Barcode : "",
+                            BarCode = gbs.Where(g => g.GoodsSN == od.GoodsSn && g.Barcode != "").FirstOrDefault() != null ? gbs.Where(g => g.GoodsSN == od.GoodsSn).FirstOrDefault().Barcode : "",
                             AllotItemCount=0,
                             StockStatus="未配",
                         };
@@ -220,7 +217,7 @@ namespace ElreVio.Controllers
                             Goodssn = p.Goodssn,
                             OrderBrandPresentID = p.OrderBrandPresentID,
                             PresentName = p.PresentName,
-                            BarCode = gbs.Where(g => g.GoodsCode == p.Goodssn && g.LOBID == 0).FirstOrDefault() != null ? gbs.Where(g => g.GoodsCode == p.Goodssn).FirstOrDefault().Barcode : "",
+                            BarCode = gbs.Where(g => g.GoodsSN == p.Goodssn && g.Barcode != "").FirstOrDefault() != null ? gbs.Where(g => g.GoodsSN == p.Goodssn).FirstOrDefault().Barcode : "",
                             AllotItemCount=0,
                             StockStatus="未配",
                         };

@@ -3,12 +3,9 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Web;
 using System.Web.Mvc;
-using ElreVio.Models.Fee;
-using StrHelper;
 using ElreVio.Models.Help;
 using Help888.WebFramework;
 using ElreVio.Models.Order;
-using ElreVio.Models.Orders;
 
 namespace ElreVio.Controllers
 {
@@ -93,7 +90,7 @@ namespace ElreVio.Controllers
                 dbme.SaveChanges();
                 dbme.Connection.Dispose();
             }
-            return RedirectToAction("/NotPickingStockoutOrderList/");
+            return RedirectToAction("NotPickingStockoutOrderList");
         }
         #endregion
         #region 配货中出库单去配货
@@ -136,7 +133,7 @@ namespace ElreVio.Controllers
                 dbme.SaveChanges();
                 dbme.Connection.Dispose();
             }
-            return RedirectToAction("/PickingStockoutOrderList/");
+            return RedirectToAction("PickingStockoutOrderList");
         }
         #endregion
         #region 完成订单列表

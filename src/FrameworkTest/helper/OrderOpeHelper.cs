@@ -1,8 +1,6 @@
 using System;
 using System.Linq;
-using welraria.order.entity;
 using ElreVio.OrderService;
-using welraria.member.qxgl.models;
 using ElreVio.BackOrderService;
 
 namespace ElreVio

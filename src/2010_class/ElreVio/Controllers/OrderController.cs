@@ -4,12 +4,9 @@ using System.Linq;
 using System.Web;
 using System.Web.Mvc;
 using ElreVio.Models;
-using ElreVio.ViewModels;
-using ElreVio.Core;
 using ElreVio.OrderService;
 using System.Data.Objects;
 using System.Data.Common;
-using ElreVio.YeePayOrder;
 
 namespace ElreVio.Controllers
 {

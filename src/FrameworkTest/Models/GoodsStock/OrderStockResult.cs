@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using welraria.order.enums;
 
 namespace ElreVio.Models.Allot
 {

@@ -5,20 +5,13 @@ using System.Web;
 using System.Web.UI;
 using System.Web.Mvc;
 
-using SecurityHelper;
-using ConvertInt;
-using NetPay;
-using EntityDataReader;
 
 using ElreVio.BackOrderService;
 using ElreVio.Models;
 
 using System.Data.Services.Client;
-using Uploader;
 using Help888.WebFramework;
-using Welraria.ProduceId.Helper;
 
-using Welraria.API;
 using ElreVio.Models.Order;
 using System.Data;
 using System.Web.Security;
@@ -47,7 +40,7 @@ namespace ElreVio.Controllers
             }
             else
             {
-                Welraria.API.CoreBusinessEntities db = new Welraria.API.CoreBusinessEntities();
+                CoreBusinessEntities db = new CoreBusinessEntities();
 
                 Dictionary<string, string> param = new Dictionary<string, string>();
 
@@ -65,13 +58,13 @@ namespace ElreVio.Controllers
                 }
 
                 int total = 0;
-                List<Welraria.API.Batch> models = new List<Welraria.API.Batch>();
+                List<Batch> models = new List<Batch>();
 
                 total = db.Batch.Count();
 
                 models = db.Batch.OrderByDescending(b => b.id).Skip((pageIndex - 1) * pSize).Take(pSize).ToList();
 
-                PagingModel<Welraria.API.Batch> pagingModel = new PagingModel<Welraria.API.Batch>(models, pageIndex, total, pSize, "/Order/ImportData/", param);
+                PagingModel<Batch> pagingModel = new PagingModel<Batch>(models, pageIndex, total, pSize, "/Order/ImportData/", param);
 
                 db.Dispose();
 

@@ -4,37 +4,12 @@ using System.Linq;
 using System.Web;
 using System.Web.Mvc;
 using ElreVio.Models;
-using ElreVio.Models.Account;
 using Help888.WebFramework;
-using ElreVio.Models.Promotion;
 using ElreVio.Models.Order;
-using ElreVio.Models.Order.CurrencyOrder;
 using System.Data.Objects.DataClasses;
 using System.Security.Cryptography;
-using CoreBussinessData;
-using level.welraria.helper;
-using Help888.Common;
-using ElreVio.Models.System;
-using ElreVio.Models.Order.Calculation;
-using ElreVio.Models.Cargo;
-using ElreVio.Models.Order.CurrencyOrder.ShoppingTrolly;
-using ElreVio.Models.Barcode.DeliveryInventory;
 using System.Data.Objects;
-using ElreVio.Service.V2.Order;
-using ElreVio.Service.V2.CurrencyPromotion;
-using ElreVio.Service.V2.System;
-using ElreVio.Service.V2.Account;
-using ElreVio.Models.Dispatch.Schedule;
-using ElreVio.HelpExtend;
 using System.Transactions;
-using ElreVio.Models.Goods;
-using ElreVio.Models.Common;
-using ElreVio.Service.V2.Common;
-using ElreVio.Service.V2.Goods;
-using ElreVio.Models.Finance.Payables;
-using ElreVio.Service.V2.Finance.Payables;
-using ElreVio.Models.Purchase;
-using level.configuration;
 
 namespace ElreVio.Controllers
 {     
