@@ -2,15 +2,9 @@ using System.Web;
 using System.Web.Mvc;
 using System.Linq;
 using System.Collections.Generic;
-using CMSGoodsRead;
 using System;
 using ElreVio.Models;
-using levels.weixinpay;
-using BaseData;
 using ElreVio.Models.Order;
-using ElreVio.Models.StatisticReport;
-using JsonHelper;
-using EntityDataReader;
 using System.Data.SqlClient;
 using System.Data;
 
@@ -31,7 +25,7 @@ namespace ElreVio.Controllers
             var bNum = Request["bNum"];
             var context = new PSAService.PSAEntities(new Uri("http://service.psa.example/PSAService.svc/"));
             // 条码图片的服务端存储路径
-            string storageRoot = Server.MapPath("../../BarcodeImg");
+            string storageRoot = Server.MapPath("~/BarcodeImg");
             List<OrderBarcode> list = new List<OrderBarcode>();
             using (var core = new CoreBusinessEntities())
             {
@@ -91,7 +85,7 @@ namespace ElreVio.Controllers
                 {
                     var orderPrint = new OrderPrintModel();
                     orderPrint.order = o;
-                    orderPrint.list = oList.Where(od => od.OrderID == o.OrderID).ToList();
+                    orderPrint.list = oList.Where(od => od.OrderSN == o.OrderSN).ToList();
                     orderPrint.pList = pList.Where(p => p.OrderSN == o.OrderSN).ToList();
 					orderPrint.oid = num;
 					num++;

@@ -4,19 +4,10 @@ using Help888.WebFramework;
 using ElreVio.OrderService;
 using System.Data.Services.Client;
 using System.Security.Cryptography;
-using ElreVio.ProductService;
-using NetPay;
 using ElreVio.Models.Order;
 using ElreVio.BackOrderService;
-using ElreVio.AddressService;
-using ElreVio.ActivityService;
 using System.ServiceModel;
-using ElreVio.OCAgent;
 using System.ServiceModel.Web;
-using ElreVio.BackRemote;
-using JsonHelper;
-using Welraria.ProduceId.Helper;
-using ElreVio.OrderOtherService;
 
 namespace ElreVio.Controllers
 {

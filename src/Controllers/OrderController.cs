@@ -4,17 +4,12 @@ using System.Linq;
 using System.Web;
 using System.Web.Mvc;
 using System.ServiceModel;
-using ElreVio.Models.Partner;
 using System.Net.Mail;
 using System.Web.Security;
-using ElreVio.ConsoleServices.OrderManager;
 using System.Data;
 using System.Data.SqlClient;
-using SnWebClient;
-using ProcessWinSN.LogicOrder;
 using System.Data.Objects;
 using ElreVio.PSAService;
-using ElreVio.Services;
 using ElreVio.Models.Order;
 
 namespace ElreVio.Controllers
@@ -61,8 +56,8 @@ namespace ElreVio.Controllers
 
                 foreach (OrderDetail od in lstod)
                 {
-                   StockGoods stockGoods = (from sg in goodsSn where sg.GoodsSn == od.GoodsSN select sg).FirstOrDefault();
-                   StockGoods WarehouseGoods = (from sg in goodsSn where sg.GoodsSn == od.GoodsSN select sg).FirstOrDefault();
+                   StockGoods stockGoods = (from sg in goodsSn where sg.GoodsSn == od.GoodsSn select sg).FirstOrDefault();
+                   StockGoods WarehouseGoods = (from sg in goodsSn where sg.GoodsSn == od.GoodsSn select sg).FirstOrDefault();
 
                    OrderDetailPro detailPro = new OrderDetailPro();
                    detailPro.detail = od;
@@ -76,8 +71,8 @@ namespace ElreVio.Controllers
 
                 foreach (var p in lstop)
                 {
-                    StockGoods stockGoods = (from sg in goodsSn where sg.GoodsSn == p.GoodsSN select sg).FirstOrDefault();
-                    StockGoods WarehouseGoods = (from sg in goodsSn where sg.GoodsSn == p.GoodsSN select sg).FirstOrDefault();
+                    StockGoods stockGoods = (from sg in goodsSn where sg.GoodsSn == p.Goodssn select sg).FirstOrDefault();
+                    StockGoods WarehouseGoods = (from sg in goodsSn where sg.GoodsSn == p.Goodssn select sg).FirstOrDefault();
 
                     PresentPro presentPro = new PresentPro();
                     presentPro.present = p;
@@ -140,8 +135,8 @@ namespace ElreVio.Controllers
 
                 foreach (OrderDetail od in lstod)
                 {
-                    StockGoods stockGoods = (from sg in goodsSn where sg.GoodsSn == od.GoodsSN select sg).FirstOrDefault();
-                    StockGoods FactoryGoods = (from sg in goodsSn where sg.GoodsSn == od.GoodsSN select sg).FirstOrDefault();
+                    StockGoods stockGoods = (from sg in goodsSn where sg.GoodsSn == od.GoodsSn select sg).FirstOrDefault();
+                    StockGoods FactoryGoods = (from sg in goodsSn where sg.GoodsSn == od.GoodsSn select sg).FirstOrDefault();
 
                     OrderDetailPro detailPro = new OrderDetailPro();
                     detailPro.detail = od;
@@ -155,8 +150,8 @@ namespace ElreVio.Controllers
 
                 foreach (var p in lstop)
                 {
-                    StockGoods stockGoods = (from sg in goodsSn where sg.GoodsSn == p.GoodsSN select sg).FirstOrDefault();
-                    StockGoods FactoryGoods = (from sg in goodsSn where sg.GoodsSn == p.GoodsSN select sg).FirstOrDefault();
+                    StockGoods stockGoods = (from sg in goodsSn where sg.GoodsSn == p.Goodssn select sg).FirstOrDefault();
+                    StockGoods FactoryGoods = (from sg in goodsSn where sg.GoodsSn == p.Goodssn select sg).FirstOrDefault();
 
                     PresentPro presentPro = new PresentPro();
                     presentPro.present = p;

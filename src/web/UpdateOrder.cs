@@ -10,6 +10,14 @@ namespace ElreVio
     public class UpdateOrder
     {
         /// <summary>
+        /// 错误日志，在网站的 App_Data 下
+        /// </summary>
+        private static string LogFile
+        {
+            get { return System.IO.Path.Combine((string)AppDomain.CurrentDomain.GetData("DataDirectory") ?? System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "App_Data"), "a.txt"); }
+        }
+
+        /// <summary>
         /// 获取特殊特价表
         /// </summary>
         public static DataTable GetSpecialSpecial()
@@ -550,7 +558,7 @@ namespace ElreVio
                 }
                 catch (Exception e)
                 {
-                    System.IO.File.AppendAllText("d:/a.txt", "时间:" + DateTime.Now + "方法:Add_LocalOrderDetail" + e.ToString());
+                    System.IO.File.AppendAllText(LogFile, "时间:" + DateTime.Now + "方法:Add_LocalOrderDetail" + e.ToString());
                     result = "Local_Err";
                     tran.Rollback();
                 }
@@ -607,7 +615,7 @@ namespace ElreVio
             }
             catch (Exception e)
             {
-                System.IO.File.AppendAllText("d:/a.txt", "时间:" + DateTime.Now + "方法:getByCash" + e.ToString() + "\r\n");
+                System.IO.File.AppendAllText(LogFile, "时间:" + DateTime.Now + "方法:getByCash" + e.ToString() + "\r\n");
                 myCon.Close();
             }
             return byCash;
@@ -651,7 +659,7 @@ namespace ElreVio
             }
             catch (Exception e)
             {
-                System.IO.File.AppendAllText("d:/a.txt", "时间:" + DateTime.Now + "方法:RemoveRemoteOrderItem" + e.ToString());
+                System.IO.File.AppendAllText(LogFile, "时间:" + DateTime.Now + "方法:RemoveRemoteOrderItem" + e.ToString());
                 result = "Remote_Err";
             }
             return result;
@@ -703,7 +711,7 @@ namespace ElreVio
                 }
                 catch (Exception e)
                 {
-                    System.IO.File.AppendAllText("d:/a.txt", "时间:" + DateTime.Now + "方法:RemoveOrderItem" + e.ToString());
+                    System.IO.File.AppendAllText(LogFile, "时间:" + DateTime.Now + "方法:RemoveOrderItem" + e.ToString());
                     result = "Local_Err";
                     tran.Rollback();
                 }
@@ -737,7 +745,7 @@ namespace ElreVio
                 }
                 catch (Exception e)
                 {
-                    System.IO.File.AppendAllText("d:/a.txt", "时间:" + DateTime.Now + "方法:OrderCancel" + e.ToString());
+                    System.IO.File.AppendAllText(LogFile, "时间:" + DateTime.Now + "方法:OrderCancel" + e.ToString());
                     result = "Local_Err";
                 }
             }
@@ -768,7 +776,7 @@ namespace ElreVio
             }
             catch (Exception e)
             {
-                System.IO.File.AppendAllText("d:/a.txt", "时间:" + DateTime.Now + "方法:Update_RemoteOrderStatus" + e.ToString());
+                System.IO.File.AppendAllText(LogFile, "时间:" + DateTime.Now + "方法:Update_RemoteOrderStatus" + e.ToString());
                 result = "Remote_Err";
             }
             return result;
@@ -875,7 +883,7 @@ namespace ElreVio
             catch (Exception e)
             {
                 result = "Remote_Err";
-                System.IO.File.AppendAllText("d:/a.txt", "时间:" + DateTime.Now + "方法:AddOrderItem" + e.ToString());
+                System.IO.File.AppendAllText(LogFile, "时间:" + DateTime.Now + "方法:AddOrderItem" + e.ToString());
             }
         }
 
@@ -913,7 +921,7 @@ namespace ElreVio
             catch (Exception e)
             {
                 result = "Remote_Err";
-                System.IO.File.AppendAllText("d:/a.txt", "时间:" + DateTime.Now + "方法:RemoveOrderItemOne" + e.ToString());
+                System.IO.File.AppendAllText(LogFile, "时间:" + DateTime.Now + "方法:RemoveOrderItemOne" + e.ToString());
             }
         }
     }

@@ -6,6 +6,7 @@ using System.Reflection;
 using System.Globalization;
 using System.IO;
 using System.Web;
+using System.Web.Hosting;
 using System.Web.Mvc;
 using System.Web.Routing;
 using Xunit;
@@ -59,30 +60,47 @@ namespace ElreVio.Tests
                 new DictionaryValueProvider<object>(routeData.Values, CultureInfo.InvariantCulture),
                 new NameValueCollectionValueProvider(request.QueryString, CultureInfo.InvariantCulture)
             };
-            Assert.True(invoker.InvokeAction(controller.ControllerContext, action), "no action " + action);
+            InContext(NewContext("/", TextWriter.Null), () => Assert.True(invoker.InvokeAction(controller.ControllerContext, action), "no action " + action));
             return invoker.Result;
         }
 
-        /// <summary>Requests a path of an HTTP handler of the program, as the web server hands it on.</summary>
-        public static string Handle(IHttpHandler handler, string pathAndQuery)
+        /// <summary>
+        /// A System.Web request context, for the code that reads HttpContext.Current. Outside a web host,
+        /// Mono answers a new HttpContext by switching the configuration to the web's, which finds no
+        /// application here: the test's own (the program's Web.config) is kept.
+        /// </summary>
+        static HttpContext NewContext(string pathAndQuery, TextWriter writer)
         {
             var url = new Uri("http://127.0.0.1:8080" + pathAndQuery);
-            var writer = new StringWriter();
-            // Outside a web host, Mono answers a new HttpContext by switching the configuration to the
-            // web's, which finds no application here: keep the test's own (the program's Web.config).
-            var context = new HttpContext(new HttpRequest("", url.GetLeftPart(UriPartial.Path), url.Query.TrimStart('?')), new HttpResponse(writer));
+            var context = new HttpContext(new SimpleWorkerRequest("/", AppDomain.CurrentDomain.BaseDirectory, url.AbsolutePath.TrimStart('/'), url.Query.TrimStart('?'), writer));
             configSystem.SetValue(null, testConfig);
+            return context;
+        }
+
+        static void InContext(HttpContext context, Action action)
+        {
             HttpContext.Current = context;
             try
             {
-                handler.ProcessRequest(context);
-                context.Response.Flush();
+                action();
             }
             finally
             {
                 HttpContext.Current = null;
                 configSystem.SetValue(null, testConfig);
             }
+        }
+
+        /// <summary>Requests a path of an HTTP handler of the program, as the web server hands it on.</summary>
+        public static string Handle(IHttpHandler handler, string pathAndQuery)
+        {
+            var writer = new StringWriter();
+            var context = NewContext(pathAndQuery, writer);
+            InContext(context, () =>
+            {
+                handler.ProcessRequest(context);
+                context.Response.Flush();
+            });
             return writer.ToString();
         }
 
@@ -143,6 +161,14 @@ namespace ElreVio.Tests
         public override void ValidateInput() { }
     }
 
+    public class FakeServer : HttpServerUtilityBase
+    {
+        public override string HtmlDecode(string s) { return HttpUtility.HtmlDecode(s); }
+        public override string UrlEncode(string s) { return HttpUtility.UrlEncode(s); }
+        public override string UrlDecode(string s) { return HttpUtility.UrlDecode(s); }
+        public override string MapPath(string path) { return Path.Combine(AppDomain.CurrentDomain.BaseDirectory, path.TrimStart('~', '/')); }
+    }
+
     public class FakeContext : HttpContextBase
     {
         readonly HttpRequestBase request;
@@ -157,6 +183,7 @@ namespace ElreVio.Tests
 
         public override HttpRequestBase Request { get { return request; } }
         public override HttpSessionStateBase Session { get { return session; } }
+        public override HttpServerUtilityBase Server { get { return new FakeServer(); } }
         public override System.Collections.IDictionary Items { get { return items; } }
     }
 }

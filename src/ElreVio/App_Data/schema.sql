@@ -48,6 +48,12 @@ CREATE TABLE [District] ([AreaCode] TEXT PRIMARY KEY, [AreaName] TEXT);
 -- 商品服务 (stand-in: wwwService)
 CREATE TABLE [BasicGoodsList] ([GoodsSN] TEXT PRIMARY KEY, [TopCategoryID] INTEGER, [BrandID] INTEGER, [CategoryID] INTEGER);
 
+-- 商品价格与促销 (SQL 直接读取)
+CREATE TABLE [Goods] ([GoodsSN] TEXT PRIMARY KEY, [GoodsName] TEXT, [ShopPrice] DECIMAL);
+CREATE TABLE [SpecialSpecial] ([ID] INTEGER PRIMARY KEY, [GoodsSN] TEXT, [Price] DECIMAL, [StartTime] DATETIME, [EndTime] DATETIME, [MaxCount] INTEGER);
+CREATE TABLE [VerticalReduction] ([ID] INTEGER PRIMARY KEY, [GoodsSN] TEXT, [MeetPrice] DECIMAL, [MeetCount] INTEGER, [ReductionPrice] DECIMAL, [StartTime] DATETIME, [EndTime] DATETIME);
+CREATE TABLE [BuyMorePreferential] ([ID] INTEGER PRIMARY KEY, [GoodsSN] TEXT, [MeetCount] INTEGER, [PreferentialPrice] DECIMAL, [StartTime] DATETIME, [EndTime] DATETIME);
+
 -- 库存 (SQL 直接读取)
 CREATE TABLE [GoodsOrg] ([PluCode] TEXT, [OrgCode] TEXT, [GCount] INTEGER, [CCount] INTEGER);
 CREATE TABLE [GoodsView] ([PluCode] TEXT PRIMARY KEY, [MainBarCode] TEXT);

@@ -78,7 +78,7 @@ namespace ElreVio.Controllers
                     var ordList2 = (from o in b.Order where o.BatchNumber == bNum select o).ToList();
                     foreach (Order od in ordList2)
                     {
-                        UpdateOrder.Update_RemoteOrderStatus(od.OrderSN, od.OrderStatus);
+                        ElreVio.UpdateOrder.Update_RemoteOrderStatus(od.OrderSN, od.OrderStatus);
                     }
                 }
                 catch { }

@@ -12,7 +12,7 @@ using ElreVio;
 
 namespace ElreVio.Controllers
 {
-    public class OrderController : Controller
+    public partial class OrderController : Controller
     {
         [AuthFilter]
         public ActionResult RemoteOrderDetail(int id)
@@ -43,8 +43,8 @@ namespace ElreVio.Controllers
             List<RemotePresentPro> rPresentProList = new List<RemotePresentPro>();
             foreach (var od in listOD)
             {
-                var outlet = stockList.Where(sg => sg.GoodsSn == od.GoodsSn).Select(sg => sg).FirstOrDefault();
-                var warehouse = stockList.Where(sg => sg.GoodsSn == od.GoodsSn && sg.SetSN == 3).Select(sg => sg).FirstOrDefault();
+                var outlet = stockList.Where(sg => sg.GoodsSn == od.GoodsSn && sg.DispatctArea == "001").Select(sg => sg).FirstOrDefault();
+                var warehouse = stockList.Where(sg => sg.GoodsSn == od.GoodsSn && sg.DispatctArea == "C001").Select(sg => sg).FirstOrDefault();
                 RemoteOrderDetailPro rOrderDetailPro = new RemoteOrderDetailPro();
                 rOrderDetailPro.detail = od;
                 rOrderDetailPro.outlet_stock = outlet != null ? outlet.RtCount : 0;
@@ -57,8 +57,8 @@ namespace ElreVio.Controllers
 
             foreach (var p in listBP)
             {
-                var outlet = stockList.Where(sg => sg.GoodsSn == p.GoodsSn).Select(sg => sg).FirstOrDefault();
-                var warehouse = stockList.Where(sg => sg.GoodsSn == p.GoodsSn && sg.SetSN == 3).Select(sg => sg).FirstOrDefault();
+                var outlet = stockList.Where(sg => sg.GoodsSn == p.Goodssn && sg.DispatctArea == "001").Select(sg => sg).FirstOrDefault();
+                var warehouse = stockList.Where(sg => sg.GoodsSn == p.Goodssn && sg.DispatctArea == "C001").Select(sg => sg).FirstOrDefault();
                 RemotePresentPro rPresentPro = new RemotePresentPro();
                 rPresentPro.present = p;
                 rPresentPro.outlet_stock = outlet != null ? outlet.RtCount : 0;
@@ -90,7 +90,7 @@ namespace ElreVio.Controllers
             {
                 return Redirect("/TipInfo/Message/操作出错，请重复操作。");
             }
-            return RedirectToAction("/OrderDetail/" + orderSn);
+            return RedirectToAction("OrderDetail", new { id = orderSn });
         }
 
         [AuthFilter]
@@ -99,7 +99,7 @@ namespace ElreVio.Controllers
             string orderSn = Request["sn"];
             //remove remote
             ElreVio.UpdateOrder.RemoveRemoteOrderItem(id);
-            return RedirectToAction("/RemoteOrderDetail/" + orderSn);
+            return RedirectToAction("RemoteOrderDetail", new { id = orderSn });
         }
 
         [AuthFilter]
@@ -126,7 +126,7 @@ namespace ElreVio.Controllers
             
             bOrder.UpdateObject(backOrderInfo);
             bOrder.SaveChanges(SaveChangesOptions.ReplaceOnUpdate);
-            return RedirectToAction("/RemoteOrderDetail/" + id.ToString());
+            return RedirectToAction("RemoteOrderDetail", new { id = id });
         }
 
         [AuthFilter]
@@ -178,7 +178,7 @@ namespace ElreVio.Controllers
 
             bOrder.UpdateObject(backOrderInfo);
             bOrder.SaveChanges(SaveChangesOptions.ReplaceOnUpdate);
-            return RedirectToAction("/OrderDetail/" + id.ToString());
+            return RedirectToAction("OrderDetail", new { id = id });
         }
 
         [HttpPost]
@@ -230,7 +230,7 @@ namespace ElreVio.Controllers
 
             bOrder.UpdateObject(backOrderInfo);
             bOrder.SaveChanges(SaveChangesOptions.ReplaceOnUpdate);
-            return RedirectToAction("/PickingOrderDetail/" + id.ToString());
+            return RedirectToAction("PickingOrderDetail", new { id = id });
         }
 
         [AcceptVerbs(HttpVerbs.Get)]
@@ -300,7 +300,7 @@ namespace ElreVio.Controllers
         public ActionResult RemoteOrderCancel(int id)
         {
             ElreVio.UpdateOrder.RemoteOrderCancel(id);
-            return RedirectToAction("/NewOrderList/");
+            return RedirectToAction("NewOrderList");
         }
     }
 }

@@ -3,12 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Web;
 using System.Web.Mvc;
-using NetPay;
-using CoreBusiness;
-using level.welraria.helper;
 using Help888.WebFramework;
-using ServiceHelper;
-using ElreVio.Models.Common;
 using ElreVio.Models;
 using ElreVio.Models.Order;
 using ElreVio.OrderService;
@@ -132,7 +127,7 @@ namespace ElreVio.Controllers
 
                 //合并集合
                 oc1 = new List<SearchOrderPro>();
-                oc = oc.Where(b => b.OrderTime.Value >= nowTIme).ToList();//再次筛选订单时间
+                oc = oc.Where(b => b.AddTime.Value >= nowTIme).ToList();//再次筛选订单时间
                 foreach (var o in oc)
                 {
                     oc1.Add(new SearchOrderPro()
