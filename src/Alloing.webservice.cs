@@ -1,8 +1,5 @@
 namespace ElreVio
 {
-    using ConvertInt;
-    using JsonHelper;
-    using ElreVio.Base;
     using ElreVio.BackOrderService;
     using System;
     using System.Collections.Generic;
@@ -13,6 +10,7 @@ namespace ElreVio
     using System.Linq;
     using System.Web;
     using System.Web.Services;
+    using ConvertInt;
 
     [WebService(Namespace="http://tempuri.org/"), WebServiceBinding(ConformsTo=WsiProfiles.BasicProfile1_1), ToolboxItem(false)]
     public class Allo : WebService

@@ -91,6 +91,14 @@ namespace ElreVio.Tests
             }
         }
 
+        /// <summary>Runs code of the program inside a web request.</summary>
+        public static T InRequest<T>(Func<T> code)
+        {
+            T result = default(T);
+            InContext(NewContext("/", TextWriter.Null), () => result = code());
+            return result;
+        }
+
         /// <summary>Requests a path of an HTTP handler of the program, as the web server hands it on.</summary>
         public static string Handle(IHttpHandler handler, string pathAndQuery)
         {

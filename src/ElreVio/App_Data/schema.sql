@@ -54,6 +54,9 @@ CREATE TABLE [SpecialSpecial] ([ID] INTEGER PRIMARY KEY, [GoodsSN] TEXT, [Price]
 CREATE TABLE [VerticalReduction] ([ID] INTEGER PRIMARY KEY, [GoodsSN] TEXT, [MeetPrice] DECIMAL, [MeetCount] INTEGER, [ReductionPrice] DECIMAL, [StartTime] DATETIME, [EndTime] DATETIME);
 CREATE TABLE [BuyMorePreferential] ([ID] INTEGER PRIMARY KEY, [GoodsSN] TEXT, [MeetCount] INTEGER, [PreferentialPrice] DECIMAL, [StartTime] DATETIME, [EndTime] DATETIME);
 
+-- 送货记录 (SQL 直接写入)
+CREATE TABLE [OrderOpeDetail] ([OrderSN] INTEGER, [DriverName] TEXT, [OpeTime] TEXT, [EDSN] TEXT);
+
 -- 库存 (SQL 直接读取)
 CREATE TABLE [GoodsOrg] ([PluCode] TEXT, [OrgCode] TEXT, [GCount] INTEGER, [CCount] INTEGER);
 CREATE TABLE [GoodsView] ([PluCode] TEXT PRIMARY KEY, [MainBarCode] TEXT);

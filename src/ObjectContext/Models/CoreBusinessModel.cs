@@ -207,7 +207,7 @@ namespace ElreVio
 
         [EdmScalarProperty(EntityKeyProperty = false, IsNullable = false)]
         [DataMember()]
-        public DateTime BatchDate { get; set; }
+        public DateTime? BatchDate { get; set; }
 
         [EdmScalarProperty(EntityKeyProperty = false, IsNullable = true)]
         [DataMember()]

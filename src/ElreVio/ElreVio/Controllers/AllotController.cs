@@ -4,15 +4,9 @@ using System.Linq;
 using System.Web;
 using System.Web.Mvc;
 using ElreVio.Models.Allot;
-using welraria.CatchPicture;
 using ElreVio.Models.Order;
 using ElreVio.allo_WebReference;
-using net.welraria.security;
-using net.welraria.StorageCenter;
 using Help888;
-using Welraria.ProduceId.Helper;
-using level.welraria.helper;
-using ElreVio.Helper;
 
 namespace ElreVio.Controllers
 {
@@ -34,7 +28,7 @@ namespace ElreVio.Controllers
         {
             FindOrderModel fodm = new FindOrderModel();
             string barCode = Request["barcode"];
-            Allo alloService = new Allo();
+            allo_WebReference.Allo alloService = new allo_WebReference.Allo();
             allo_WebReference.Order[] listOrder = alloService.GetOrderListByGoodsSN(barCode);
             if (listOrder == null)
             {
@@ -63,7 +57,7 @@ namespace ElreVio.Controllers
         {
             string barCode = Request["barcode"];
             int orderSn = Convert.ToInt32(Request["selOrderSN"]);
-            Allo alloService = new Allo();
+            allo_WebReference.Allo alloService = new allo_WebReference.Allo();
             string msg = alloService.AlloingAndComplete(orderSn, barCode, 1);
             ViewData["msg"] = msg;
             return View(ViewData["msg"]);
