@@ -233,13 +233,17 @@ namespace System.Data.Objects
             return new ObjectQuery<T>(() =>
             {
                 using (var command = Store.Command(sql))
-                using (var reader = command.ExecuteReader())
                 {
-                    var records = new List<T>();
-                    var enumerator = new DbEnumerator(reader);
-                    while (enumerator.MoveNext())
-                        records.Add((T)enumerator.Current);
-                    return records;
+                    foreach (var parameter in parameters ?? new ObjectParameter[0])
+                        command.Parameters.Add(new Mono.Data.Sqlite.SqliteParameter("@" + parameter.Name, Store.ToStore(parameter.Value)));
+                    using (var reader = command.ExecuteReader())
+                    {
+                        var records = new List<T>();
+                        var enumerator = new DbEnumerator(reader);
+                        while (enumerator.MoveNext())
+                            records.Add((T)enumerator.Current);
+                        return records;
+                    }
                 }
             });
         }

@@ -44,13 +44,14 @@ namespace ElreVio.Tests
 
         /// <summary>Invokes an action; form values make it a POST.</summary>
         public static ActionResult Invoke(Controller controller, string action, FakeSession session,
-            string id = null, NameValueCollection query = null, NameValueCollection form = null)
+            string id = null, NameValueCollection query = null, NameValueCollection form = null, string orderSn = null)
         {
             var request = new FakeRequest(form == null ? "GET" : "POST", query ?? new NameValueCollection(), form ?? new NameValueCollection());
             var routeData = new RouteData();
             routeData.Values["controller"] = controller.GetType().Name.Replace("Controller", "");
             routeData.Values["action"] = action;
             if (id != null) routeData.Values["id"] = id;
+            if (orderSn != null) routeData.Values["orderSn"] = orderSn;
             var invoker = new KeepingInvoker();
             controller.ActionInvoker = invoker;
             controller.ControllerContext = new ControllerContext(new FakeContext(request, session), routeData, controller);
@@ -193,5 +194,6 @@ namespace ElreVio.Tests
         public override HttpSessionStateBase Session { get { return session; } }
         public override HttpServerUtilityBase Server { get { return new FakeServer(); } }
         public override System.Collections.IDictionary Items { get { return items; } }
+        public override bool IsCustomErrorEnabled { get { return false; } }
     }
 }

@@ -1,22 +1,11 @@
 using System.Linq;
 using System.Web;
 using System.Web.Mvc;
-using WelrariaEbusinessModel;
 using SalesManager;
-using OptBll;
-using JsonHelper;
-using Welraria.Print.BasePrint;
 using System.Data;
-using level.welraria.helper;
 using System.ServiceModel;
 using System.Data.Entity;
-using System.Data.Entity.Core.EntityClient;
-using System.Data.Entity.Core.Objects;
 using ElreVio.Models.FinOrder;
-using OptBll.Extends;
-using EntityDataReader;
-using Welraria.ProduceId.Helper;
-using ModelGates;
 
 
 namespace ElreVio.Controllers

@@ -48,6 +48,18 @@ CREATE TABLE [District] ([AreaCode] TEXT PRIMARY KEY, [AreaName] TEXT);
 -- 商品服务 (stand-in: wwwService)
 CREATE TABLE [BasicGoodsList] ([GoodsSN] TEXT PRIMARY KEY, [TopCategoryID] INTEGER, [BrandID] INTEGER, [CategoryID] INTEGER);
 
+-- 评价服务 (stand-in: EvaluateService)
+CREATE TABLE [EvaluateAllowable] ([eaid] INTEGER PRIMARY KEY, [MemberID] INTEGER, [OrderID] INTEGER, [GoodsID] TEXT, [AchieveTime] DATETIME);
+
+-- 流水号服务 (stand-in: ProduceDataService)：各表的下一个编号，由表中已有的最大编号得出
+CREATE VIEW [SqlTableGrowth] AS
+    SELECT 'EvaluateAllowable' AS [TableName], ifnull(max([eaid]), 0) + 1 AS [Number] FROM [EvaluateAllowable];
+CREATE TRIGGER [SqlTableGrowth_Update] INSTEAD OF UPDATE ON [SqlTableGrowth] BEGIN SELECT 1; END;
+
+-- 会员服务 (stand-in: MemberManager)
+CREATE TABLE [MemberLevel] ([MemberID] INTEGER PRIMARY KEY, [LevelCode] INTEGER, [LevelName] TEXT);
+CREATE TABLE [LevelConfig] ([LevelCode] INTEGER PRIMARY KEY, [LevelName] TEXT, [MinAmount] NUMERIC);
+
 -- 商品价格与促销 (SQL 直接读取)
 CREATE TABLE [Goods] ([GoodsSN] TEXT PRIMARY KEY, [GoodsName] TEXT, [ShopPrice] DECIMAL);
 CREATE TABLE [SpecialSpecial] ([ID] INTEGER PRIMARY KEY, [GoodsSN] TEXT, [Price] DECIMAL, [StartTime] DATETIME, [EndTime] DATETIME, [MaxCount] INTEGER);

@@ -13,7 +13,7 @@ using SalesManager;
 namespace ElreVio.Controllers
 {
     [HandleError]
-    public class FinishOrdersController : Controller
+    public partial class FinishOrdersController : Controller
     {
         [AuthFilter]
         public ActionResult CrossOrders(string orderSn)
@@ -103,7 +103,7 @@ namespace ElreVio.Controllers
                 entities.Dispose();
             }
 
-            return RedirectToAction("CrossOrders/" + orderSn);
+            return RedirectToAction("CrossOrders", new { orderSn = orderSn });
         }
 
         /// <summary>

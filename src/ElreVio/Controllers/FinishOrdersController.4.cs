@@ -1,13 +1,9 @@
 using System;
-using Dornetix.WebFramework;
 using System.Collections.Generic;
 using System.Web.Mvc;
 using SalesManager;
 using System.Data.Common;
-using Welraria.ProduceId.Helper;
-using Help.Order;
 using System.Data.Objects;
-using level.welraria.helper;
 using System.Linq.Expressions;
 using System.Linq;
 namespace ElreVio.Controllers
@@ -221,7 +217,7 @@ namespace ElreVio.Controllers
                 }
                 else
                 {
-                    ViewData["message"] = "今天已结帐，请明天再结";
+                    TempData["message"] = "今天已结帐，请明天再结";
                     return RedirectToAction("Message");
                 }
             }
@@ -287,7 +283,7 @@ namespace ElreVio.Controllers
                 }
                 else
                 {
-                    ViewData["message"] = "还有未结账的订单，请先结账";
+                    TempData["message"] = "还有未结账的订单，请先结账";
                     return RedirectToAction("Message");
                 }
             }

@@ -4,16 +4,10 @@ using System.Web;
 using System.Web.Mvc;
 using ElreVio.Models;
 using ElreVio.Models.FinOrder;
-using ServiceHelper.DbHelper;
 using System.Data.Objects;
-using ElreVio.Models.Show;
-using JsonHelper;
-using Welraria.ProduceId.Helper;
 using System.Data;
 using System.ServiceModel.Channels;
 using System.ServiceModel;
-using max.create.byCode.Data;
-using level.welraria.helper;
 
 
 namespace ElreVio.Controllers

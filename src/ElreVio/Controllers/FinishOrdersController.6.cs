@@ -3,9 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Web;
 using System.Web.Mvc;
-using Welraria.CShap.Common;
 using System.Data.Objects;
-using ElreVio.ServiceHelper;
 using SalesManager;
 
 namespace ElreVio.Controllers
@@ -159,13 +157,13 @@ namespace ElreVio.Controllers
                 }
                 else
                 {
-                    ViewData["message"] = "今天已结帐，没有可结账的订单";
+                    TempData["message"] = "今天已结帐，没有可结账的订单";
                     return RedirectToAction("Message");
                 }
             }
             else
             {
-                ViewData["message"] = "今天已结帐，请明天再结";
+                TempData["message"] = "今天已结帐，请明天再结";
                 return RedirectToAction("Message");
             }
         }
@@ -199,7 +197,7 @@ namespace ElreVio.Controllers
             }
             catch
             {
-                System.IO.File.AppendAllText("d:/a.txt", "取消远程订单出错" + ordersn + "\r\n");
+                System.IO.File.AppendAllText(Server.MapPath("~/App_Data/a.txt"), "取消远程订单出错" + ordersn + "\r\n");
             }
        
         }

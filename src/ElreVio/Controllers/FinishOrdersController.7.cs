@@ -5,19 +5,17 @@ using System.Web;
 using System.Web.Mvc;
 using System.Configuration;
 using System.Data.SqlClient;
-using ServiceHelper;
 using ElreVio.BackOrderService;
 using ElreVio.PSAService;
 using ElreVio.OService;
 using level.welraria.helper;
-using Welraria.ProduceId.Helper;
 using ElreVio.EvaluateService;
 using ElreVio.ServiceComment;
 
 namespace ElreVio.Controllers
 {
     [HandleError]
-    public class FinishOrdersController : Controller
+    public partial class FinishOrdersController : Controller
     {
         public void FinishedOperate(string ordersn, string edsn)
         {
@@ -45,7 +43,7 @@ namespace ElreVio.Controllers
             }
             catch (Exception ex)
             {
-                System.IO.File.AppendAllText("d:/a.txt", "完成远程订单出错" + ordersn + ex.ToString() + "\r\n");
+                System.IO.File.AppendAllText(Server.MapPath("~/App_Data/a.txt"), "完成远程订单出错" + ordersn + ex.ToString() + "\r\n");
             }
             //将该订单的操作流水表里添加一条记录
             var entityOpe = new BackOrderEntities(new Uri("http://service.order.shop.example/BackOrderService.svc/"));
@@ -65,7 +63,7 @@ namespace ElreVio.Controllers
             }
             catch
             {
-                System.IO.File.AppendAllText("d:/a.txt", "添加操作流水出错" + ordersn + "\r\n");
+                System.IO.File.AppendAllText(Server.MapPath("~/App_Data/a.txt"), "添加操作流水出错" + ordersn + "\r\n");
             }
             //累加该会员的积分
             try
@@ -83,7 +81,7 @@ namespace ElreVio.Controllers
             }
             catch
             {
-                System.IO.File.AppendAllText("d:/a.txt", "累加积分出错" + ordersn + "\r\n");
+                System.IO.File.AppendAllText(Server.MapPath("~/App_Data/a.txt"), "累加积分出错" + ordersn + "\r\n");
             }
             //获取订单内的所有商品列表
             var goods = db.OrderDetail.Where(od => od.OrderSN == hasOrders.OrderSN).ToList();
@@ -114,7 +112,7 @@ namespace ElreVio.Controllers
             }
             catch
             {
-                System.IO.File.AppendAllText("d:/a.txt", "添加可评价的商品出错" + ordersn + "\r\n");
+                System.IO.File.AppendAllText(Server.MapPath("~/App_Data/a.txt"), "添加可评价的商品出错" + ordersn + "\r\n");
             }
             //更新会员等级
             //先统计过去的12个月的消费总金额。
@@ -131,7 +129,7 @@ namespace ElreVio.Controllers
             }
             catch (Exception ex)
             {
-                System.IO.File.AppendAllText("d:/a.txt", "升级出错" + ordersn + ex.ToString() + "\r\n");
+                System.IO.File.AppendAllText(Server.MapPath("~/App_Data/a.txt"), "升级出错" + ordersn + ex.ToString() + "\r\n");
             }
             db.Dispose();
         }
@@ -212,7 +210,7 @@ namespace ElreVio.Controllers
             //选择订单主表对应的订单
             var list = conn.Order.Where(c => sn.Contains(c.OrderSN)).ToList();
 
-            var fileName = "d:/"+dirverName + tname + ".txt";
+            var fileName = Server.MapPath("~/App_Data/")+dirverName + tname + ".txt";
             foreach (var item in list)
             {
                 //得到相应的订单商品明细

@@ -7,7 +7,6 @@ using ElreVio.Models;
 using System.Data.Objects;
 using ElreVio.Models.FinOrder;
 using System.Text.RegularExpressions;
-using Excel;
 
 namespace ElreVio.Controllers
 {

@@ -14,9 +14,6 @@ using SalesManager;
 using System.Data.Services.Client;
 using ElreVio.PSAService;
 using ElreVio.Models.FinOrder;
-using System.Data.Entity.Validation;
-using Welraria.ProduceId.Helper;
-using ElreVio.Models.User;
 using ElreVio.Models.Order;
 //财务确认
 namespace ElreVio.Controllers
@@ -148,7 +145,7 @@ namespace ElreVio.Controllers
                 db.Connection.Close();
             }
 
-            return RedirectToAction("/TakeOrders");
+            return RedirectToAction("TakeOrders");
 
         }
 

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using ElreVio.EBusinessService;
 
 namespace ElreVio.Models.FinOrder
 {

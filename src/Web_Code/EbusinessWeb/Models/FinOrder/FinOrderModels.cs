@@ -5,9 +5,9 @@ namespace ElreVio.Models.FinOrder
 {
     public class OrdersPrintModel
     {
-        Order _order;
+        ElreVio.Order _order;
 
-        public Order order
+        public ElreVio.Order order
         {
             get { return _order; }
             set { _order = value; }

@@ -5,12 +5,8 @@ using ElreVio.PSAService;
 using System.Linq;
 using System;
 using SalesManager;
-using Help888.Common;
-using Welraria.ProduceId.Helper;
 using ElreVio.Models.FinOrder;
 using System.Data.Objects;
-using Welraria.ProduceId.Web;
-using level.welraria.helper;
 
 namespace ElreVio.Controllers
 {
@@ -148,7 +144,7 @@ namespace ElreVio.Controllers
                         model.xian = serProduct.District.Where(d => d.AreaCode == o.areaID).Select(d => d.AreaName).FirstOrDefault();
                     }
                     model.order = o;
-                    model.list = listDetail.Where(c => c.pSN == o.OrderSN).ToList<OrderDetail>();
+                    model.list = listDetail.Where(c => c.OrderSN == o.OrderSN).ToList<OrderDetail>();
                     model.pList = listProduct.Where(c => c.OrderSN == o.OrderSN).ToList<OrderBrandPresent>();
                     model.oid = i;
                     model.buyCount = db.Order.Where(ord2 => ord2.UserID == o.UserID && ord2.OrderStatus == "完成").Count();
