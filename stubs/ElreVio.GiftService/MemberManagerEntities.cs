@@ -1,6 +1,7 @@
 // Stand-in client of the shop's member service (MemberManager), which cannot be had here: its sets
 // are tables of the program's database (see ServiceContext).
 using System;
+using System.Collections.Generic;
 using System.Data.Services.Common;
 using System.Linq;
 using Stubs;
@@ -14,12 +15,27 @@ namespace ElreVio.GiftService
         {
         }
 
+        public IQueryable<ElreVio.MembersInfo> MembersInfo { get { return CreateQuery<ElreVio.MembersInfo>("MembersInfo"); } }
         public IQueryable<MemberLevel> MemberLevel { get { return CreateQuery<MemberLevel>("MemberLevel"); } }
+        public IQueryable<MemberReserve> MemberReserve { get { return CreateQuery<MemberReserve>("MemberReserve"); } }
+        public IQueryable<TempMemberReserve> TempMemberReserve { get { return CreateQuery<TempMemberReserve>("TempMemberReserve"); } }
+        public IQueryable<ElreVio.PointOperDetail> PointOperDetail { get { return CreateQuery<ElreVio.PointOperDetail>("PointOperDetail"); } }
         public IQueryable<LevelConfig> LevelConfig { get { return CreateQuery<LevelConfig>("LevelConfig"); } }
 
         public void AddToMemberLevel(MemberLevel memberLevel)
         {
             AddObject("MemberLevel", memberLevel);
+        }
+
+        protected override object Operation(string name, IDictionary<string, string> args)
+        {
+            if (name == "getSum")
+            {
+                // the member's point total
+                int uid = Convert.ToInt32(args["uid"]);
+                return PointOperDetail.Where(p => p.MemberID == uid).Sum(p => p.OperPoint ?? 0);
+            }
+            return base.Operation(name, args);
         }
     }
 
@@ -30,6 +46,35 @@ namespace ElreVio.GiftService
         public int MemberID { get; set; }
         public int LevelCode { get; set; }
         public string LevelName { get; set; }
+    }
+
+    /// <summary>会员的到货预约：state 0 新预约，1 已预订，2 已到货</summary>
+    [DataServiceKey("RID")]
+    public class MemberReserve
+    {
+        public int RID { get; set; }
+        public string state { get; set; }
+        public DateTime ReserveDate { get; set; }
+        public int MemberId { get; set; }
+        public string GoodsId { get; set; }
+        public string GoodsName { get; set; }
+        public int Number { get; set; }
+        public string Mobile { get; set; }
+    }
+
+    /// <summary>已删除的预约</summary>
+    [DataServiceKey("RID")]
+    public class TempMemberReserve
+    {
+        public int RID { get; set; }
+        public string state { get; set; }
+        public DateTime ReserveDate { get; set; }
+        public DateTime? AddTime { get; set; }
+        public int MemberId { get; set; }
+        public string GoodsId { get; set; }
+        public string GoodsName { get; set; }
+        public int Number { get; set; }
+        public string Mobile { get; set; }
     }
 
     /// <summary>等级：一年消费满 MinAmount 可升到此级</summary>

@@ -15,6 +15,7 @@ namespace ElreVio.wwwService
         }
 
         public IQueryable<BasicGoods> BasicGoodsList { get { return CreateQuery<BasicGoods>("BasicGoodsList"); } }
+        public IQueryable<Brand> Brand { get { return CreateQuery<Brand>("Brand"); } }
     }
 
     /// <summary>商品基本资料</summary>
@@ -25,5 +26,13 @@ namespace ElreVio.wwwService
         public int TopCategoryID { get; set; }
         public int BrandID { get; set; }
         public int CategoryID { get; set; }
+    }
+
+    /// <summary>品牌</summary>
+    [DataServiceKey("BrandID")]
+    public class Brand
+    {
+        public int BrandID { get; set; }
+        public string BrandName { get; set; }
     }
 }

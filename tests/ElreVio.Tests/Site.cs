@@ -166,8 +166,24 @@ namespace ElreVio.Tests
         public override string AppRelativeCurrentExecutionFilePath { get { return "~/"; } }
         public override string PathInfo { get { return ""; } }
         public override string ApplicationPath { get { return "/"; } }
-        public override Uri Url { get { return new Uri("http://127.0.0.1/"); } }
+        public override Uri Url { get { return new Uri("http://127.0.0.1:8080/"); } }
         public override void ValidateInput() { }
+    }
+
+    /// <summary>Keeps what an action writes to the response.</summary>
+    public class FakeResponse : HttpResponseBase
+    {
+        readonly NameValueCollection headers = new NameValueCollection();
+
+        public string WrittenFile { get; private set; }
+        public NameValueCollection Appended { get { return headers; } }
+        public override bool Buffer { get; set; }
+        public override string ContentType { get; set; }
+        public override System.Text.Encoding ContentEncoding { get; set; }
+        public override void Clear() { }
+        public override void End() { }
+        public override void AppendHeader(string name, string value) { headers[name] = value; }
+        public override void WriteFile(string filename) { WrittenFile = filename; }
     }
 
     public class FakeServer : HttpServerUtilityBase
@@ -183,6 +199,7 @@ namespace ElreVio.Tests
         readonly HttpRequestBase request;
         readonly HttpSessionStateBase session;
         readonly System.Collections.IDictionary items = new System.Collections.Hashtable();
+        readonly FakeResponse response = new FakeResponse();
 
         public FakeContext(HttpRequestBase request, HttpSessionStateBase session)
         {
@@ -193,6 +210,7 @@ namespace ElreVio.Tests
         public override HttpRequestBase Request { get { return request; } }
         public override HttpSessionStateBase Session { get { return session; } }
         public override HttpServerUtilityBase Server { get { return new FakeServer(); } }
+        public override HttpResponseBase Response { get { return response; } }
         public override System.Collections.IDictionary Items { get { return items; } }
         public override bool IsCustomErrorEnabled { get { return false; } }
     }

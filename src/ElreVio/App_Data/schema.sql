@@ -47,6 +47,7 @@ CREATE TABLE [District] ([AreaCode] TEXT PRIMARY KEY, [AreaName] TEXT);
 
 -- 商品服务 (stand-in: wwwService)
 CREATE TABLE [BasicGoodsList] ([GoodsSN] TEXT PRIMARY KEY, [TopCategoryID] INTEGER, [BrandID] INTEGER, [CategoryID] INTEGER);
+CREATE TABLE [Brand] ([BrandID] INTEGER PRIMARY KEY, [BrandName] TEXT);
 
 -- 评价服务 (stand-in: EvaluateService)
 CREATE TABLE [EvaluateAllowable] ([eaid] INTEGER PRIMARY KEY, [MemberID] INTEGER, [OrderID] INTEGER, [GoodsID] TEXT, [AchieveTime] DATETIME);
@@ -59,6 +60,13 @@ CREATE TRIGGER [SqlTableGrowth_Update] INSTEAD OF UPDATE ON [SqlTableGrowth] BEG
 -- 会员服务 (stand-in: MemberManager)
 CREATE TABLE [MemberLevel] ([MemberID] INTEGER PRIMARY KEY, [LevelCode] INTEGER, [LevelName] TEXT);
 CREATE TABLE [LevelConfig] ([LevelCode] INTEGER PRIMARY KEY, [LevelName] TEXT, [MinAmount] NUMERIC);
+CREATE TABLE [MemberReserve] ([RID] INTEGER PRIMARY KEY, [state] TEXT, [ReserveDate] DATETIME, [MemberId] INTEGER, [GoodsId] TEXT, [GoodsName] TEXT, [Number] INTEGER, [Mobile] TEXT);
+CREATE TABLE [TempMemberReserve] ([RID] INTEGER PRIMARY KEY, [state] TEXT, [ReserveDate] DATETIME, [AddTime] DATETIME, [MemberId] INTEGER, [GoodsId] TEXT, [GoodsName] TEXT, [Number] INTEGER, [Mobile] TEXT);
+-- 删除的预约留在 TempMemberReserve，AddTime 为删除时间
+CREATE TRIGGER [MemberReserve_Delete] AFTER DELETE ON [MemberReserve] BEGIN
+    INSERT OR REPLACE INTO [TempMemberReserve] ([RID], [state], [ReserveDate], [AddTime], [MemberId], [GoodsId], [GoodsName], [Number], [Mobile])
+    VALUES (old.[RID], old.[state], old.[ReserveDate], strftime('%Y-%m-%d %H:%M:%f', 'now', 'localtime'), old.[MemberId], old.[GoodsId], old.[GoodsName], old.[Number], old.[Mobile]);
+END;
 
 -- 商品价格与促销 (SQL 直接读取)
 CREATE TABLE [Goods] ([GoodsSN] TEXT PRIMARY KEY, [GoodsName] TEXT, [ShopPrice] DECIMAL);

@@ -7,7 +7,6 @@ using System.Configuration;
 using System.Data.SqlClient;
 using ElreVio.BackOrderService;
 using ElreVio.PSAService;
-using ElreVio.OService;
 using level.welraria.helper;
 using ElreVio.EvaluateService;
 using ElreVio.ServiceComment;
@@ -119,7 +118,7 @@ namespace ElreVio.Controllers
             var nowTime = DateTime.Now;
             var startTime = nowTime.AddYears(-1);
             //得到订单消费总金额
-            var eostConn = new OService.OrderEntities(new Uri("http://service.order.shop.example/orderservice.svc/"));
+            var eostConn = new OrderService.OrderEntities(new Uri("http://service.order.shop.example/orderservice.svc/"));
             var uri = new Uri("http://service.order.shop.example/orderservice.svc/GetOrderAmount?"+"uid='"+ hasOrders.UserID.ToString()+"'&&sDate='"+startTime+"'&&eDate='"+nowTime+"'");
             try
             {

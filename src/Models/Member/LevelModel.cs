@@ -1,4 +1,3 @@
-using welraria.member.qxgl.models;
 using ElreVio.GiftService;
 
 namespace welraria.member.admin.Models

@@ -1,8 +1,6 @@
 using System.Web;
 using System.ServiceModel.Syndication;
 using System.Web.Mvc;
-using welraria.member.qxgl.models;
-using welraria.shoppingcenter.entity;
 namespace ElreVio.Models.OtherAdmin
 {
     public class GoodsListUpdateModel

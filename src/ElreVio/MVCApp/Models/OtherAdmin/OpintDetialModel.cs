@@ -6,6 +6,6 @@ namespace welraria.member.admin.Models
 {
     public class OpintDetailModel
     {
-         public List<PointOperDetail> listPoint { get; set; }
+         public List<ElreVio.PointOperDetail> listPoint { get; set; }
     }
 }

@@ -1,14 +1,13 @@
-// Stand-in client of the shop's order statistics service (orderservice.svc), which cannot be had
-// here: its operations are answered from the shop's orders in the program's database (see
-// ServiceContext and BackOrderService).
+// Stand-in client of the shop's order service (orderservice.svc), which cannot be had here: its
+// Order set is the shop's orders (the BackOrder table of the program's database) and its operations
+// are answered from them (see ServiceContext).
 using System;
 using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
-using ElreVio.BackOrderService;
 using Stubs;
 
-namespace ElreVio.OService
+namespace ElreVio.OrderService
 {
     public class OrderEntities : ServiceContext
     {
@@ -16,6 +15,8 @@ namespace ElreVio.OService
             : base(serviceRoot)
         {
         }
+
+        public IQueryable<ElreVio.Order> Order { get { return CreateQuery<ElreVio.Order>("BackOrder"); } }
 
         protected override object Operation(string name, IDictionary<string, string> args)
         {
@@ -25,8 +26,7 @@ namespace ElreVio.OService
                 int uid = Convert.ToInt32(args["uid"]);
                 DateTime from = DateTime.Parse(args["sDate"], CultureInfo.InvariantCulture);
                 DateTime to = DateTime.Parse(args["eDate"], CultureInfo.InvariantCulture);
-                return new BackOrderEntities(BaseUri).BackOrder
-                    .Where(o => o.UserID == uid && o.OrderStatus == "完成" && o.AddTime >= from && o.AddTime <= to)
+                return Order.Where(o => o.UserID == uid && o.OrderStatus == "完成" && o.AddTime >= from && o.AddTime <= to)
                     .Sum(o => o.OrderAmount ?? 0);
             }
             return base.Operation(name, args);
