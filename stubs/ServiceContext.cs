@@ -23,7 +23,7 @@ namespace Stubs
 
         public Uri BaseUri { get; private set; }
 
-        protected IQueryable<T> CreateQuery<T>(string entitySetName) where T : class
+        public IQueryable<T> CreateQuery<T>(string entitySetName) where T : class
         {
             return context.CreateObjectSet<T>(entitySetName);
         }

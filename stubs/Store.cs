@@ -45,7 +45,10 @@ namespace Stubs
                     {
                         bool isNew = !File.Exists(path);
                         connection = new SqliteConnection("Data Source=" + path);
-                        connection.Open();
+                        // the store takes no part in an ambient transaction (Mono's WCF client can leave a
+                        // completed one on the thread, which Open would trip over)
+                        using (new System.Transactions.TransactionScope(System.Transactions.TransactionScopeOption.Suppress))
+                            connection.Open();
                         connectionPath = path;
                         depth = 0;
                         Execute("PRAGMA busy_timeout = 30000");

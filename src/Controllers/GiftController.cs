@@ -5,7 +5,6 @@ using System.Web;
 using System.Web.Mvc;
 using SalesManager;
 using System.IO;
-using NetPay;
 using ConvertInt;
 using System.Configuration;
 using ElreVio.Models.ExchangeGift;

@@ -8,7 +8,7 @@ namespace ConvertInt
         /// <summary>
         /// 转换失败时返回默认值
         /// </summary>
-        public static int GetInt(string value, int defaultValue)
+        public static int GetInt(this string value, int defaultValue)
         {
             int result;
             return int.TryParse((value ?? "").Trim(), out result) ? result : defaultValue;

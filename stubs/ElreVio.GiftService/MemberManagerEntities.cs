@@ -20,6 +20,13 @@ namespace ElreVio.GiftService
         public IQueryable<MemberReserve> MemberReserve { get { return CreateQuery<MemberReserve>("MemberReserve"); } }
         public IQueryable<TempMemberReserve> TempMemberReserve { get { return CreateQuery<TempMemberReserve>("TempMemberReserve"); } }
         public IQueryable<ElreVio.PointOperDetail> PointOperDetail { get { return CreateQuery<ElreVio.PointOperDetail>("PointOperDetail"); } }
+        public IQueryable<MemberGifts> MemberGifts { get { return CreateQuery<MemberGifts>("MemberGifts"); } }
+        public IQueryable<MemberExchange> MemberExchange { get { return CreateQuery<MemberExchange>("MemberExchange"); } }
+
+        public void AddToMemberGifts(MemberGifts memberGifts)
+        {
+            AddObject("MemberGifts", memberGifts);
+        }
         public IQueryable<LevelConfig> LevelConfig { get { return CreateQuery<LevelConfig>("LevelConfig"); } }
 
         public void AddToMemberLevel(MemberLevel memberLevel)
@@ -75,6 +82,40 @@ namespace ElreVio.GiftService
         public string GoodsName { get; set; }
         public int Number { get; set; }
         public string Mobile { get; set; }
+    }
+
+    /// <summary>积分兑换的礼品</summary>
+    [DataServiceKey("ID")]
+    public class MemberGifts
+    {
+        public int ID { get; set; }
+        public string GiftsName { get; set; }
+        public string GiftsSN { get; set; }
+        public string Type { get; set; }
+        public string GiftDetail { get; set; }
+        public string Condition { get; set; }
+        public string ImageUrl { get; set; }
+        public int GiftNum { get; set; }
+        public int Integral { get; set; }
+        public decimal Weight { get; set; }
+    }
+
+    /// <summary>会员用积分兑换礼品：State 0 待发货，1 已发货</summary>
+    [DataServiceKey("ID")]
+    public class MemberExchange
+    {
+        public int ID { get; set; }
+        public int MemberID { get; set; }
+        public string GiftsSN { get; set; }
+        public string GiftsName { get; set; }
+        public int Number { get; set; }
+        public int Integral { get; set; }
+        public string Consignee { get; set; }
+        public string Address { get; set; }
+        public string Mobile { get; set; }
+        public string State { get; set; }
+        public DateTime AddTime { get; set; }
+        public decimal? Fare { get; set; }
     }
 
     /// <summary>等级：一年消费满 MinAmount 可升到此级</summary>

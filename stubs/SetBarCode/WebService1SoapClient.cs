@@ -28,7 +28,8 @@ namespace SetBarCode
                     width += e == '1' ? Wide : Narrow;
             width += (patterns.Count - 1) * Narrow;
 
-            string folder = Path.Combine(HttpRuntime.AppDomainAppPath ?? System.AppDomain.CurrentDomain.BaseDirectory, "BarcodeImg");
+            string root = string.IsNullOrEmpty(HttpRuntime.AppDomainAppPath) ? System.AppDomain.CurrentDomain.BaseDirectory : HttpRuntime.AppDomainAppPath;
+            string folder = Path.Combine(root, "BarcodeImg");
             Directory.CreateDirectory(folder);
             using (var image = new Bitmap(width, Height + 20))
             using (var g = Graphics.FromImage(image))

@@ -5,6 +5,7 @@ using System.Configuration;
 using System.Reflection;
 using System.Globalization;
 using System.IO;
+using System.Linq;
 using System.Web;
 using System.Web.Hosting;
 using System.Web.Mvc;
@@ -44,9 +45,10 @@ namespace ElreVio.Tests
 
         /// <summary>Invokes an action; form values make it a POST.</summary>
         public static ActionResult Invoke(Controller controller, string action, FakeSession session,
-            string id = null, NameValueCollection query = null, NameValueCollection form = null, string orderSn = null)
+            string id = null, NameValueCollection query = null, NameValueCollection form = null, string orderSn = null,
+            Dictionary<string, byte[]> files = null)
         {
-            var request = new FakeRequest(form == null ? "GET" : "POST", query ?? new NameValueCollection(), form ?? new NameValueCollection());
+            var request = new FakeRequest(form == null ? "GET" : "POST", query ?? new NameValueCollection(), form ?? new NameValueCollection(), files);
             var routeData = new RouteData();
             routeData.Values["controller"] = controller.GetType().Name.Replace("Controller", "");
             routeData.Values["action"] = action;
@@ -61,7 +63,7 @@ namespace ElreVio.Tests
                 new DictionaryValueProvider<object>(routeData.Values, CultureInfo.InvariantCulture),
                 new NameValueCollectionValueProvider(request.QueryString, CultureInfo.InvariantCulture)
             };
-            InContext(NewContext("/", TextWriter.Null), () => Assert.True(invoker.InvokeAction(controller.ControllerContext, action), "no action " + action));
+            InContext(new HttpContext(new FormWorkerRequest(request.Form)), () => Assert.True(invoker.InvokeAction(controller.ControllerContext, action), "no action " + action));
             return invoker.Result;
         }
 
@@ -78,8 +80,33 @@ namespace ElreVio.Tests
             return context;
         }
 
+        /// <summary>A POST of form values, for the code that reads them from the request itself.</summary>
+        class FormWorkerRequest : SimpleWorkerRequest
+        {
+            readonly byte[] body;
+
+            public FormWorkerRequest(NameValueCollection form)
+                : base("/", AppDomain.CurrentDomain.BaseDirectory, "", "", TextWriter.Null)
+            {
+                body = System.Text.Encoding.UTF8.GetBytes(string.Join("&", form.AllKeys.SelectMany(k => form.GetValues(k).Select(v => k + "=" + HttpUtility.UrlEncode(v)))));
+            }
+
+            public override string GetHttpVerbName() { return "POST"; }
+            public override byte[] GetPreloadedEntityBody() { return body; }
+            public override int GetPreloadedEntityBodyLength() { return body.Length; }
+            public override bool IsEntireEntityBodyIsPreloaded() { return true; }
+
+            public override string GetKnownRequestHeader(int index)
+            {
+                if (index == HeaderContentType) return "application/x-www-form-urlencoded";
+                if (index == HeaderContentLength) return body.Length.ToString();
+                return base.GetKnownRequestHeader(index);
+            }
+        }
+
         static void InContext(HttpContext context, Action action)
         {
+            configSystem.SetValue(null, testConfig);
             HttpContext.Current = context;
             try
             {
@@ -149,11 +176,14 @@ namespace ElreVio.Tests
         readonly NameValueCollection query;
         readonly NameValueCollection form;
 
-        public FakeRequest(string method, NameValueCollection query, NameValueCollection form)
+        readonly FakeFiles files;
+
+        public FakeRequest(string method, NameValueCollection query, NameValueCollection form, Dictionary<string, byte[]> files = null)
         {
             this.method = method;
             this.query = query;
             this.form = form;
+            this.files = new FakeFiles(files ?? new Dictionary<string, byte[]>());
         }
 
         public override string HttpMethod { get { return method; } }
@@ -161,13 +191,43 @@ namespace ElreVio.Tests
         public override NameValueCollection Form { get { return form; } }
         public override NameValueCollection Headers { get { return new NameValueCollection(); } }
         public override HttpCookieCollection Cookies { get { return new HttpCookieCollection(); } }
-        public override HttpFileCollectionBase Files { get { return null; } }
+        public override HttpFileCollectionBase Files { get { return files; } }
         public override string this[string key] { get { return query[key] ?? form[key]; } }
         public override string AppRelativeCurrentExecutionFilePath { get { return "~/"; } }
         public override string PathInfo { get { return ""; } }
         public override string ApplicationPath { get { return "/"; } }
         public override Uri Url { get { return new Uri("http://127.0.0.1:8080/"); } }
         public override void ValidateInput() { }
+    }
+
+    /// <summary>Uploaded files, by file name.</summary>
+    public class FakeFiles : HttpFileCollectionBase
+    {
+        readonly List<FakeFile> files;
+
+        public FakeFiles(Dictionary<string, byte[]> files)
+        {
+            this.files = files.Select(f => new FakeFile(f.Key, f.Value)).ToList();
+        }
+
+        public override int Count { get { return files.Count; } }
+        public override HttpPostedFileBase this[int index] { get { return files[index]; } }
+    }
+
+    public class FakeFile : HttpPostedFileBase
+    {
+        readonly string name;
+        readonly byte[] data;
+
+        public FakeFile(string name, byte[] data)
+        {
+            this.name = name;
+            this.data = data;
+        }
+
+        public override string FileName { get { return name; } }
+        public override int ContentLength { get { return data.Length; } }
+        public override Stream InputStream { get { return new MemoryStream(data); } }
     }
 
     /// <summary>Keeps what an action writes to the response.</summary>

@@ -62,6 +62,10 @@ CREATE TABLE [MemberLevel] ([MemberID] INTEGER PRIMARY KEY, [LevelCode] INTEGER,
 CREATE TABLE [LevelConfig] ([LevelCode] INTEGER PRIMARY KEY, [LevelName] TEXT, [MinAmount] NUMERIC);
 CREATE TABLE [MemberReserve] ([RID] INTEGER PRIMARY KEY, [state] TEXT, [ReserveDate] DATETIME, [MemberId] INTEGER, [GoodsId] TEXT, [GoodsName] TEXT, [Number] INTEGER, [Mobile] TEXT);
 CREATE TABLE [TempMemberReserve] ([RID] INTEGER PRIMARY KEY, [state] TEXT, [ReserveDate] DATETIME, [AddTime] DATETIME, [MemberId] INTEGER, [GoodsId] TEXT, [GoodsName] TEXT, [Number] INTEGER, [Mobile] TEXT);
+CREATE TABLE [MemberGifts] ([ID] INTEGER PRIMARY KEY, [GiftsName] TEXT, [GiftsSN] TEXT, [Type] TEXT, [GiftDetail] TEXT, [Condition] TEXT, [ImageUrl] TEXT, [GiftNum] INTEGER, [Integral] INTEGER, [Weight] NUMERIC);
+CREATE TABLE [MemberExchange] ([ID] INTEGER PRIMARY KEY, [MemberID] INTEGER, [GiftsSN] TEXT, [GiftsName] TEXT, [Number] INTEGER, [Integral] INTEGER, [Consignee] TEXT, [Address] TEXT, [Mobile] TEXT, [State] TEXT, [AddTime] DATETIME, [Fare] NUMERIC);
+-- 会员的退换货申请 (stand-in: ApplyService 的 ExchangeOrder)
+CREATE TABLE [ShopExchangeOrder] ([ID] INTEGER PRIMARY KEY, [OrderSn] INTEGER, [GoodsSn] TEXT, [GoodsName] TEXT, [GoodsNumber] INTEGER, [AllTotal] NUMERIC, [TakeType] INTEGER, [Consignee] TEXT, [Mobile] TEXT, [Phone] TEXT, [Address] TEXT, [Description] TEXT, [State] INTEGER, [Explained] TEXT, [OID] INTEGER, [AddTime] DATETIME, [CrossTime] DATETIME, [UserID] INTEGER, [provinceID] INTEGER, [cityID] INTEGER, [areaID] INTEGER, [CType] TEXT, [Price] NUMERIC);
 -- 删除的预约留在 TempMemberReserve，AddTime 为删除时间
 CREATE TRIGGER [MemberReserve_Delete] AFTER DELETE ON [MemberReserve] BEGIN
     INSERT OR REPLACE INTO [TempMemberReserve] ([RID], [state], [ReserveDate], [AddTime], [MemberId], [GoodsId], [GoodsName], [Number], [Mobile])

@@ -1,6 +1,4 @@
 using System.Collections.Generic;
-using welraria.member.qxgl.models;
-using welraria.shoppingcenter.entity;
 using ElreVio.ApplyService;
 
 namespace  ElreVio.Models.Exchange

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using ElreVio.ExchangeService;
 
 namespace ElreVio.Models.Exchange
 {
@@ -9,7 +8,7 @@ namespace ElreVio.Models.Exchange
         private List<TuiChangeModel> _listTuiModel;
         private List<NaChangeModel> _listNaModel;
         private List<HuanChangeModel> _listHuanModel;
-        private List<ExchangeService.Operator> _listOper;
+        private List<Operator> _listOper;
         private AddressModel _addressModel;
 
         #region 换货单号
@@ -60,7 +59,7 @@ namespace ElreVio.Models.Exchange
         /// <summary>
         /// 买家表
         /// </summary>
-        public List<ExchangeService.Operator> listOper
+        public List<Operator> listOper
         {
             get { return _listOper; }
             set { _listOper = value; }

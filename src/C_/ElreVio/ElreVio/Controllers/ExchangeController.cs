@@ -11,8 +11,6 @@ using ConvertInt;
 using System.Data.Services.Client;
 using ServiceHelper;
 using ElreVio.PSAService;
-using ElreVio.Service;
-using ElreVio.HandleError;
 namespace ElreVio.Controllers
 {
     public class ExchangeController : Controller 
