@@ -51,10 +51,18 @@ CREATE TABLE [Brand] ([BrandID] INTEGER PRIMARY KEY, [BrandName] TEXT);
 
 -- 评价服务 (stand-in: EvaluateService)
 CREATE TABLE [EvaluateAllowable] ([eaid] INTEGER PRIMARY KEY, [MemberID] INTEGER, [OrderID] INTEGER, [GoodsID] TEXT, [AchieveTime] DATETIME);
+CREATE TABLE [Evaluate] ([eid] INTEGER PRIMARY KEY, [MemberID] INTEGER, [OrderId] INTEGER, [GoodsID] TEXT, [GoodsScore] INTEGER, [Content] TEXT, [CommentTime] DATETIME);
+CREATE TABLE [MallScores] ([sid] INTEGER PRIMARY KEY, [MemberID] INTEGER, [Score] INTEGER, [Content] TEXT, [Created] DATETIME);
+CREATE TABLE [WelraRiaReplys] ([rid] INTEGER PRIMARY KEY, [eid] INTEGER, [ReplyContent] TEXT, [ReplyTime] DATETIME);
+
+-- 咨询服务 (stand-in: ConsultService)
+CREATE TABLE [Consult] ([ConsultID] INTEGER PRIMARY KEY, [MemberID] INTEGER, [GoodsID] TEXT, [Content] TEXT, [ConsultTime] DATETIME, [State] INTEGER);
+CREATE TABLE [ConsultReply] ([RID] INTEGER PRIMARY KEY, [CID] INTEGER, [ReplyContent] TEXT, [ReplyTime] DATETIME);
 
 -- 流水号服务 (stand-in: ProduceDataService)：各表的下一个编号，由表中已有的最大编号得出
 CREATE VIEW [SqlTableGrowth] AS
-    SELECT 'EvaluateAllowable' AS [TableName], ifnull(max([eaid]), 0) + 1 AS [Number] FROM [EvaluateAllowable];
+    SELECT 'EvaluateAllowable' AS [TableName], ifnull(max([eaid]), 0) + 1 AS [Number] FROM [EvaluateAllowable]
+    UNION ALL SELECT 'WelraRiaReplys', ifnull(max([rid]), 0) + 1 FROM [WelraRiaReplys];
 CREATE TRIGGER [SqlTableGrowth_Update] INSTEAD OF UPDATE ON [SqlTableGrowth] BEGIN SELECT 1; END;
 
 -- 会员服务 (stand-in: MemberManager)

@@ -1,5 +1,3 @@
-using N_PowerManments.model;
-using ElreVio.api.UrlHelper;
 
 namespace welraria.evaluate.admin.Models.EvaluateModel
 {

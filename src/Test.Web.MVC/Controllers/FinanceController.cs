@@ -115,7 +115,7 @@ namespace ElreVio.Controllers
             bo.PayTime = DateTime.Now;
             backOrder.UpdateObject(bo);
             backOrder.SaveChanges();
-            return RedirectToAction("/OnlinePaymentNotCheck/");
+            return RedirectToAction("OnlinePaymentNotCheck");
         }
 
         //公共 财务管理  自动到账
@@ -123,7 +123,7 @@ namespace ElreVio.Controllers
         public ActionResult AutoPosting(int id)
         {
             //检查支付宝
-            string alipay = "https://www.alipay.com/cooperate/gateway.do?";
+            string alipay = System.Configuration.ConfigurationManager.AppSettings["AlipayGateway"];
             string partner = System.Configuration.ConfigurationManager.AppSettings["partner"];
             string key = System.Configuration.ConfigurationManager.AppSettings["alikey"];
 

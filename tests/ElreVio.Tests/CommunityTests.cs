@@ -1,0 +1,102 @@
+using System;
+using System.Collections.Specialized;
+using System.IO;
+using System.Linq;
+using System.Web.Mvc;
+using ElreVio.Controllers;
+using Xunit;
+using EvaluateModels = welraria.evaluate.admin.Models.EvaluateModel;
+using ConsultModels = welraria.evaluate.admin.Models.ConsultModel;
+
+namespace ElreVio.Tests
+{
+    /// <summary>Evaluations, consultations and online payments.</summary>
+    public class CommunityTests
+    {
+        readonly FakeSession session;
+
+        public CommunityTests()
+        {
+            Site.FreshDatabase();
+            session = Site.SignedIn();
+        }
+
+        ActionResult Invoke(Controller controller, string action, NameValueCollection query = null, NameValueCollection form = null, string id = null)
+        {
+            return Site.Invoke(controller, action, session, id, query, form);
+        }
+
+        static object Scalar(string sql)
+        {
+            return Site.Scalar(sql);
+        }
+
+        [Fact]
+        public void EvaluationsAreFilteredByScoreRepliedAndDeleted()
+        {
+            Site.Sql("INSERT INTO Evaluate (eid, MemberID, OrderId, GoodsID, GoodsScore, Content, CommentTime) VALUES (1, 7, 5001, 'G1', 5, '好', @p0), (2, 7, 5001, 'G2', 3, '一般', @p0), (3, 8, 5002, 'G1', 1, '差', @p0)", DateTime.Now);
+            Func<string, int[]> byScore = type => ((EvaluateModels.EvaluateShowModel)((ViewResult)Invoke(new EvaluatesController(), "EvaluatesShow", new NameValueCollection { { "CType", type } })).Model).listItem.Select(e => e.eid).OrderBy(n => n).ToArray();
+            Assert.Equal(new[] { 1 }, byScore("1"));
+            Assert.Equal(new[] { 2 }, byScore("0"));
+            Assert.Equal(new[] { 3 }, byScore("11"));
+            Assert.Equal(new[] { 1, 2, 3 }, byScore(""));
+
+            Assert.Equal(3, ((EvaluateModels.CanReplyModel)((ViewResult)Invoke(new EvaluatesController(), "CanReply")).Model).listEvaluate.Count);
+            Assert.Equal("好", ((EvaluateModels.EvaluateIdModel)((ViewResult)Invoke(new EvaluatesController(), "AddReply", new NameValueCollection { { "eid", "1" } })).Model).evaluate.Content);
+            var done = (ViewResult)Invoke(new EvaluatesController(), "AddReply", form: new NameValueCollection { { "eid", "1" }, { "ReplyContent", "谢谢" } });
+            Assert.Equal("Success", done.ViewName);
+            Assert.Equal("2:谢谢", Scalar("SELECT rid || ':' || ReplyContent FROM WelraRiaReplys WHERE eid = 1"));
+            Assert.Equal(2, ((EvaluateModels.CanReplyModel)((ViewResult)Invoke(new EvaluatesController(), "CanReply")).Model).listEvaluate.Count);
+
+            Invoke(new EvaluatesController(), "DeleteReply", new NameValueCollection { { "eid", "1" } });
+            Assert.Equal(0L, Scalar("SELECT count(*) FROM WelraRiaReplys"));
+            Invoke(new EvaluatesController(), "DeleteEvaluate", new NameValueCollection { { "eid", "3" } });
+            Assert.Equal(2L, Scalar("SELECT count(*) FROM Evaluate"));
+            Assert.IsType<ViewResult>(Invoke(new EvaluatesController(), "Index"));
+        }
+
+        [Fact]
+        public void MallScoresAreListedAndDeleted()
+        {
+            Site.Sql("INSERT INTO MallScores (sid, MemberID, Score, Content, Created) VALUES (1, 7, 5, '不错', @p0), (2, 8, 2, '慢', @p0)", DateTime.Now);
+            Assert.Equal(2, ((EvaluateModels.ScoreShowModel)((ViewResult)Invoke(new EvaluatesController(), "ScoreShow")).Model).listScores.Count);
+            Assert.Equal("ScoreShow", ((RedirectToRouteResult)Invoke(new EvaluatesController(), "DeleteScore", new NameValueCollection { { "sid", "2" } })).RouteValues["action"]);
+            Assert.Equal(1L, Scalar("SELECT count(*) FROM MallScores"));
+        }
+
+        [Fact]
+        public void ConsultationsAreListedWithRepliesAnsweredAndDeleted()
+        {
+            Site.Sql("INSERT INTO Consult (ConsultID, MemberID, GoodsID, Content, ConsultTime, State) VALUES (1, 7, 'G1', '有货吗', @p0, 0), (2, 8, 'G2', '几天到', @p0, 0)", DateTime.Now);
+            Assert.Equal(2, ((ConsultModels.CanReplyModel)((ViewResult)Invoke(new ConsultsController(), "CanReply")).Model).listConsult.Count);
+            Assert.Equal(1, ((ConsultModels.ConsultDetailModel)((ViewResult)Invoke(new ConsultsController(), "AddConsults", new NameValueCollection { { "cid", "1" } })).Model).consult.ConsultID);
+            Assert.Equal("ConsultSuccess", ((ViewResult)Invoke(new ConsultsController(), "AddConsults", form: new NameValueCollection { { "cid", "1" }, { "ReplyContent", "有货" } })).ViewName);
+            Assert.Equal(1L, Scalar("SELECT State FROM Consult WHERE ConsultID = 1"));
+            Assert.Single(((ConsultModels.CanReplyModel)((ViewResult)Invoke(new ConsultsController(), "CanReply")).Model).listConsult);
+
+            var list = (ConsultModels.ConsultShowModel)((ViewResult)Invoke(new ConsultsController(), "List")).Model;
+            Assert.Equal("有货", list.listItem.Single(i => i.consult.ConsultID == 1).welraRiaReplys.ReplyContent);
+            Assert.Null(list.listItem.Single(i => i.consult.ConsultID == 2).welraRiaReplys);
+
+            Invoke(new ConsultsController(), "DeleteReply", new NameValueCollection { { "cid", "1" } });
+            Assert.Equal(0L, Scalar("SELECT count(*) FROM ConsultReply"));
+            Invoke(new ConsultsController(), "DeleteConsult", new NameValueCollection { { "cid", "2" } });
+            Assert.Equal(1L, Scalar("SELECT count(*) FROM Consult"));
+        }
+
+        [Fact]
+        public void OnlinePaymentsAreListedAndConfirmedByHandWithALog()
+        {
+            Site.Sql("INSERT INTO BackOrder (OrderID, OrderSN, UserID, OrderStatus, PayStatus, PayName, AddTime) VALUES (1, 5001, 7, '待确认', 0, '在线支付', @p0), (2, 5002, 8, '待确认', 22, '在线支付', @p0), (3, 5003, 9, '待确认', 0, '货到付款', @p0)", DateTime.Now);
+            var unconfirmed = (Help888.WebFramework.PagingModel<Models.Order.RemoteOrderPro>)((ViewResult)Invoke(new FinanceController(), "OnlinePaymentNotCheck")).Model;
+            Assert.Equal(new[] { 5001 }, unconfirmed.Items.Select(o => o.order.OrderSN));
+            var confirmed = (Help888.WebFramework.PagingModel<Models.Order.RemoteOrderPro>)((ViewResult)Invoke(new FinanceController(), "OnlinePaymentCheck")).Model;
+            Assert.Equal(new[] { 5002 }, confirmed.Items.Select(o => o.order.OrderSN));
+
+            var back = (RedirectToRouteResult)Invoke(new FinanceController(), "PostingToAccounts", id: "5001");
+            Assert.Equal("OnlinePaymentNotCheck", back.RouteValues["action"]);
+            Assert.Equal(22L, Scalar("SELECT PayStatus FROM BackOrder WHERE OrderSN = 5001"));
+            Assert.Contains("\tadmin\t人工到账确认，订单号是5001", File.ReadAllText(Path.Combine(Path.GetDirectoryName(Stubs.Store.FilePath), "log.txt")));
+        }
+    }
+}
