@@ -340,5 +340,15 @@ namespace ElreVio
         }
 
         #endregion
+
+        #region Function Imports
+
+        /// <summary>下一个批次号</summary>
+        public System.Collections.Generic.IEnumerable<string> AutoBatchNumber()
+        {
+            return new[] { ElreVio.Models.Help.BatchNumberHelp.getBatchNumber() };
+        }
+
+        #endregion
     }
 }

@@ -107,6 +107,7 @@ namespace ElreVio.BackOrderService
         public int? credits { get; set; }
         public string Remark { get; set; }
         public int? invoice { get; set; }
+        public string OpLog { get; set; }
         public string RunningNumber { get; set; }
         public decimal? PaymentForGoods { get; set; }
         public decimal? Fare { get; set; }

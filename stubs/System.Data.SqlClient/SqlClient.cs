@@ -1,7 +1,10 @@
 // Stand-in for the SqlClient classes the program calls (SQL Server cannot be had here): they run on
 // the program's SQLite file (Store), whatever server the connection string names, and give the
 // T-SQL the code uses its meaning there: getdate(), isnull(a, b), select top N, [brackets].
+// SqlBulkCopy writes a reader's rows into the table, its columns taken in order as SQL Server does.
 using System.Data.Common;
+using System.Globalization;
+using System.Linq;
 using System.Text.RegularExpressions;
 using Mono.Data.Sqlite;
 using Stubs;
@@ -13,6 +16,79 @@ namespace System.Data.SqlClient
         public SqlConnection(string connectionString)
         {
             ConnectionString = connectionString;
+        }
+
+        public new SqlCommand CreateCommand()
+        {
+            return new SqlCommand(null, this);
+        }
+
+        public new SqlTransaction BeginTransaction()
+        {
+            return new SqlTransaction(base.BeginTransaction(), this);
+        }
+    }
+
+    public sealed class SqlTransaction : DbTransaction
+    {
+        readonly DbTransaction transaction;
+        readonly SqlConnection connection;
+
+        internal SqlTransaction(DbTransaction transaction, SqlConnection connection)
+        {
+            this.transaction = transaction;
+            this.connection = connection;
+        }
+
+        public override IsolationLevel IsolationLevel { get { return transaction.IsolationLevel; } }
+        protected override DbConnection DbConnection { get { return connection; } }
+
+        public override void Commit()
+        {
+            transaction.Commit();
+        }
+
+        public override void Rollback()
+        {
+            transaction.Rollback();
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing) transaction.Dispose();
+            base.Dispose(disposing);
+        }
+    }
+
+    public enum SqlBulkCopyOptions
+    {
+        Default = 0
+    }
+
+    public sealed class SqlBulkCopy
+    {
+        readonly SqlConnection connection;
+
+        public SqlBulkCopy(SqlConnection connection, SqlBulkCopyOptions copyOptions, SqlTransaction externalTransaction)
+        {
+            this.connection = connection;
+        }
+
+        public int BatchSize { get; set; }
+        public string DestinationTableName { get; set; }
+
+        /// <summary>Inserts every row of the reader into DestinationTableName, column i of the reader into column i of the table.</summary>
+        public void WriteToServer(IDataReader reader)
+        {
+            var insert = new SqlCommand("insert into [" + DestinationTableName + "] values ("
+                + string.Join(", ", Enumerable.Range(0, reader.FieldCount).Select(i => "@p" + i)) + ")", connection);
+            while (reader.Read())
+            {
+                insert.Parameters.Clear();
+                for (int i = 0; i < reader.FieldCount; i++)
+                    insert.Parameters.AddWithValue("@p" + i, reader.GetValue(i));
+                insert.ExecuteNonQuery();
+            }
         }
     }
 
@@ -27,6 +103,10 @@ namespace System.Data.SqlClient
 
         public DbParameter AddWithValue(string parameterName, object value)
         {
+            // SQL Server reads a date written the way this program prints one (DateTime.ToString()) as that date
+            DateTime date;
+            if (value is string && DateTime.TryParseExact((string)value, "G", CultureInfo.CurrentCulture, DateTimeStyles.None, out date))
+                value = date;
             var parameter = new SqliteParameter(parameterName, Store.ToStore(value));
             parameters.Add(parameter);
             return parameter;

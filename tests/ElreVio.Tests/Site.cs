@@ -140,6 +140,51 @@ namespace ElreVio.Tests
             return writer.ToString();
         }
 
+        /// <summary>
+        /// Requests a Web Forms page of the program, its controls standing as its markup declares them;
+        /// then, as a postback of the filled form does, raises the button's click.
+        /// </summary>
+        public static string Page(System.Web.UI.Page page, string pathAndQuery, string button = null, NameValueCollection form = null)
+        {
+            foreach (var field in page.GetType().GetFields(BindingFlags.NonPublic | BindingFlags.Instance).Where(f => typeof(System.Web.UI.Control).IsAssignableFrom(f.FieldType)))
+            {
+                var control = (System.Web.UI.Control)Activator.CreateInstance(field.FieldType);
+                control.ID = field.Name;
+                field.SetValue(page, control);
+            }
+            AppDomain.CurrentDomain.SetData(".appVPath", "/");
+            var writer = new StringWriter();
+            var context = NewContext(pathAndQuery, writer);
+            InContext(context, () =>
+            {
+                // Mono's Page.ProcessRequest needs the hosted web configuration: the page's events are raised here
+                typeof(System.Web.UI.Page).GetMethod("SetContext", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(page, new object[] { context });
+                Raise(page, "Page_Load");
+                if (button != null)
+                {
+                    foreach (string id in (form ?? new NameValueCollection()).AllKeys)
+                    {
+                        var control = Control<System.Web.UI.Control>(page, id);
+                        if (control is System.Web.UI.HtmlControls.HtmlInputText) ((System.Web.UI.HtmlControls.HtmlInputText)control).Value = form[id];
+                        else ((System.Web.UI.WebControls.TextBox)control).Text = form[id];
+                    }
+                    Raise(page, button + "_Click");
+                }
+                context.Response.Flush();
+            });
+            return writer.ToString();
+        }
+
+        static void Raise(System.Web.UI.Page page, string handler)
+        {
+            page.GetType().GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(page, new object[] { page, EventArgs.Empty });
+        }
+
+        public static T Control<T>(System.Web.UI.Page page, string id)
+        {
+            return (T)page.GetType().GetField(id, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(page);
+        }
+
         public static FakeSession SignedIn()
         {
             var session = new FakeSession();

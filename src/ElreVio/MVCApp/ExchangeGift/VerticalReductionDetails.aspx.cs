@@ -51,7 +51,7 @@ namespace WebApplication1
             SqlConnection conn= new SqlConnection(ConfigurationManager.ConnectionStrings["connectionString2"].ConnectionString);
             try
             {
-                string sql = "select goods.*, verticalreduction.* from goods right outer join verticalreduction on goods.goodssn = verticalreduction.goodssn where verticalreduction.id="+id+";";
+                string sql = "select verticalreduction.*, goods.* from goods right outer join verticalreduction on goods.goodssn = verticalreduction.goodssn where verticalreduction.id="+id+";";
                 conn.Open();
                 SqlCommand myCommand = new SqlCommand(sql, conn);
                 SqlDataAdapter da = new SqlDataAdapter(myCommand);

@@ -69,7 +69,7 @@ namespace WebApplication1
                   = new System.Data.SqlClient.SqlConnection(ConfigurationManager.ConnectionStrings["connectionString2"].ConnectionString);
             try
             {
-                string sqlSelect = "select goods.*, specialspecial.* from goods right outer join specialspecial on goods.goodssn = specialspecial.goodssn "
+                string sqlSelect = "select specialspecial.*, goods.* from goods right outer join specialspecial on goods.goodssn = specialspecial.goodssn "
                     + " where specialspecial.id=" + id + ";";
                 m_Con.Open();
                 System.Data.SqlClient.SqlCommand sqlCommand = new System.Data.SqlClient.SqlCommand(sqlSelect, m_Con);
