@@ -98,5 +98,24 @@ namespace ElreVio.Tests
             Assert.Equal(22L, Scalar("SELECT PayStatus FROM BackOrder WHERE OrderSN = 5001"));
             Assert.Contains("\tadmin\t人工到账确认，订单号是5001", File.ReadAllText(Path.Combine(Path.GetDirectoryName(Stubs.Store.FilePath), "log.txt")));
         }
+
+        [Fact]
+        public void RefundEntryOfASignedInUserGoesToTheSubmitPageOfItsMerchant()
+        {
+            var entry = new ElreVio.WebForm.AddInfo();
+            Site.Page(entry, "/WebForm/AddInfo.aspx", "refund_sub", new NameValueCollection { { "OrderId", "5001" }, { "RefundAmount", "12.50" }, { "TransDate", "20261210" } }, Site.SignedIn());
+            Assert.Equal("/WebForm/netpayclient_refund_submit.aspx?OrderId=0000048115001&&RefundAmount=000000001250&&TransDate=20261210", entry.Response.RedirectLocation);
+            Assert.Contains("/Login/AdminLogin/", Site.Page(new ElreVio.WebForm.NoAddInfo(), "/WebForm/NoAddInfo.aspx"));
+        }
+
+        [Fact]
+        public void RefundSubmitPageTakesTheQueryAndTheReturnPageReportsTheGatewayResult()
+        {
+            var submit = new ElreVio.WebForm.nonetpayclient_refund_submit();
+            Site.Page(submit, "/WebForm/nonetpayclient_refund_submit.aspx?OrderId=0000048115001&RefundAmount=000000001250&TransDate=20261210");
+            Assert.Equal("000000001250", Site.Control<System.Web.UI.WebControls.TextBox>(submit, "RefundAmount").Text);
+            Assert.Equal("0000048115001", Site.Control<System.Web.UI.WebControls.TextBox>(submit, "Priv1").Text);
+            Assert.Contains("退款提交成功", Site.Page(new ElreVio.WebForm.netpayclient_refund_back(), "/WebForm/netpayclient_refund_back.aspx?MerID=808080&OrderId=0000048115001&Status=1"));
+        }
     }
 }

@@ -144,7 +144,7 @@ namespace ElreVio.Tests
         /// Requests a Web Forms page of the program, its controls standing as its markup declares them;
         /// then, as a postback of the filled form does, raises the button's click.
         /// </summary>
-        public static string Page(System.Web.UI.Page page, string pathAndQuery, string button = null, NameValueCollection form = null)
+        public static string Page(System.Web.UI.Page page, string pathAndQuery, string button = null, NameValueCollection form = null, FakeSession session = null)
         {
             foreach (var field in page.GetType().GetFields(BindingFlags.NonPublic | BindingFlags.Instance).Where(f => typeof(System.Web.UI.Control).IsAssignableFrom(f.FieldType)))
             {
@@ -155,6 +155,11 @@ namespace ElreVio.Tests
             AppDomain.CurrentDomain.SetData(".appVPath", "/");
             var writer = new StringWriter();
             var context = NewContext(pathAndQuery, writer);
+            var items = new System.Web.SessionState.SessionStateItemCollection();
+            items["LoginUser"] = session == null ? null : session["LoginUser"];
+            var state = new System.Web.SessionState.HttpSessionStateContainer("session", items, new HttpStaticObjectsCollection(), 20, true,
+                HttpCookieMode.UseCookies, System.Web.SessionState.SessionStateMode.InProc, false);
+            System.Web.SessionState.SessionStateUtility.AddHttpSessionStateToContext(context, state);
             InContext(context, () =>
             {
                 // Mono's Page.ProcessRequest needs the hosted web configuration: the page's events are raised here
