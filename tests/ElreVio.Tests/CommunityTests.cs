@@ -100,6 +100,35 @@ namespace ElreVio.Tests
         }
 
         [Fact]
+        public void AutoPostingConfirmsAnOrderTheAlipayGatewayReportsPaid()
+        {
+            Site.Sql("INSERT INTO BackOrder (OrderID, OrderSN, OrderStatus, PayStatus, PayName) VALUES (1, 5001, '待确认', 0, '在线支付')");
+            Stubs.PaymentGateways.Paid.Add("5001");
+            // the Alipay trade query, at the address Web.config gives it
+            var listener = new System.Net.HttpListener();
+            listener.Prefixes.Add("http://127.0.0.1:8080/");
+            listener.Start();
+            try
+            {
+                listener.BeginGetContext(ar =>
+                {
+                    var call = listener.EndGetContext(ar);
+                    byte[] answer = System.Text.Encoding.UTF8.GetBytes(Site.Handle(new Stubs.AlipayGateway(), call.Request.RawUrl));
+                    call.Response.OutputStream.Write(answer, 0, answer.Length);
+                    call.Response.Close();
+                }, null);
+                Assert.Equal("/Order/RemoteOrderDetail/5001", ((RedirectResult)Invoke(new FinanceController(), "AutoPosting", id: "5001")).Url);
+            }
+            finally
+            {
+                listener.Close();
+                Stubs.PaymentGateways.Paid.Remove("5001");
+            }
+            Assert.Equal(21L, Scalar("SELECT PayStatus FROM BackOrder WHERE OrderSN = 5001"));
+            Assert.Equal("支付宝 20265001", Scalar("SELECT OnlinePayType FROM BackOrder WHERE OrderSN = 5001"));
+        }
+
+        [Fact]
         public void RefundEntryOfASignedInUserGoesToTheSubmitPageOfItsMerchant()
         {
             var entry = new ElreVio.WebForm.AddInfo();
