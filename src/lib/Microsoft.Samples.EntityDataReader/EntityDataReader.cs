@@ -14,7 +14,7 @@ namespace Microsoft.Samples.EntityDataReader
         public static IDataReader AsDataReader<T>(this IEnumerable<T> collection)
         {
             PropertyInfo[] properties = typeof(T).GetProperties()
-                .Where(p => p.DeclaringType == typeof(T) && IsScalar(Nullable.GetUnderlyingType(p.PropertyType) ?? p.PropertyType))
+                .Where(p => IsScalar(Nullable.GetUnderlyingType(p.PropertyType) ?? p.PropertyType))
                 .ToArray();
             DataTable table = new DataTable(typeof(T).Name);
             foreach (PropertyInfo p in properties)

@@ -25,7 +25,6 @@ namespace WebApplication1
                     SqlCommand myCommand = new SqlCommand("delete from [VerticalReduction] where ID = @id", conn);
                     myCommand.Parameters.AddWithValue("@id", id);
                     myCommand.ExecuteNonQuery();
-                    conn.Close();
                     Response.Redirect("VerticalReduction.aspx");
                     return;
                 }
