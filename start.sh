@@ -6,6 +6,7 @@ here=$(cd "$(dirname "$0")" && pwd)
 root="$here/src/ElreVio"
 dotnet build "$root/ElreVio.csproj" -nologo -v q
 run=$(mktemp -d)
+chmod 755 "$run"
 cat > "$run/nginx.conf" <<EOF
 worker_processes 1;
 pid $run/nginx.pid;
