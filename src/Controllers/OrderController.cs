@@ -56,8 +56,8 @@ namespace ElreVio.Controllers
 
                 foreach (OrderDetail od in lstod)
                 {
-                   StockGoods stockGoods = (from sg in goodsSn where sg.GoodsSn == od.GoodsSn select sg).FirstOrDefault();
-                   StockGoods WarehouseGoods = (from sg in goodsSn where sg.GoodsSn == od.GoodsSn select sg).FirstOrDefault();
+                   StockGoods stockGoods = (from sg in goodsSn where sg.GoodsSn == od.GoodsSn && sg.DispatctArea == "001" select sg).FirstOrDefault();
+                   StockGoods WarehouseGoods = (from sg in goodsSn where sg.GoodsSn == od.GoodsSn && sg.DispatctArea == "C001" select sg).FirstOrDefault();
 
                    OrderDetailPro detailPro = new OrderDetailPro();
                    detailPro.detail = od;
@@ -71,8 +71,8 @@ namespace ElreVio.Controllers
 
                 foreach (var p in lstop)
                 {
-                    StockGoods stockGoods = (from sg in goodsSn where sg.GoodsSn == p.Goodssn select sg).FirstOrDefault();
-                    StockGoods WarehouseGoods = (from sg in goodsSn where sg.GoodsSn == p.Goodssn select sg).FirstOrDefault();
+                    StockGoods stockGoods = (from sg in goodsSn where sg.GoodsSn == p.Goodssn && sg.DispatctArea == "001" select sg).FirstOrDefault();
+                    StockGoods WarehouseGoods = (from sg in goodsSn where sg.GoodsSn == p.Goodssn && sg.DispatctArea == "C001" select sg).FirstOrDefault();
 
                     PresentPro presentPro = new PresentPro();
                     presentPro.present = p;
@@ -135,8 +135,8 @@ namespace ElreVio.Controllers
 
                 foreach (OrderDetail od in lstod)
                 {
-                    StockGoods stockGoods = (from sg in goodsSn where sg.GoodsSn == od.GoodsSn select sg).FirstOrDefault();
-                    StockGoods FactoryGoods = (from sg in goodsSn where sg.GoodsSn == od.GoodsSn select sg).FirstOrDefault();
+                    StockGoods stockGoods = (from sg in goodsSn where sg.GoodsSn == od.GoodsSn && sg.DispatctArea == "001" select sg).FirstOrDefault();
+                    StockGoods FactoryGoods = (from sg in goodsSn where sg.GoodsSn == od.GoodsSn && sg.DispatctArea == "C001" select sg).FirstOrDefault();
 
                     OrderDetailPro detailPro = new OrderDetailPro();
                     detailPro.detail = od;
@@ -150,8 +150,8 @@ namespace ElreVio.Controllers
 
                 foreach (var p in lstop)
                 {
-                    StockGoods stockGoods = (from sg in goodsSn where sg.GoodsSn == p.Goodssn select sg).FirstOrDefault();
-                    StockGoods FactoryGoods = (from sg in goodsSn where sg.GoodsSn == p.Goodssn select sg).FirstOrDefault();
+                    StockGoods stockGoods = (from sg in goodsSn where sg.GoodsSn == p.Goodssn && sg.DispatctArea == "001" select sg).FirstOrDefault();
+                    StockGoods FactoryGoods = (from sg in goodsSn where sg.GoodsSn == p.Goodssn && sg.DispatctArea == "C001" select sg).FirstOrDefault();
 
                     PresentPro presentPro = new PresentPro();
                     presentPro.present = p;

@@ -96,7 +96,17 @@ namespace ElreVio.Tests
             Invoke("DefineOrder", form: new NameValueCollection { { "orSN", "5003" }, { "ActualTotal", "100" }, { "ConAccount", "6" }, { "ReMark", "少收" } });
             Assert.Equal("完成", Scalar("SELECT OrderStatus FROM [Order] WHERE OrderSN = 5003"));
             Assert.Equal("已收款:少收", Scalar("SELECT State || ':' || ReMark FROM OrderBill WHERE OrderSN = 5003"));
-            Assert.IsType<ViewResult>(Invoke("DriverAllTotel", "甲"));
+        }
+
+        [Fact]
+        public void DriversDayTotalSumsTheirBillsOfToday()
+        {
+            Delivery(5001, "甲", 50);
+            Delivery(5002, "甲", 606);
+            Delivery(5003, "乙");
+            Site.Sql("UPDATE OrderBill SET PayTime = @p0 WHERE OrderSN = 5002", DateTime.Now.AddDays(-1));
+            Delivery(5004, "甲", 606);
+            Assert.Equal(668m, ((ViewResult)Invoke("DriverAllTotel", "甲")).ViewData["totelSumDeposit"]);
         }
 
         [Fact]

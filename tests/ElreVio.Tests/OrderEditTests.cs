@@ -142,6 +142,19 @@ namespace ElreVio.Tests
         }
 
         [Fact]
+        public void LocalAndPickingOrderDetailsShowStockPerArea()
+        {
+            Order("未配货");
+            Site.Sql("UPDATE OrderDetail SET GoodsNumber = 6 WHERE ItemID = 9001");
+            Site.Sql("INSERT INTO GoodsOrg (PluCode, OrgCode, GCount, CCount) VALUES ('1001', '001', 4, 0), ('1001', 'C001', 1, 0)");
+            var milk = ((OrderInfo)((ViewResult)Invoke("OrderDetail", "5001")).Model).list.Single(l => l.detail.ItemID == 9001);
+            Assert.Equal(new[] { 4, 1 }, new[] { milk.outlet_stock, milk.warehouse_stock });
+            Assert.True(milk.stockout);
+            var picking = ((OrderInfo)((ViewResult)Invoke("PickingOrderDetail", "5001")).Model).list.Single(l => l.detail.ItemID == 9001);
+            Assert.Equal(new[] { 4, 1 }, new[] { picking.outlet_stock, picking.warehouse_stock });
+        }
+
+        [Fact]
         public void LinesAreAddedAndRemovedOnBothSidesWithARecord()
         {
             Order("未配货");

@@ -129,6 +129,15 @@ namespace ElreVio.Tests
         }
 
         [Fact]
+        public void ShopOrderListPagedPastItsEndIsEmpty()
+        {
+            ShopOrder(5001, "中通速递", "370211");
+            ShopLine(1, 5001, "G1", 2);
+            var model = (PagingModel<RemoteOrderPro>)((ViewResult)Site.Invoke(new OrderController(), "NewOrderList", session, query: new NameValueCollection { { "page", "50" } })).Model;
+            Assert.Empty(model.Items);
+        }
+
+        [Fact]
         public void QuickImportTakesExpressOrdersOutsideTheCityIntoTheOpenBatch()
         {
             ShopOrder(5001, "中通速递", "370211");
@@ -177,10 +186,16 @@ namespace ElreVio.Tests
         [Fact]
         public void PickingStockOutCopiesTheOrderIntoTheTemporaryTables()
         {
-            LocalOrder(1, "配货中", "B1", DateTime.Now);
+            LocalOrder(1, "配货中", "B1", DateTime.Now, number: 2, allotted: 1);
+            Site.Sql("INSERT INTO OrderBrandPresent (OrderBrandPresentID, OrderSN, Goodssn, PresentName, Amount, BatchNumber, AllotItemCount, StockStatus, BarCode) VALUES (7, 1, 'G3', '玩具', 1, 'B1', 0, '未配', '69G3')");
+            Site.Sql("INSERT INTO Batch (BatchNumber, BatchStatus, BatchDate, ImportDate) VALUES ('B1', '配货中', @p0, @p0)", DateTime.Now);
             Site.Handle(new SEBS(), "/SEBS.svc/PickingStockOut?OrderSN=1");
             Assert.Equal("已配货缺货", Status(1));
-            Assert.Equal(9001L, Site.Scalar("SELECT ItemID FROM TempOrderDetail WHERE OrderSN = 1"));
+            Assert.Equal("9001:69G1:1", Site.Scalar("SELECT ItemID || ':' || BarCode || ':' || AllotItemCount FROM TempOrderDetail WHERE OrderSN = 1"));
+
+            Site.Invoke(new OrderController(), "CompleteAllot", session, query: new NameValueCollection { { "bNum", "B1" } });
+            Assert.Equal("配货完成", Site.Scalar("SELECT BatchStatus FROM Batch"));
+            Assert.Equal("69G3", Site.Scalar("SELECT BarCode FROM TempOrderBrandPresent"));
         }
 
         [Fact]

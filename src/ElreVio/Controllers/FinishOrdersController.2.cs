@@ -214,6 +214,7 @@ namespace ElreVio.Controllers
                 .Where(c => c.DriverName == orderSn && c.PayTime > nowDateTIme)
                 .Sum(c => (decimal?)c.AllAccount) ?? 0;
             entities.Dispose();
+            ViewData["totelSumDeposit"] = totelSumDeposit;
             return View();
 
         }

@@ -468,7 +468,9 @@ namespace ElreVio
                         ItemID = od.ItemID,
                         OrderSN = od.OrderSN,
                         ShopPrice = od.ShopPrice,
-                        StockStatus = od.StockStatus
+                        StockStatus = od.StockStatus,
+                        BarCode = od.BarCode,
+                        AllotItemCount = od.AllotItemCount
                     });
                 }
                 var lop = ctx.OrderBrandPresent.Where(p => p.OrderSN == OrderSN).ToList();
@@ -482,7 +484,9 @@ namespace ElreVio
                         Amount = p.Amount,
                         Goodssn = p.Goodssn,
                         OrderBrandPresentID = p.OrderBrandPresentID,
-                        PresentName = p.PresentName
+                        PresentName = p.PresentName,
+                        BarCode = p.BarCode,
+                        AllotItemCount = p.AllotItemCount
                     });
                 }
 
