@@ -33,7 +33,7 @@ namespace ElreVio.BackOrderService
 
         static int[] OrderSNs(IDictionary<string, string> args, string name)
         {
-            return args[name].Split(',').Select(s => Convert.ToInt32(s.Trim())).ToArray();
+            return args[name].Split(new[] { ',' }, StringSplitOptions.RemoveEmptyEntries).Select(s => Convert.ToInt32(s.Trim())).ToArray();
         }
 
         protected override object Operation(string name, IDictionary<string, string> args)

@@ -82,8 +82,8 @@ END;
 
 -- 商品价格与促销 (SQL 直接读取)
 CREATE TABLE [Goods] ([GoodsSN] TEXT PRIMARY KEY, [GoodsName] TEXT, [ShopPrice] DECIMAL);
-CREATE TABLE [SpecialSpecial] ([ID] INTEGER PRIMARY KEY, [GoodsSN] TEXT, [Price] DECIMAL, [StartTime] DATETIME, [EndTime] DATETIME, [MaxCount] INTEGER);
-CREATE TABLE [VerticalReduction] ([ID] INTEGER PRIMARY KEY, [GoodsSN] TEXT, [MeetPrice] DECIMAL, [MeetCount] INTEGER, [ReductionPrice] DECIMAL, [StartTime] DATETIME, [EndTime] DATETIME);
+CREATE TABLE [SpecialSpecial] ([ID] INTEGER PRIMARY KEY, [GoodsSN] TEXT, [Price] DECIMAL CHECK (typeof([Price]) <> 'text'), [StartTime] DATETIME CHECK (datetime([StartTime]) IS NOT NULL OR [StartTime] IS NULL), [EndTime] DATETIME CHECK (datetime([EndTime]) IS NOT NULL OR [EndTime] IS NULL), [MaxCount] INTEGER CHECK (typeof([MaxCount]) <> 'text'));
+CREATE TABLE [VerticalReduction] ([ID] INTEGER PRIMARY KEY, [GoodsSN] TEXT, [MeetPrice] DECIMAL CHECK (typeof([MeetPrice]) <> 'text'), [MeetCount] INTEGER CHECK (typeof([MeetCount]) <> 'text'), [ReductionPrice] DECIMAL CHECK (typeof([ReductionPrice]) <> 'text'), [StartTime] DATETIME CHECK (datetime([StartTime]) IS NOT NULL OR [StartTime] IS NULL), [EndTime] DATETIME CHECK (datetime([EndTime]) IS NOT NULL OR [EndTime] IS NULL));
 CREATE TABLE [BuyMorePreferential] ([ID] INTEGER PRIMARY KEY, [GoodsSN] TEXT, [MeetCount] INTEGER, [PreferentialPrice] DECIMAL, [StartTime] DATETIME, [EndTime] DATETIME);
 
 -- 送货记录 (SQL 直接写入)
