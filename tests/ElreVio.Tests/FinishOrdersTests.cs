@@ -182,6 +182,23 @@ namespace ElreVio.Tests
         }
 
         [Fact]
+        public void SettlementsTheDatabaseRefusesAreReportedAndNothingFollows()
+        {
+            Delivery(5001, "甲");
+            Delivery(5002, "宅急送");
+            Delivery(5003, "甲");
+            Assert.Equal("/FinishOrders/ZhaiLoad", ((RedirectResult)Invoke("FinishedOrder", form: Checkout("宅急送", "5002:完成:0"))).Url);
+            Site.Sql("CREATE TRIGGER RefuseBill BEFORE UPDATE ON OrderBill BEGIN SELECT RAISE(ABORT, 'refused'); END");
+
+            Assert.Equal("Message", ((RedirectToRouteResult)Invoke("FinishedOrder", form: Checkout("甲", "5001:完成:106"))).RouteValues["action"]);
+            Assert.Equal("Message", ((RedirectToRouteResult)Invoke("ZhaiFinished")).RouteValues["action"]);
+            Assert.Equal("Message", ((RedirectToRouteResult)Invoke("DefineOrder", form: new NameValueCollection { { "orSN", "5003" }, { "ActualTotal", "106" }, { "ConAccount", "0" }, { "ReMark", "" } })).RouteValues["action"]);
+            Assert.Equal(0L, Scalar("SELECT count(*) FROM CheckOutOrder"));
+            Assert.Equal(3L, Scalar("SELECT count(*) FROM [Order] WHERE OrderStatus = '快递中'"));
+            Assert.Equal(3L, Scalar("SELECT count(*) FROM BackOrder WHERE OrderStatus = '快递中'"));
+        }
+
+        [Fact]
         public void DailyReportSumsEachDriversCheckout()
         {
             Site.Sql("INSERT INTO FinishOrder (DriversName, GetTime, CrossTime, State, OrderSN) VALUES ('甲', @p0, @p0, '完成', 1)", DateTime.Now);

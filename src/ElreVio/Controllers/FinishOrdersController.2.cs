@@ -192,6 +192,11 @@ namespace ElreVio.Controllers
                         }
                         catch
                         {
+                            scope.Rollback();
+                            entities.Connection.Dispose();
+                            entities.Dispose();
+                            TempData["message"] = "完成订单保存失败，请重试";
+                            return RedirectToAction("Message");
                         }
                     }
                 }

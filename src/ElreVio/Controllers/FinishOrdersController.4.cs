@@ -186,6 +186,9 @@ namespace ElreVio.Controllers
                         }
                         catch
                         {
+                            trans.Rollback();
+                            TempData["message"] = "结账保存失败，请重新结账";
+                            return RedirectToAction("Message");
                         }
                         finally
                         {

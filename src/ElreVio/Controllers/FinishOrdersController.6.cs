@@ -137,7 +137,11 @@ namespace ElreVio.Controllers
                             trans.Commit();
                         }
                         catch
-                        { }
+                        {
+                            trans.Rollback();
+                            TempData["message"] = "结账保存失败，请重新结账";
+                            return RedirectToAction("Message");
+                        }
                         finally { db.Connection.Dispose(); db.Dispose(); }
                         foreach (var stu in stuList)
                         {
