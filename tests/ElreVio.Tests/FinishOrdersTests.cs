@@ -83,6 +83,8 @@ namespace ElreVio.Tests
             Assert.Equal("甲", bench.name);
             Assert.Single(bench.listOrderDetail);
 
+            Assert.Equal("CrossOrders", ((RedirectToRouteResult)Invoke("RemoveOrderItem", query: new NameValueCollection { { "orderSn", "5001" }, { "goodSn", "2002" } })).RouteValues["action"]);
+            Assert.Equal(1L, Scalar("SELECT count(*) FROM OrderDetail WHERE OrderSN = 5001"));
             var back = (RedirectToRouteResult)Invoke("RemoveOrderItem", query: new NameValueCollection { { "orderSn", "5001" }, { "goodSn", "1001" } });
             Assert.Equal("5001", back.RouteValues["orderSn"]);
             Assert.Equal(0L, Scalar("SELECT count(*) FROM OrderDetail WHERE OrderSN = 5001"));

@@ -97,8 +97,11 @@ namespace ElreVio.Controllers
                 CoreBusinessEntities entities = new CoreBusinessEntities();
                 OrderDetail has_OrderDetail = entities.OrderDetail.Where(c => c.GoodsSn == GoodsSn_Fin && c.OrderSN == OrderSN_Num).FirstOrDefault();
 
-                UpdateOrder.RemoveOrderItem(has_OrderDetail.ItemID);
-                UpdateOrder.RemoveRemoteOrderItem(has_OrderDetail.ItemID);
+                if (has_OrderDetail != null)
+                {
+                    UpdateOrder.RemoveOrderItem(has_OrderDetail.ItemID);
+                    UpdateOrder.RemoveRemoteOrderItem(has_OrderDetail.ItemID);
+                }
 
                 entities.Dispose();
             }
