@@ -144,6 +144,10 @@ namespace ElreVio.Controllers
                     catch
                     {
                         scope.Rollback();
+                        entities.Connection.Dispose();
+                        entities.Dispose();
+                        TempData["message"] = "取消订单保存失败，请重试";
+                        return RedirectToAction("Message");
                     }
                 }
             }

@@ -273,6 +273,8 @@ namespace ElreVio.Controllers
                         catch
                         {
                             trans.Rollback();
+                            TempData["message"] = "宅急送订单保存失败，请重新提交";
+                            return RedirectToAction("Message");
                         }
                         return Redirect("/FinishOrders/ZhaiLoad");
                     }

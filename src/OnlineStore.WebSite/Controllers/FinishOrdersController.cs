@@ -133,6 +133,7 @@ namespace ElreVio.Controllers
                         catch
                         {
                             trans.Rollback();
+                            return Redirect("/TipInfo/Message/订单转移失败");
                         }
 
                     }
