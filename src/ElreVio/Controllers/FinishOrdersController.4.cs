@@ -220,6 +220,7 @@ namespace ElreVio.Controllers
                 }
                 else
                 {
+                    entities.Dispose();
                     TempData["message"] = "今天已结帐，请明天再结";
                     return RedirectToAction("Message");
                 }
@@ -284,10 +285,13 @@ namespace ElreVio.Controllers
                         {
                             trans.Dispose();
                         }
+                        entities.Connection.Dispose();
+                        entities.Dispose();
                     }
                 }
                 else
                 {
+                    entities.Dispose();
                     TempData["message"] = "还有未结账的订单，请先结账";
                     return RedirectToAction("Message");
                 }

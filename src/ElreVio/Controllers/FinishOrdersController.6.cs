@@ -161,12 +161,14 @@ namespace ElreVio.Controllers
                 }
                 else
                 {
+                    db.Dispose();
                     TempData["message"] = "今天已结帐，没有可结账的订单";
                     return RedirectToAction("Message");
                 }
             }
             else
             {
+                db.Dispose();
                 TempData["message"] = "今天已结帐，请明天再结";
                 return RedirectToAction("Message");
             }

@@ -24,6 +24,7 @@ namespace ElreVio.AjaxService
                     db.SaveChanges();
                 }
             }
+            db.Dispose();
         }
         public bool IsReusable
         {
