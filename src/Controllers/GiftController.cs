@@ -16,7 +16,7 @@ namespace ElreVio.Controllers
     {
         private int skip = 10;
         string svc = ConfigurationManager.AppSettings["DataServiceUri"].ToString();
-        private static MemberManagerEntities db = new MemberManagerEntities(new Uri(ConfigurationManager.AppSettings["DataServiceUri"].ToString()));
+        private MemberManagerEntities db = new MemberManagerEntities(new Uri(ConfigurationManager.AppSettings["DataServiceUri"].ToString()));
 
         [AuthFilter]
         public ActionResult List()
@@ -118,6 +118,7 @@ namespace ElreVio.Controllers
                 ProductImageClient p = new ProductImageClient();
                 string[] a = mg.ImageUrl.Split('.');
                 p.DelGoodsImg("zeng"+mg.GiftsSN);
+                p.Close();
                 db.DeleteObject(mg);
                 db.SaveChanges();
             }

@@ -142,6 +142,15 @@ namespace ElreVio.Tests
         }
 
         [Fact]
+        public void AGiftEditThatFailsIsNotSavedWithTheNextAdminsEdit()
+        {
+            Site.Sql("INSERT INTO MemberGifts (ID, GiftsName, GiftsSN, GiftNum, Integral, Weight) VALUES (1, '玩具熊', 'G1', 5, 800, 0.5), (2, '小车', 'G2', 5, 800, 0.5)");
+            Assert.ThrowsAny<FormatException>(() => Invoke(new GiftController(), "UpdateDetail", form: new NameValueCollection { { "ID", "1" }, { "GiftsSN", "G1" }, { "GiftsName", "大熊" }, { "GiftNum", "3" }, { "Integral", "900" }, { "Weight", "半斤" } }));
+            Invoke(new GiftController(), "UpdateCondition", form: new NameValueCollection { { "ID", "2" }, { "HelpContent", "新说明" } });
+            Assert.Equal("玩具熊:800", Scalar("SELECT GiftsName || ':' || Integral FROM MemberGifts WHERE ID = 1"));
+        }
+
+        [Fact]
         public void GiftsAreAddedEditedReimagedAndDeletedWithTheirImages()
         {
             // the image service stand-in as Web.config configures it, at the address the client uses
