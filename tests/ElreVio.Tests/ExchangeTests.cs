@@ -88,6 +88,23 @@ namespace ElreVio.Tests
             Assert.Equal("0", Site.Handle(new AjaxService.AddExchangeOrderDetail(), "/AjaxService/AddExchangeOrderDetail.ashx?eid=none&goods_sn=1&itemCount=1&price=1"));
         }
 
+        /// <summary>The member service refuses to save an application, as when it cannot be reached.</summary>
+        static void MemberServiceRefuses()
+        {
+            Site.Sql("CREATE TRIGGER Refused BEFORE UPDATE ON ShopExchangeOrder BEGIN SELECT RAISE(ABORT, 'service unavailable'); END");
+        }
+
+        [Fact]
+        public void AcceptedApplicationsMakeNoExchangeOrderWhenTheMemberServiceCannotSaveThem()
+        {
+            Application(1, 5001, "0");
+            Application(2, 5002, "1");
+            MemberServiceRefuses();
+            Assert.Equal("Success", ((ViewResult)Invoke(new ExchangeController(), "AgreeQuit", form: Accept(1, 5001))).ViewName);
+            Assert.Equal("Success", ((ViewResult)Invoke(new ExchangeController(), "AgreeChange", form: Accept(2, 5002))).ViewName);
+            Assert.Equal(0L, Scalar("SELECT count(*) FROM ExchangeOrder"));
+        }
+
         [Fact]
         public void ApplicationsAreRefusedAndReminded()
         {
@@ -125,6 +142,29 @@ namespace ElreVio.Tests
             var detail = (ChangeOrderDetailModel)((ViewResult)Invoke(new ExchangeController(), "ExchangeOrderDetail", cid.ToString())).Model;
             Assert.Equal(cid, detail.exOrder.ID);
             Assert.IsType<ViewResult>(Invoke(new ExchangeController(), "Define"));
+        }
+
+        [Fact]
+        public void DispatchAndPickupThatCannotBeSavedAreReported()
+        {
+            Application(1, 5001, "0");
+            Invoke(new ExchangeController(), "AgreeQuit", form: Accept(1, 5001));
+            long cid = (long)Scalar("SELECT ID FROM ExchangeOrder");
+            var dispatch = new NameValueCollection { { "orderSN", cid.ToString() }, { "dirverName", "甲" }, { "ExpressId", "K1" } };
+            Site.Sql("CREATE TRIGGER Full BEFORE INSERT ON TakeExchangeOrder BEGIN SELECT RAISE(ABORT, 'database or disk is full'); END");
+            var failed = (ViewResult)Invoke(new ExchangeController(), "SendChangeOrders", form: dispatch);
+            Assert.Equal("拿货出错！", failed.ViewData["Message"]);
+            Assert.Equal("0", Scalar("SELECT State FROM ExchangeOrder"));
+
+            Site.Sql("DROP TRIGGER Full");
+            Invoke(new ExchangeController(), "SendChangeOrders", form: dispatch);
+            var pickup = new NameValueCollection { { "cid", cid.ToString() }, { "ActualTotal", "40" } };
+            Site.Sql("CREATE TRIGGER Full BEFORE UPDATE ON TakeExchangeOrder BEGIN SELECT RAISE(ABORT, 'database or disk is full'); END");
+            Assert.Equal("Success", ((ViewResult)Invoke(new ExchangeController(), "DefineChangeOrder", form: pickup)).ViewName);
+            Site.Sql("DROP TRIGGER Full");
+            MemberServiceRefuses();
+            Assert.Equal("Success", ((ViewResult)Invoke(new ExchangeController(), "DefineChangeOrder", form: pickup)).ViewName);
+            Assert.Equal("2", Scalar("SELECT State FROM ExchangeOrder"));
         }
 
         [Fact]

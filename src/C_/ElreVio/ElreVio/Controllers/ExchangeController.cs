@@ -165,10 +165,10 @@ namespace ElreVio.Controllers
                                 try
                                 {
                                     cbe.SaveChanges();
-                                    trans.Commit();
                                     ex.State = 2;
                                     mme.UpdateObject(ex);
                                     mme.SaveChanges();
+                                    trans.Commit();
                                 }
                                 catch
                                 {
@@ -213,10 +213,10 @@ namespace ElreVio.Controllers
                                 try
                                 {
                                     cbe.SaveChanges();
-                                    trans.Commit();
                                     ex.State = 2;
                                     mme.UpdateObject(ex);
                                     mme.SaveChanges();
+                                    trans.Commit();
                                 }
                                 catch
                                 {
@@ -316,10 +316,10 @@ namespace ElreVio.Controllers
                                 try
                                 {
                                     cbe.SaveChanges();
-                                    trans.Commit();
                                     ex.State = 2;
                                     mm.UpdateObject(ex);
                                     mm.SaveChanges();
+                                    trans.Commit();
 
                                 }
                                 catch(Exception ed)
@@ -366,10 +366,10 @@ namespace ElreVio.Controllers
                                 try
                                 {
                                     cbe.SaveChanges();
-                                    trans.Commit();
                                     ex.State = 2;
                                     mm.UpdateObject(ex);
                                     mm.SaveChanges();
+                                    trans.Commit();
 
                                 }
                                 catch (Exception ed)
@@ -777,6 +777,8 @@ namespace ElreVio.Controllers
                         {
                             core.SaveChanges();
                             trans.Commit();
+                            urlStr = "ExchangeOrderList";
+                            return RedirectToAction(urlStr);
                         }
                         catch
                         {
@@ -785,8 +787,6 @@ namespace ElreVio.Controllers
                             urlStr = "Success";
                             trans.Rollback();
                         }
-                        urlStr = "ExchangeOrderList";
-                        return RedirectToAction(urlStr);
                     }
                     else
                     {
@@ -806,10 +806,9 @@ namespace ElreVio.Controllers
             finally
             {
                 if (trans != null) trans.Dispose();
-
+                core.Connection.Close();
+                core.Dispose();
             }
-            core.Connection.Close();
-            core.Dispose();
 
             return View(urlStr);
 
@@ -938,6 +937,7 @@ namespace ElreVio.Controllers
         public ActionResult DefineChangeOrder(FormCollection formValues)
         {
             int cid =ConvertInt.ConvertToInt.GetInt(((string)formValues["cid"]),0);
+            string urlStr = "Define";
 
             CoreBusinessEntities core = new CoreBusinessEntities();
 
@@ -974,12 +974,15 @@ namespace ElreVio.Controllers
                     try
                     {
                         core.SaveChanges();
-                        trans.Commit();
                         mm.SaveChanges();
+                        trans.Commit();
                     }
                     catch
                     {
                         trans.Rollback();
+                        ViewData["Message"] = "拿货确认出错！";
+                        ViewData["Url"] = "/Exchange/Define";
+                        urlStr = "Success";
                     }
 
                 }
@@ -992,7 +995,7 @@ namespace ElreVio.Controllers
             core.Connection.Close();
             core.Dispose();
 
-            return View("Define");
+            return View(urlStr);
 
         }
 
