@@ -59,21 +59,20 @@ namespace ElreVio.Tests
         public void MistypedDatesAndEmptyPricesAreNotSaved()
         {
             Site.Sql("INSERT INTO SpecialSpecial (GoodsSN, Price, StartTime, EndTime, MaxCount) VALUES ('1004', 25, @p0, @p1, 10)", DateTime.Now.AddDays(-1), DateTime.Now.AddDays(1));
-            var add = new WebApplication1.SpecialSpeciaDetails();
-            Site.Page(add, "/WebForm/SpecialSpeciaDetails.aspx", "Button1", new NameValueCollection
+            // the failed save reaches the user as an error, not as the list a save leads to
+            Assert.ThrowsAny<Exception>(() => Site.Page(new WebApplication1.SpecialSpeciaDetails(), "/WebForm/SpecialSpeciaDetails.aspx", "Button1", new NameValueCollection
             {
                 { "txtGoodsSN", "1002" }, { "txtPrice", "20" }, { "txtStartTime", "2026-12-01" }, { "txtEndTime", "2026-12-3l" }, { "txtMaxCount", "10" }
-            });
-            Assert.EndsWith("SpecialSpecial.aspx", add.Response.RedirectLocation);
+            }));
             var list = new WebApplication1.SpecialSpecial();
             Site.Page(list, "/WebForm/SpecialSpecial.aspx");
             Assert.Single(Site.Control<GridView>(list, "GridView1").Rows);
             Assert.Equal(2 * 25, Price("1004", 2));
 
-            Site.Page(new WebApplication1.VerticalReductionDetails(), "/WebForm/VerticalReductionDetails.aspx", "Button1", new NameValueCollection
+            Assert.ThrowsAny<Exception>(() => Site.Page(new WebApplication1.VerticalReductionDetails(), "/WebForm/VerticalReductionDetails.aspx", "Button1", new NameValueCollection
             {
                 { "txtGoodsSN", "1002" }, { "txtMeetPrice", "" }, { "txtMeetCount", "3" }, { "txtReductionPrice", "5" }, { "txtStartTime", "2026-12-01" }, { "txtEndTime", "2026-12-31" }
-            });
+            }));
             Assert.Equal(0L, Site.Scalar("SELECT count(*) FROM VerticalReduction"));
         }
 

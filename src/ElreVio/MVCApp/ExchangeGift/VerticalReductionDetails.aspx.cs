@@ -43,7 +43,7 @@ namespace WebApplication1
             catch
             {
                 conn.Close();
-                Response.Redirect("VerticalReduction.aspx");
+                throw;
             }
         }
         private void GetVerticalReduction(int id)
@@ -71,6 +71,7 @@ namespace WebApplication1
             catch
             {
                 conn.Close();
+                throw;
             }
         }
     }

@@ -48,7 +48,7 @@ namespace WebApplication1
             catch
             {
                 m_Con.Close();
-                Response.Redirect("SpecialSpecial.aspx");
+                throw;
             }
         }
         int id = 0;
@@ -89,6 +89,7 @@ namespace WebApplication1
             catch
             {
                 m_Con.Close();
+                throw;
             }
         }
     }
