@@ -51,9 +51,9 @@ namespace ElreVio.AjaxService
             finally
             {
                 if (tran != null) tran.Dispose();
+                db.Connection.Dispose();
+                db.Dispose();
             }
-            db.Connection.Dispose();
-            db.Dispose();
             context.Response.Write(val);
         }
 
