@@ -83,7 +83,8 @@ namespace ElreVio.Controllers
         public ActionResult Change()
         {
             int gid = ConvertInt.ConvertToInt.GetInt(Request["id"], 0);
-            decimal Fare = Convert.ToDecimal(Request["Fare"]);
+            decimal Fare;
+            if (!decimal.TryParse(Request["Fare"], out Fare)) Fare = -1;
             MemberExchange memberOut = db.MemberExchange.Where(c => c.ID == gid).FirstOrDefault();
             if (memberOut != null)
             {
