@@ -83,6 +83,14 @@ namespace ElreVio.Tests
         }
 
         [Fact]
+        public void AllottingListChecksStockOfFullyAllottedOrdersToo()
+        {
+            LocalOrder(1, "配货中", "B1", DateTime.Now, number: 2, allotted: 2);
+            Stock("G1", "C001", 5);
+            Assert.False(List("AlloOrderList").Items.Single().stockout);
+        }
+
+        [Fact]
         public void ShortageOrderGoesBackIntoANewOpenBatch()
         {
             LocalOrder(1, "未拣货缺货", "B1", DateTime.Now);

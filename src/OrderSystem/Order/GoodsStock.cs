@@ -22,9 +22,9 @@ namespace ElreVio
         public static DataSet GetRealStock(string[] sn)
         {
             DataSet ds = new DataSet();
+            SqlConnection myConnection = new SqlConnection(connString);
             try
             {
-                SqlConnection myConnection = new SqlConnection(connString);
                 myConnection.Open();
                 SqlDataAdapter myCommand = new SqlDataAdapter(BuildSQL(sn), myConnection);
                 for (int i = 0; i < sn.Length; i++)
@@ -38,6 +38,8 @@ namespace ElreVio
             }
             catch (Exception)
             {
+                myConnection.Close();
+                throw;
             }
             return ds;
         }
@@ -52,14 +54,14 @@ namespace ElreVio
             SQL.Append(" on O.PluCode = L.PluCode and L.OrgCode = O.OrgCode ");
             SQL.Append(" Left join (Select OrgCode,PluCode,sum(PluQty) as PluQty from Item Group by PluCode,OrgCode) I ");
             SQL.Append(" on O.PluCode = I.PluCode and I.OrgCode = O.OrgCode ");
-            SQL.Append(" where (o.orgCode='001' or o.orgCode='C001') and ");
+            SQL.Append(" where (o.orgCode='001' or o.orgCode='C001') ");
             if (sn.Length > 0)
             {
                 int ic = 0;
                 foreach (string s in sn)
                 {
                     if (ic == 0)
-                        SQL.Append("(o.PluCode=@p");
+                        SQL.Append("and (o.PluCode=@p");
                     else
                         SQL.Append(" or o.PluCode=@p");
                     SQL.Append(ic);
@@ -434,9 +436,9 @@ namespace ElreVio
         public static List<GoodsBarcode> GetBarcodeList(string[] sn)
         {
             DataSet ds = new DataSet();
+            SqlConnection myConnection = new SqlConnection(connString);
             try
             {
-                SqlConnection myConnection = new SqlConnection(connString);
                 myConnection.Open();
                 SqlDataAdapter myCommand = new SqlDataAdapter(BuildSQL(sn), myConnection);
                 for (int i = 0; i < sn.Length; i++)
@@ -450,6 +452,8 @@ namespace ElreVio
             }
             catch (Exception)
             {
+                myConnection.Close();
+                throw;
             }
             List<GoodsBarcode> bds = new List<GoodsBarcode>();
             foreach (DataRow dr in ds.Tables[0].Rows)
