@@ -192,6 +192,21 @@ namespace ElreVio.Tests
         }
 
         [Fact]
+        public void StockAnOrderCouldNotUseIsLeftForTheNextOrder()
+        {
+            LocalOrder(1, "未配货", "B1", DateTime.Now);
+            Site.Sql("INSERT INTO OrderDetail (ItemID, OrderSN, GoodsName, GoodsSn, GoodsNumber, ShopPrice, Integral, BatchNumber, AllotItemCount, StockStatus, BarCode) VALUES (9101, 1, '尿裤', 'G2', 1, 20, 0, 'B1', 0, '未配', '69G2')");
+            LocalOrder(2, "未配货", "B1", DateTime.Now);
+            Site.Sql("INSERT INTO Batch (BatchNumber, BatchStatus, BatchDate, ImportDate) VALUES ('B1', '未配货', @p0, @p0)", DateTime.Now);
+            Stock("G1", "C001", 1);
+
+            Assert.Contains(">自动配货完毕<", Site.Handle(new SEBS(), "/SEBS.svc/Allo"));
+            Assert.Equal("未拣货缺货", Status(1));
+            Assert.Equal("配货中", Status(2));
+            Assert.Equal("G1:1", Site.Scalar("SELECT group_concat(GoodsSn || ':' || ItemCount) FROM TakeGoods"));
+        }
+
+        [Fact]
         public void PickingStockOutCopiesTheOrderIntoTheTemporaryTables()
         {
             LocalOrder(1, "配货中", "B1", DateTime.Now, number: 2, allotted: 1);

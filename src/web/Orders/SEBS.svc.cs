@@ -384,6 +384,11 @@ namespace ElreVio
                     }
                     else//订单无法配货
                     {
+                        //退回此订单前面商品已占用的货架数量
+                        foreach (TakeGoods tg in oldtakeList)
+                        {
+                            sourceList.Where(s => s.GoodsSn == tg.GoodsSn && s.DispatctArea == tg.DispatctArea).First().RtCount += tg.ItemCount;
+                        }
                         o.OrderStatus = o.OrderStatus == "未配货" ? "未拣货缺货" : "二次配货";
                         //记录远程服务器的订单操作日志
                         try
@@ -417,6 +422,8 @@ namespace ElreVio
                         {
                             e.ToString();
                             trs.Rollback();
+                            ctx.Connection.Close();
+                            return "配货保存出错，请重新点击“开始配货”";
                         }
                     }
                     ctx.Connection.Close();
