@@ -217,7 +217,7 @@ namespace ElreVio
                     {
                         return "数量放多了";
                     }
-                    int num2 = entities.TakeGoods.Where(tg => (tg.BarCode == barcode) && (tg.BatchNumber == bNum)).Sum<TakeGoods>(tg => tg.TakeItemCount);
+                    int num2 = entities.TakeGoods.Where(tg => (tg.BarCode == barcode) && (tg.BatchNumber == bNum)).Sum<TakeGoods>(tg => (int?)tg.TakeItemCount) ?? 0;
                     int num3 = 0;
                     if (sn.Length > 0)
                     {
@@ -229,7 +229,7 @@ namespace ElreVio
                             num3 = list3.Sum();
                         }
                     }
-                    if (num2 <= num3)
+                    if (num2 < num3 + itemCount)
                     {
                         return "配货数量大于拣货数量，请先拣货";
                     }
@@ -250,7 +250,7 @@ namespace ElreVio
                 {
                     return "数量放多了";
                 }
-                int num = entities.TakeGoods.Where(tg => (tg.BarCode == barcode) && (tg.BatchNumber == bNum)).Sum<TakeGoods>(tg => tg.TakeItemCount);
+                int num = entities.TakeGoods.Where(tg => (tg.BarCode == barcode) && (tg.BatchNumber == bNum)).Sum<TakeGoods>(tg => (int?)tg.TakeItemCount) ?? 0;
                 int num4 = 0;
                 if (sn.Length > 0)
                 {
@@ -262,7 +262,7 @@ namespace ElreVio
                         num4 = list2.Sum();
                     }
                 }
-                if (num <= num4)
+                if (num < num4 + itemCount)
                 {
                     return "配货数量大于拣货数量，请先拣货";
                 }
@@ -310,7 +310,7 @@ namespace ElreVio
                     }
                     else
                     {
-                        int num2 = entities.TakeGoods.Where(tg => (tg.BarCode == barcode) && (tg.BatchNumber == bNum)).Sum<TakeGoods>(tg => tg.TakeItemCount);
+                        int num2 = entities.TakeGoods.Where(tg => (tg.BarCode == barcode) && (tg.BatchNumber == bNum)).Sum<TakeGoods>(tg => (int?)tg.TakeItemCount) ?? 0;
                         int num3 = 0;
                         if (sn.Length > 0)
                         {
@@ -322,7 +322,7 @@ namespace ElreVio
                                 num3 = list3.Sum();
                             }
                         }
-                        if (num2 <= num3)
+                        if (num2 < num3 + itemCount)
                         {
                             str = "配货数量大于拣货数量，请先拣货";
                         }
@@ -349,7 +349,7 @@ namespace ElreVio
                     }
                     else
                     {
-                        int num = entities.TakeGoods.Where(tg => (tg.BarCode == barcode) && (tg.BatchNumber == bNum)).Sum<TakeGoods>(tg => tg.TakeItemCount);
+                        int num = entities.TakeGoods.Where(tg => (tg.BarCode == barcode) && (tg.BatchNumber == bNum)).Sum<TakeGoods>(tg => (int?)tg.TakeItemCount) ?? 0;
                         int num4 = 0;
                         if (sn.Length > 0)
                         {
@@ -361,7 +361,7 @@ namespace ElreVio
                                 num4 = list2.Sum();
                             }
                         }
-                        if (num <= num4)
+                        if (num < num4 + itemCount)
                         {
                             str = "配货数量大于拣货数量，请先拣货";
                         }

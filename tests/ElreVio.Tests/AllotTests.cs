@@ -75,6 +75,16 @@ namespace ElreVio.Tests
         }
 
         [Fact]
+        public void AllottingSeveralAtOnceStopsAtThePickedCount()
+        {
+            service.Picking("B1", "C001", "690001", 1);
+            Assert.Equal("配货数量大于拣货数量，请先拣货", service.Alloing(5001, "690001", 2, 1, "拣货员"));
+            Assert.Equal("配货数量大于拣货数量，请先拣货", service.AlloingAndComplete(5001, "690001", 2, 1, "拣货员"));
+            Assert.Equal(0L, Scalar("SELECT AllotItemCount FROM OrderDetail WHERE ItemID = 9001"));
+            Assert.Equal("ok", service.Alloing(5001, "690001", 1, 1, "拣货员"));
+        }
+
+        [Fact]
         public void DriverTakesACompletedOrderOfACompletedBatchOnce()
         {
             Site.Sql("UPDATE [Order] SET OrderStatus = '配货完成' WHERE OrderSN = 5001");
