@@ -462,7 +462,13 @@ namespace ElreVio
                             entities.AddToOrderBill(bill);
                             entities.SaveChanges();
                             transaction.Commit();
-                            UpdateOrder.Update_RemoteOrderStatus(num, "快递中");
+                            try
+                            {
+                                UpdateOrder.Update_RemoteOrderStatus(num, "快递中");
+                            }
+                            catch
+                            {
+                            }
                             try
                             {
                                 BackOrderEntities entities2 = new BackOrderEntities(new Uri("http://service.order.example/BackOrderService.svc/"));
@@ -500,7 +506,7 @@ namespace ElreVio
                         catch
                         {
                             transaction.Rollback();
-                            return str2;
+                            return "出错了，请重复操作！";
                         }
                     }
                     return ("此订单已被" + finishOrder.DriversName + "拿走");

@@ -103,6 +103,21 @@ namespace ElreVio.Tests
         }
 
         [Fact]
+        public void DriverTakingIsKeptWhenTheShopLacksTheOrderAndRefusedWhenItCannotBeSaved()
+        {
+            Site.Sql("UPDATE [Order] SET OrderStatus = '配货完成'");
+            Site.Sql("UPDATE [Order] SET Consignee = NULL WHERE OrderSN = 5002");
+            Site.Sql("UPDATE Batch SET BatchStatus = '配货完成'");
+            Site.Sql("DELETE FROM BackOrder");
+            Assert.Equal("", Site.InRequest(() => service.SetDriverOrders("司机甲", "132", "5001", "", 2, "司机甲")));
+            Assert.Equal("司机甲", Scalar("SELECT DriverName FROM OrderOpeDetail WHERE OrderSN = 5001"));
+            Assert.Equal("Shipping", Scalar("SELECT StepName FROM BackOrderOpe WHERE OrderSN = 5001"));
+
+            Assert.Equal("出错了，请重复操作！", Site.InRequest(() => service.SetDriverOrders("司机甲", "132", "5002", "", 2, "司机甲")));
+            Assert.Equal(0L, Scalar("SELECT count(*) FROM FinishOrder WHERE OrderSN = 5002"));
+        }
+
+        [Fact]
         public void PrintAgainIsRefusedForTheDayUntilItIsReset()
         {
             Site.Sql("INSERT INTO TakeHelp (DriverName, NowTime, IsTrue) VALUES ('司机甲', @p0, 'false')", DateTime.Now.ToShortDateString());
