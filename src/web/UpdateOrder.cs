@@ -123,14 +123,15 @@ namespace ElreVio
         /// <summary>
         /// 买多优惠
         /// </summary>
-        private static decimal CheckBuyMorePreferential(decimal Price, int MeetCount)
+        private static decimal CheckBuyMorePreferential(string goodsSn, decimal Price, int MeetCount)
         {
             SqlConnection myCon = new SqlConnection(ConfigurationManager.ConnectionStrings["connectionString2"].ConnectionString);
             try
             {
-                string cmdtext = " select top 1 PreferentialPrice from BuyMorePreferential where starttime<getdate() and endtime >getdate() and MeetCount<=" + MeetCount + " order by MeetCount desc;";
+                string cmdtext = " select top 1 PreferentialPrice from BuyMorePreferential where starttime<getdate() and endtime >getdate() and MeetCount<=" + MeetCount + " and GoodsSN=@GoodsSN order by MeetCount desc;";
                 myCon.Open();
                 SqlCommand myCmd = new SqlCommand(cmdtext, myCon);
+                myCmd.Parameters.AddWithValue("@GoodsSN", goodsSn ?? "");
                 SqlDataAdapter mySda = new SqlDataAdapter(myCmd);
                 DataSet ds = new DataSet();
                 mySda.Fill(ds);
@@ -215,6 +216,7 @@ namespace ElreVio
             String result = "";
             try
             {
+                remote_DB.SaveChanges();
             }
             catch (Exception e)
             {
@@ -353,21 +355,21 @@ namespace ElreVio
                 }
                 od.ShopPrice = realPrice;
 
-                if (dt != null && dt.Select("GoodsSN=" + od.GoodsSn).Length > 0)
+                if (dt != null && dt.Select("GoodsSN='" + od.GoodsSn + "'").Length > 0)
                 {
-                    od.ShopPrice = (decimal)dt.Select("GoodsSN=" + od.GoodsSn)[0]["Price"];
+                    od.ShopPrice = (decimal)dt.Select("GoodsSN='" + od.GoodsSn + "'")[0]["Price"];
                     total += Convert.ToDecimal(od.ShopPrice * od.GoodsNumber);
                     continue;
                 }
                 //否则执行买多优惠，如果没买多优惠就执行纵向优惠
-                if (tableBuyMore != null && tableBuyMore.Select("GoodsSN=" + od.GoodsSn + " and MeetCount<=" + od.GoodsNumber).Length > 0)
+                if (tableBuyMore != null && tableBuyMore.Select("GoodsSN='" + od.GoodsSn + "' and MeetCount<=" + od.GoodsNumber).Length > 0)
                 {
-                    od.ShopPrice = CheckBuyMorePreferential(Convert.ToDecimal(od.ShopPrice), od.GoodsNumber.Value);
+                    od.ShopPrice = CheckBuyMorePreferential(od.GoodsSn, Convert.ToDecimal(od.ShopPrice), od.GoodsNumber.Value);
                     total += Convert.ToDecimal(od.ShopPrice * od.GoodsNumber);
                     continue;
                 }
 
-                if (tableVertical != null && tableVertical.Select("GoodsSN=" + od.GoodsSn + " and(MeetPrice<=" + od.GoodsNumber * od.ShopPrice + " or MeetCount<=" + od.GoodsNumber + ")").Length > 0)
+                if (tableVertical != null && tableVertical.Select("GoodsSN='" + od.GoodsSn + "' and(MeetPrice<=" + od.GoodsNumber * od.ShopPrice + " or MeetCount<=" + od.GoodsNumber + ")").Length > 0)
                 {
                     od.ShopPrice = CheckVerticalReduction(od.GoodsSn, (decimal)od.GoodsNumber * od.ShopPrice.Value, od.GoodsNumber.Value);
                     total += Convert.ToDecimal(od.ShopPrice);
@@ -400,21 +402,21 @@ namespace ElreVio
                 }
                 od.ShopPrice = realPrice;
 
-                if (dt != null && dt.Select("GoodsSN=" + od.GoodsSn).Length > 0)
+                if (dt != null && dt.Select("GoodsSN='" + od.GoodsSn + "'").Length > 0)
                 {
-                    od.ShopPrice = (decimal)dt.Select("GoodsSN=" + od.GoodsSn)[0]["Price"];
+                    od.ShopPrice = (decimal)dt.Select("GoodsSN='" + od.GoodsSn + "'")[0]["Price"];
                     total += Convert.ToDecimal(od.ShopPrice * od.GoodsNumber);
                     continue;
                 }
                 //否则执行买多优惠，如果没买多优惠就执行纵向优惠
-                if (tableBuyMore != null && tableBuyMore.Select("GoodsSN=" + od.GoodsSn + " and MeetCount<=" + od.GoodsNumber).Length > 0)
+                if (tableBuyMore != null && tableBuyMore.Select("GoodsSN='" + od.GoodsSn + "' and MeetCount<=" + od.GoodsNumber).Length > 0)
                 {
-                    od.ShopPrice = CheckBuyMorePreferential(Convert.ToDecimal(od.ShopPrice), od.GoodsNumber);
+                    od.ShopPrice = CheckBuyMorePreferential(od.GoodsSn, Convert.ToDecimal(od.ShopPrice), od.GoodsNumber);
                     total += Convert.ToDecimal(od.ShopPrice * od.GoodsNumber);
                     continue;
                 }
 
-                if (tableVertical != null && tableVertical.Select("GoodsSN=" + od.GoodsSn + " and(MeetPrice<=" + od.GoodsNumber * od.ShopPrice + " or MeetCount<=" + od.GoodsNumber + ")").Length > 0)
+                if (tableVertical != null && tableVertical.Select("GoodsSN='" + od.GoodsSn + "' and(MeetPrice<=" + od.GoodsNumber * od.ShopPrice + " or MeetCount<=" + od.GoodsNumber + ")").Length > 0)
                 {
                     od.ShopPrice = CheckVerticalReduction(od.GoodsSn, (decimal)od.GoodsNumber * od.ShopPrice, od.GoodsNumber);
                     total += Convert.ToDecimal(od.ShopPrice);
@@ -456,6 +458,7 @@ namespace ElreVio
             else
             {
                 entity.GoodsNumber += odItem.GoodsNumber;
+                db.UpdateObject(entity);
             }
 
             try
@@ -591,6 +594,7 @@ namespace ElreVio
             catch
             {
                 myCon.Close();
+                throw;
             }
             return realPrice;
         }
@@ -853,6 +857,7 @@ namespace ElreVio
             else
             {
                 entity.GoodsNumber += odItem.GoodsNumber;
+                db.UpdateObject(entity);
             }
 
             try

@@ -122,6 +122,16 @@ namespace ElreVio.Tests
         }
 
         [Fact]
+        public void ShopOrderContactIsSavedByTheRemoteUpdate()
+        {
+            Order();
+            var changed = new BackOrderService.BackOrder { OrderSN = 5001, Consignee = "张三丰", Address = "香港路9号", Mobile = "139", ShippingFee = 8 };
+            Assert.Equal("", UpdateOrder.Update_RemoteOrder(changed));
+            Assert.Equal("香港路9号", Shop("Address"));
+            Assert.Equal("待确认", Shop("OrderStatus"));
+        }
+
+        [Fact]
         public void LocalOrderIsUpdatedOnBothSidesUnlessItIsAllotted()
         {
             Order("未配货");
@@ -215,8 +225,8 @@ namespace ElreVio.Tests
         {
             Order("未配货");
             DateTime from = DateTime.Now.AddDays(-1), to = DateTime.Now.AddDays(1);
-            Site.Sql("INSERT INTO SpecialSpecial (GoodsSN, Price, StartTime, EndTime, MaxCount) VALUES ('1004', 25, @p0, @p1, 10), ('1002', 1, @p0, @p0, 10)", from, to);
-            Site.Sql("INSERT INTO BuyMorePreferential (GoodsSN, MeetCount, PreferentialPrice, StartTime, EndTime) VALUES ('1001', 3, 45, @p0, @p1)", from, to);
+            Site.Sql("INSERT INTO SpecialSpecial (GoodsSN, Price, StartTime, EndTime, MaxCount) VALUES ('1004', 25, @p0, @p1, 10), ('1002', 1, @p0, @p0, 10), ('A1005', 12, @p0, @p1, 10)", from, to);
+            Site.Sql("INSERT INTO BuyMorePreferential (GoodsSN, MeetCount, PreferentialPrice, StartTime, EndTime) VALUES ('1001', 3, 45, @p0, @p1), ('1004', 4, 1, @p0, @p1)", from, to);
             Site.Sql("INSERT INTO VerticalReduction (GoodsSN, MeetPrice, MeetCount, ReductionPrice, StartTime, EndTime) VALUES ('1002', 40, 2, 5, @p0, @p1)", from, to);
             Site.Sql("INSERT INTO GoodsInfos (MemberID, Price, Remarks, Addtime) VALUES (7, 10, '支付订单5001', @p0)", DateTime.Now);
             var lines = new List<OrderDetail>
@@ -229,6 +239,11 @@ namespace ElreVio.Tests
             Assert.Equal(2 * 25 + 2 * 50 + (2 * 20 - 5) - 10, UpdateOrder.getAllLocal(lines, 5001));
             lines[1].GoodsNumber = 3;
             Assert.Equal(2 * 25 + 3 * 45 + (2 * 20 - 5) - 10, UpdateOrder.getAllLocal(lines, 5001));
+            // another product's buy-more rule does not price this one
+            lines[1].GoodsNumber = 4;
+            Assert.Equal(2 * 25 + 4 * 45 + (2 * 20 - 5) - 10, UpdateOrder.getAllLocal(lines, 5001));
+            // a goods code with letters
+            Assert.Equal(12, UpdateOrder.getAllLocal(new List<OrderDetail> { new OrderDetail { GoodsSn = "A1005", GoodsNumber = 1 } }, 5002));
         }
 
         [Fact]
