@@ -56,6 +56,15 @@ namespace ElreVio.Tests
         }
 
         [Fact]
+        public void ReplyPostedWithoutSignInGoesToTheLoginAndIsNotStored()
+        {
+            Site.Sql("INSERT INTO Evaluate (eid, MemberID, OrderId, GoodsID, GoodsScore, Content, CommentTime) VALUES (1, 7, 5001, 'G1', 5, '好', @p0)", DateTime.Now);
+            var result = (RedirectToRouteResult)Site.Invoke(new EvaluatesController(), "AddReply", new FakeSession(), form: new NameValueCollection { { "eid", "1" }, { "ReplyContent", "谢谢" } });
+            Assert.Equal("AdminLogin", result.RouteValues["action"]);
+            Assert.Equal(0L, Scalar("SELECT count(*) FROM WelraRiaReplys"));
+        }
+
+        [Fact]
         public void MallScoresAreListedAndDeleted()
         {
             Site.Sql("INSERT INTO MallScores (sid, MemberID, Score, Content, Created) VALUES (1, 7, 5, '不错', @p0), (2, 8, 2, '慢', @p0)", DateTime.Now);

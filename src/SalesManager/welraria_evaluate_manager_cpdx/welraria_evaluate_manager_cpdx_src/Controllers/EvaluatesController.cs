@@ -205,6 +205,7 @@ namespace ElreVio.Controllers
         /// <param name="formValues"></param>
         /// <returns></returns>
         [HttpPost]
+        [SalesManager.AuthFilter]
         public ActionResult AddReply(FormCollection formValues)
         {
             int eid = ConvertToInt.GetInt(Request["eid"] ?? "", 0);
