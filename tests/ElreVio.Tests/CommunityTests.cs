@@ -65,6 +65,22 @@ namespace ElreVio.Tests
         }
 
         [Fact]
+        public void EvaluationsAndConsultationsShowTheRowsAsTheyAreNow()
+        {
+            Site.Sql("INSERT INTO Evaluate (eid, MemberID, OrderId, GoodsID, GoodsScore, Content, CommentTime) VALUES (1, 7, 5001, 'G1', 5, '好', @p0)", DateTime.Now);
+            Site.Sql("INSERT INTO Consult (ConsultID, MemberID, GoodsID, Content, ConsultTime, State) VALUES (1, 7, 'G1', '有货吗', @p0, 0)", DateTime.Now);
+            Func<string> content = () => ((EvaluateModels.EvaluateShowModel)((ViewResult)Invoke(new EvaluatesController(), "EvaluatesShow")).Model).listItem.Single().Content;
+            Func<int> waiting = () => ((ConsultModels.CanReplyModel)((ViewResult)Invoke(new ConsultsController(), "CanReply")).Model).listConsult.Count;
+            Assert.Equal("好", content());
+            Assert.Equal(1, waiting());
+            // the member changes the evaluation, and the consultation is answered, in the shop's services
+            Site.Sql("UPDATE Evaluate SET Content = '很好' WHERE eid = 1");
+            Site.Sql("UPDATE Consult SET State = 1 WHERE ConsultID = 1");
+            Assert.Equal("很好", content());
+            Assert.Equal(0, waiting());
+        }
+
+        [Fact]
         public void MallScoresAreListedAndDeleted()
         {
             Site.Sql("INSERT INTO MallScores (sid, MemberID, Score, Content, Created) VALUES (1, 7, 5, '不错', @p0), (2, 8, 2, '慢', @p0)", DateTime.Now);

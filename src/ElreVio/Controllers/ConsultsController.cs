@@ -15,7 +15,7 @@ namespace ElreVio.Controllers
     {
         public static int skip = 10;
         private static string wwwServiceUriConnString = ConfigurationManager.AppSettings["ConsultUriConnString"];
-        public static MemberConsultEntities db = new MemberConsultEntities(new Uri(wwwServiceUriConnString));
+        public MemberConsultEntities db = new MemberConsultEntities(new Uri(wwwServiceUriConnString));
 
         [AuthFilter]
         public ActionResult List()

@@ -13,7 +13,7 @@ namespace ElreVio.Controllers
         public static int skip = 10;
         #region 数据源
         private static string wwwServiceUriConnString = System.Configuration.ConfigurationManager.AppSettings["CommentUriConnString"];
-        public static MemberEvaluateEntities db = new MemberEvaluateEntities(new Uri(wwwServiceUriConnString));
+        public MemberEvaluateEntities db = new MemberEvaluateEntities(new Uri(wwwServiceUriConnString));
         #endregion
 
         /// <summary>
