@@ -154,6 +154,40 @@ namespace ElreVio.Tests
         }
 
         [Fact]
+        public void AutoPostingLeavesAnOrderWhoseAlipayTradeIsClosedUnpaid()
+        {
+            Site.Sql("INSERT INTO BackOrder (OrderID, OrderSN, OrderStatus, PayStatus, PayName) VALUES (1, 5001, '待确认', 0, '在线支付')");
+            // the Alipay trade query answers that the trade was closed, then the IPS query finds no payment
+            var listener = new System.Net.HttpListener();
+            listener.Prefixes.Add("http://127.0.0.1:8080/");
+            listener.Start();
+            AsyncCallback answer = null;
+            answer = ar =>
+            {
+                System.Net.HttpListenerContext call;
+                try { call = listener.EndGetContext(ar); } catch (Exception) { return; }
+                listener.BeginGetContext(answer, null);
+                string text = call.Request.RawUrl.StartsWith("/AlipayGateway.ashx")
+                    ? "<alipay><is_success>T</is_success><response><trade><out_trade_no>5001</out_trade_no><trade_status>TRADE_CLOSED</trade_status><trade_no>20265001</trade_no><gmt_last_modified_time>2026-12-10 10:00:00</gmt_last_modified_time><buyer_email>buyer@example.com</buyer_email></trade></response></alipay>"
+                    : "<soap:Envelope xmlns:soap=\"http://schemas.xmlsoap.org/soap/envelope/\"><soap:Body><GetOrderByNoResponse xmlns=\"http://webservice.ips.com.cn\"><GetOrderByNoResult><ErrCode>0000</ErrCode><OrderRecords><OrderRecord><OrderNo>5001</OrderNo><Flag>0</Flag></OrderRecord></OrderRecords></GetOrderByNoResult></GetOrderByNoResponse></soap:Body></soap:Envelope>";
+                call.Response.ContentType = "text/xml";
+                byte[] bytes = System.Text.Encoding.UTF8.GetBytes(text);
+                call.Response.OutputStream.Write(bytes, 0, bytes.Length);
+                call.Response.Close();
+            };
+            listener.BeginGetContext(answer, null);
+            try
+            {
+                Assert.Equal("/Order/RemoteOrderDetail/5001", ((RedirectResult)Invoke(new FinanceController(), "AutoPosting", id: "5001")).Url);
+            }
+            finally
+            {
+                listener.Close();
+            }
+            Assert.Equal(0L, Scalar("SELECT PayStatus FROM BackOrder WHERE OrderSN = 5001"));
+        }
+
+        [Fact]
         public void RefundEntryOfASignedInUserGoesToTheSubmitPageOfItsMerchant()
         {
             var entry = new ElreVio.WebForm.AddInfo();

@@ -137,7 +137,7 @@ namespace ElreVio.Controllers
             #region 检查支付宝自动到帐
             if (alipayresponse.Value.Length > 20)
             {
-                if (alipayresponse.Descendants("trade_status").FirstOrDefault().Value.ToString() != "WAIT_BUYER_PAY")
+                if (new[] { "TRADE_SUCCESS", "TRADE_FINISHED" }.Contains(alipayresponse.Descendants("trade_status").FirstOrDefault().Value.ToString()))
                 {
                     string AlipayBillNo = alipayresponse.Descendants("trade_no").FirstOrDefault().Value.ToString();
                     //支付时间
