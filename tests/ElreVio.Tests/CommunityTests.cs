@@ -188,6 +188,12 @@ namespace ElreVio.Tests
         }
 
         [Fact]
+        public void FetchHelperOfFinanceIsNoAction()
+        {
+            Assert.Null(new ReflectedControllerDescriptor(typeof(FinanceController)).FindAction(new ControllerContext(), "Get_Http"));
+        }
+
+        [Fact]
         public void RefundEntryOfASignedInUserGoesToTheSubmitPageOfItsMerchant()
         {
             var entry = new ElreVio.WebForm.AddInfo();

@@ -218,6 +218,7 @@ namespace ElreVio.Controllers
         }
 
         //通过网址获得返回的数据
+        [NonAction]
         public string Get_Http(string a_strUrl, int timeout)
         {
             string strResult;
@@ -235,6 +236,7 @@ namespace ElreVio.Controllers
                 }
 
                 strResult = strBuilder.ToString();
+                HttpWResp.Close();
             }
             catch (Exception exp)
             {
