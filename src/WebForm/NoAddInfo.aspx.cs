@@ -39,7 +39,7 @@ namespace ElreVio.WebForm
             string RefundAmount = this.RefundAmount.Text.Trim();
             string TransDate = this.TransDate.Text.Trim();
 
-            RefundAmount = RefundAmount.Replace(".", "");
+            RefundAmount = (Convert.ToDecimal(RefundAmount, System.Globalization.CultureInfo.InvariantCulture) * 100).ToString("0");
             RefundAmount = RefundAmount.PadLeft(12, '0');
 
             Response.Redirect("/WebForm/nonetpayclient_refund_submit.aspx?OrderId=" + OrderId + "&&RefundAmount=" + RefundAmount + "&&TransDate=" + TransDate);

@@ -199,6 +199,12 @@ namespace ElreVio.Tests
             var entry = new ElreVio.WebForm.AddInfo();
             Site.Page(entry, "/WebForm/AddInfo.aspx", "refund_sub", new NameValueCollection { { "OrderId", "5001" }, { "RefundAmount", "12.50" }, { "TransDate", "20261210" } }, Site.SignedIn());
             Assert.Equal("/WebForm/netpayclient_refund_submit.aspx?OrderId=0000048115001&&RefundAmount=000000001250&&TransDate=20261210", entry.Response.RedirectLocation);
+            entry = new ElreVio.WebForm.AddInfo();
+            Site.Page(entry, "/WebForm/AddInfo.aspx", "refund_sub", new NameValueCollection { { "OrderId", "5001" }, { "RefundAmount", "12" }, { "TransDate", "20261210" } }, Site.SignedIn());
+            Assert.Equal("/WebForm/netpayclient_refund_submit.aspx?OrderId=0000048115001&&RefundAmount=000000001200&&TransDate=20261210", entry.Response.RedirectLocation);
+            var other = new ElreVio.WebForm.NoAddInfo();
+            Site.Page(other, "/WebForm/NoAddInfo.aspx", "refund_sub", new NameValueCollection { { "OrderId", "5001" }, { "RefundAmount", "12.5" }, { "TransDate", "20261210" } }, Site.SignedIn());
+            Assert.Equal("/WebForm/nonetpayclient_refund_submit.aspx?OrderId=0000066965001&&RefundAmount=000000001250&&TransDate=20261210", other.Response.RedirectLocation);
             Assert.Contains("/Login/AdminLogin/", Site.Page(new ElreVio.WebForm.NoAddInfo(), "/WebForm/NoAddInfo.aspx"));
         }
 

@@ -47,7 +47,7 @@
               string RefundAmountText = RefundAmount.Text.Trim();
               string TransDateText = TransDate.Text.Trim();
 
-              RefundAmountText = RefundAmountText.Replace(".", "");
+              RefundAmountText = (Convert.ToDecimal(RefundAmountText, System.Globalization.CultureInfo.InvariantCulture) * 100).ToString("0");
               RefundAmountText = RefundAmountText.PadLeft(12, '0');
 
 
