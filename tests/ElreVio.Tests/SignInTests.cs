@@ -94,6 +94,9 @@ namespace ElreVio.Tests
 
             var model = (Models.AdminManager.AdminManagerModelcs)((ViewResult)Site.Invoke(new AdminManagerController(), "AddUserAccount", session, id: "7")).Model;
             Assert.Equal(new[] { false, true, true }, model.allPre.OrderBy(p => p.pid).Select(p => p.isCheck == true));
+
+            Site.Invoke(new AdminManagerController(), "AddUserAccount", session, form: new NameValueCollection { { "uid", "7" } });
+            Assert.Equal(0L, Site.Scalar("SELECT count(*) FROM UserPermRelation WHERE uid = 7"));
         }
     }
 

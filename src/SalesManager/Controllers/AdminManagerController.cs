@@ -80,9 +80,9 @@ namespace ElreVio.Controllers
             string str = formValues["checkpid"] ?? "";
             int uid = 0;
             int.TryParse(formValues["uid"] ?? "", out uid);
-            if (str != null && str != "")
+            if (str != null)
             {
-                string[] newStr = str.Split(',');
+                string[] newStr = str.Split(new char[] { ',' }, StringSplitOptions.RemoveEmptyEntries);
                 using (SalesManager.DAL.PermissionsModelEntities permsConems = new SalesManager.DAL.PermissionsModelEntities())
                 {
                     SalesManager.DAL.LoginUser allUser = permsConems.LoginUser.Where(c => c.uid == uid).FirstOrDefault();
