@@ -50,6 +50,10 @@ namespace ElreVio.Tests
 
             var byId = (MemberInfoModel)((ViewResult)Invoke("MemberShow", query: new NameValueCollection { { "SearchQuery", "8" } })).Model;
             Assert.Equal(new[] { "li" }, byId.listMemberInfo.Select(m => m.memberInfo.Account));
+
+            Site.Sql("INSERT INTO MembersInfo (MemberID, Account, PassWord, Email, Mobile, Price, RegisterTime) VALUES (1, 'wang', 'pw', 'w@x', '136', 0, @p0)", DateTime.Now.AddDays(-3));
+            var byAccount = (MemberInfoModel)((ViewResult)Invoke("MemberShow", query: new NameValueCollection { { "SearchQuery", "li" } })).Model;
+            Assert.Equal(new[] { "li" }, byAccount.listMemberInfo.Select(m => m.memberInfo.Account));
         }
 
         [Fact]

@@ -42,7 +42,7 @@ namespace ElreVio.Controllers
             string Sort = (Request["SearchQuery"] ?? "").Trim();
             if (Sort != "")
             {
-                int sorts = ConvertInt.ConvertToInt.GetInt(Sort, 1);
+                int sorts = ConvertInt.ConvertToInt.GetInt(Sort, 0);
 
                 var query = db.MembersInfo
                         .Where(s => s.Account.IndexOf(Sort)>=0 || s.MemberID == sorts)
