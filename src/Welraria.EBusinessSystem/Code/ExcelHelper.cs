@@ -29,9 +29,10 @@ namespace DormeNex
                 OleDbDataAdapter myCommand = null;
 				DataSet ds=null;
 				strExcel="select * from [Sheet1$]";
-				myCommand=new OleDbDataAdapter(strExcel,strConn);
+				myCommand=new OleDbDataAdapter(strExcel,conn);
 				ds=new DataSet();
 				myCommand.Fill(ds, "table1");
+				conn.Close();
 				return ds;
 			}
 			catch(OleDbException)
@@ -92,6 +93,7 @@ namespace DormeNex
 					}
 					catch(Exception e)
 					{
+						conn.Close();
 						throw new  Exception(iisql +e.Message);
 					}
 				}
@@ -148,7 +150,7 @@ namespace DormeNex
                     catch (Exception e)
                     {
                         System.Diagnostics.Debug.WriteLine("写入Excel发生错误：" + iisql + e.Message);
-
+                        conn.Close();
                         throw new  Exception(iisql +e.Message);
                     }
                 }
