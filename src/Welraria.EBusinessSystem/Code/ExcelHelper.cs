@@ -101,6 +101,7 @@ namespace DormeNex
 			}
 			catch (OleDbException)
 			{
+				throw;
 			}
 		}
 
@@ -159,6 +160,7 @@ namespace DormeNex
             catch (OleDbException e)
             {
                 System.Diagnostics.Debug.WriteLine("写入Excel发生错误：" + e.Message );
+                throw;
             }
         }
 
