@@ -114,7 +114,7 @@ namespace ElreVio.Tests
         [Fact]
         public void OrderDataToolImportsShopOrdersWithTheirLinesAndCountsThem()
         {
-            Site.Sql("INSERT INTO BackOrder (OrderID, OrderSN, OrderStatus, Consignee) VALUES (1, 5001, '待确认', '张三'), (2, 6001, '已确认', '王五')");
+            Site.Sql("INSERT INTO BackOrder (OrderID, OrderSN, OrderStatus, Consignee, Integral, invoice) VALUES (1, 5001, '待确认', '张三', 0, 0), (2, 6001, '已确认', '王五', 150, 1)");
             Site.Sql("INSERT INTO BackOrderDetail VALUES (9101, 6001, '奶粉', '1004', 2, 50, 2), (9102, 6001, '奶瓶', '1002', 1, 30, 1)");
             Site.Sql("INSERT INTO BackOrderBrandPresent VALUES (9201, 6001, '2001', '围兜', 1)");
             Site.Sql("INSERT INTO GoodsOrg VALUES ('1004', '001', 5, 0); INSERT INTO GoodsView VALUES ('1004', '6900000001004')");
@@ -122,6 +122,7 @@ namespace ElreVio.Tests
             Assert.Contains("导入成功", Site.Page(new OrderDataIni(), "/WebForm/OrderDataIni.aspx", "Button1"));
             Assert.Equal(DateTime.Now.ToString("yyyyMMdd") + "01", Site.Scalar("SELECT BatchNumber FROM [Order] WHERE OrderSN = 6001"));
             Assert.Equal(0L, Site.Scalar("SELECT count(*) FROM [Order] WHERE OrderSN = 5001"));
+            Assert.Equal(150L, Site.Scalar("SELECT Integral FROM [Order] WHERE OrderSN = 6001"));
             Assert.Equal("6900000001004", Site.Scalar("SELECT BarCode FROM OrderDetail WHERE ItemID = 9101"));
             Assert.Equal(2L, Site.Scalar("SELECT GoodsNumber FROM OrderDetail WHERE ItemID = 9101"));
             Assert.Equal("围兜", Site.Scalar("SELECT PresentName FROM OrderBrandPresent WHERE OrderSN = 6001"));

@@ -65,7 +65,7 @@ namespace ElreVio
                     order.credits = remoteOrder.credits;
                     order.Email = remoteOrder.Email;
                     order.Fare = Convert.ToDecimal(remoteOrder.Fare);
-                    order.Integral = remoteOrder.invoice;
+                    order.Integral = remoteOrder.Integral;
                     order.invoice = remoteOrder.invoice;
                     order.Mobile = remoteOrder.Mobile;
                     order.OnlinePayType = remoteOrder.OnlinePayType;
@@ -239,7 +239,7 @@ namespace ElreVio
                     order.credits = remoteOrder.credits;
                     order.Email = remoteOrder.Email;
                     order.Fare = Convert.ToDecimal(remoteOrder.Fare);
-                    order.Integral = remoteOrder.invoice;
+                    order.Integral = remoteOrder.Integral;
                     order.invoice = remoteOrder.invoice;
                     order.Mobile = remoteOrder.Mobile;
                     order.OnlinePayType = remoteOrder.OnlinePayType;
@@ -473,7 +473,7 @@ namespace ElreVio
                     order.credits = remoteOrder.credits;
                     order.Email = remoteOrder.Email;
                     order.Fare = Convert.ToDecimal(remoteOrder.Fare);
-                    order.Integral = remoteOrder.invoice;
+                    order.Integral = remoteOrder.Integral;
                     order.invoice = remoteOrder.invoice;
                     order.Mobile = remoteOrder.Mobile;
                     order.OnlinePayType = remoteOrder.OnlinePayType;
@@ -604,7 +604,7 @@ namespace ElreVio
                     order.credits = remoteOrder.credits;
                     order.Email = remoteOrder.Email;
                     order.Fare = Convert.ToDecimal(remoteOrder.Fare);
-                    order.Integral = remoteOrder.invoice;
+                    order.Integral = remoteOrder.Integral;
                     order.invoice = remoteOrder.invoice;
                     order.Mobile = remoteOrder.Mobile;
                     order.OnlinePayType = remoteOrder.OnlinePayType;
