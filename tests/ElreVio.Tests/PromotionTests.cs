@@ -129,5 +129,17 @@ namespace ElreVio.Tests
 
             Assert.Contains("3!=01!=0", Site.Page(new OrderDataIni(), "/WebForm/OrderDataIni.aspx", "Button7", new NameValueCollection { { "TextBox1", "6001" } }));
         }
+
+        [Fact]
+        public void OrderDataToolImportsShopOrdersThatHaveNoLines()
+        {
+            Site.Sql("INSERT INTO BackOrder (OrderID, OrderSN, OrderStatus, Consignee) VALUES (2, 6001, '已确认', '王五')");
+            Site.Sql("INSERT INTO BackOrderBrandPresent VALUES (9201, 6001, '2001', '围兜', 1)");
+
+            Assert.Contains("导入成功", Site.Page(new OrderDataIni(), "/WebForm/OrderDataIni.aspx", "Button1"));
+            Assert.Equal("围兜", Site.Scalar("SELECT PresentName FROM OrderBrandPresent WHERE OrderSN = 6001"));
+            Assert.Contains("导入成功", Site.Page(new OrderDataIni(), "/WebForm/OrderDataIni.aspx", "Button2", new NameValueCollection { { "TextBox1", "6000" } }));
+            Assert.Equal(1L, Site.Scalar("SELECT count(*) FROM OrderBrandPresent"));
+        }
     }
 }

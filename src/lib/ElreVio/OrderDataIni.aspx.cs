@@ -151,7 +151,7 @@ namespace ElreVio
             SqlCommand cmd = cn.CreateCommand();
             SqlTransaction sqltrans = cn.BeginTransaction();
             string strcmd = "delete from Orderdetail where itemID>=@minItemID";
-            cmd.Parameters.AddWithValue("@minItemID", odlist.Min(od => od.ItemID));
+            cmd.Parameters.AddWithValue("@minItemID", (object)odlist.Min(od => (int?)od.ItemID) ?? DBNull.Value);
             if (pslist.Count > 0)
             {
                 strcmd += ";delete from OrderBrandPresent where OrderBrandPresentID>=@minPresentID";
@@ -325,7 +325,7 @@ namespace ElreVio
             SqlCommand cmd = cn.CreateCommand();
             SqlTransaction sqltrans = cn.BeginTransaction();
             string strcmd = "delete from Orderdetail where itemID>=@minItemID";
-            cmd.Parameters.AddWithValue("@minItemID", odlist.Min(od => od.ItemID));
+            cmd.Parameters.AddWithValue("@minItemID", (object)odlist.Min(od => (int?)od.ItemID) ?? DBNull.Value);
             if (pslist.Count > 0)
             {
                 strcmd += ";delete from OrderBrandPresent where OrderBrandPresentID>=@minPresentID";
