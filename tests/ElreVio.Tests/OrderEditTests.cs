@@ -78,6 +78,34 @@ namespace ElreVio.Tests
             Assert.StartsWith("/TipInfo/Message/", none.Url);
         }
 
+        PagingModel<SearchOrderPro> Search(string field, string value)
+        {
+            return (PagingModel<SearchOrderPro>)((ViewResult)Invoke("OrderSearch", query: new NameValueCollection { { field, value } })).Model;
+        }
+
+        [Fact]
+        public void SearchTrimsItsFieldsAndTakesNumbersBeyondAnIdAsNoOrderOrAName()
+        {
+            Order();
+            Site.Sql("UPDATE BackOrder SET buyer = '13800000001'");
+            Assert.Equal(5001, Search("txtConsignee", " 张三 ").Items.Single().OrderSN);
+            Assert.Equal(5001, Search("txtBuyer", "13800000001").Items.Single().OrderSN);
+            var none = (RedirectResult)Invoke("OrderSearch", query: new NameValueCollection { { "txtOrderSN", "abc" } });
+            Assert.StartsWith("/TipInfo/Message/", none.Url);
+        }
+
+        [Fact]
+        public void SearchCountsWhatItListsPartOfAMobileAndShopOrdersOfSixtyDays()
+        {
+            Order();
+            Site.Sql("INSERT INTO BackOrder (OrderID, OrderSN, OrderStatus, Consignee, Mobile, AddTime) VALUES (102, 5002, '待确认', '张三', '13800000002', @p0), (103, 5003, '待确认', '张三', '13800000003', NULL)", DateTime.Now.AddDays(-61));
+            Site.Sql("INSERT INTO [Order] (OrderID, OrderSN, UserID, OrderStatus, Consignee, Mobile, AddTime, PaymentForGoods, Fare, Coupons, ShippingFee) VALUES (100, 4001, 7, '完成', '李四', '13900000009', @p0, 0, 0, 0, 0)", DateTime.Now);
+            var model = Search("txtConsignee", "张三");
+            Assert.Equal(new[] { 5001 }, model.Items.Select(o => o.OrderSN));
+            Assert.Equal(1, model.TotalCount);
+            Assert.Equal(4001, Search("phone", "0000009").Items.Single().OrderSN);
+        }
+
         [Fact]
         public void ShopOrderDetailShowsStockPerAreaDistrictsAndRemarks()
         {

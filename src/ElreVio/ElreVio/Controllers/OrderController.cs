@@ -18,10 +18,10 @@ namespace ElreVio.Controllers
         public ActionResult OrderSearch()
         {
             var nowTIme = DateTime.Now.AddDays(-60);//当前时间减去60天的时间
-            var orderSN = Server.HtmlDecode(Request["txtOrderSN"] ?? "".Trim());//订单
-            var buyer = Server.HtmlDecode(Request["txtBuyer"] ?? "".Trim());//购买人
-            var consignee = Server.HtmlDecode(Request["txtConsignee"] ?? "".Trim());//收货人
-            var phone = Server.HtmlDecode(Request["phone"] ?? "".Trim());//收货人电话
+            var orderSN = Server.HtmlDecode((Request["txtOrderSN"] ?? "").Trim());//订单
+            var buyer = Server.HtmlDecode((Request["txtBuyer"] ?? "").Trim());//购买人
+            var consignee = Server.HtmlDecode((Request["txtConsignee"] ?? "").Trim());//收货人
+            var phone = Server.HtmlDecode((Request["phone"] ?? "").Trim());//收货人电话
             string tel = "";
             if (phone.Length == 12)
             {
@@ -31,7 +31,7 @@ namespace ElreVio.Controllers
             {
                 tel = phone;
             }
-            var brandName = Server.HtmlDecode(Request["brandName"] ?? "".Trim());//商品名称
+            var brandName = Server.HtmlDecode((Request["brandName"] ?? "").Trim());//商品名称
 
             var searchlink = new Dictionary<string, string>();//定义连接
             searchlink.Add("txtOrderSN", orderSN);
@@ -56,49 +56,49 @@ namespace ElreVio.Controllers
 
             BackOrderEntities servicebackorder = new BackOrderEntities(new Uri("http://service.order.example/BackOrderService.svc/"));
             CoreBusinessEntities dataDb = new CoreBusinessEntities();
-            if (orderSN != "" && orderSN != null)//订单搜索
+            int sn;
+            if (orderSN != "" && orderSN != null && int.TryParse(orderSN, out sn))//订单搜索（非整数的订单号查无订单）
             {
-                int sn = Convert.ToInt32(orderSN);
                 ex = dataDb.Order.Where(o => o.OrderSN == sn).ToList();
-                oc = servicebackorder.BackOrder.Where(o => o.OrderSN == sn && o.OrderStatus == "待确认").ToList();
+                oc = servicebackorder.BackOrder.Where(o => o.OrderSN == sn && o.OrderStatus == "待确认" && o.AddTime >= nowTIme).ToList();
                 maxCount = oc.Count() + ex.Count();
             }
             if (consignee != "" && consignee != null)//关键词搜索
             {
-                maxCount = servicebackorder.BackOrder.Where(o => o.Consignee == consignee && o.OrderStatus == "待确认").Count() + dataDb.Order.Where(o => o.Consignee == consignee).Count();
+                maxCount = servicebackorder.BackOrder.Where(o => o.Consignee == consignee && o.OrderStatus == "待确认" && o.AddTime >= nowTIme).Count() + dataDb.Order.Where(o => o.Consignee == consignee).Count();
                 ex = dataDb.Order.Where(o => o.Consignee == consignee).OrderByDescending(b => b.OrderID).Skip((currPage - 1) * 8).Take(8).ToList();
-                oc = servicebackorder.BackOrder.Where(o => o.Consignee == consignee && o.OrderStatus == "待确认").OrderByDescending(b => b.OrderID).Skip((currPage - 1) * 8).Take(8).ToList();
+                oc = servicebackorder.BackOrder.Where(o => o.Consignee == consignee && o.OrderStatus == "待确认" && o.AddTime >= nowTIme).OrderByDescending(b => b.OrderID).Skip((currPage - 1) * 8).Take(8).ToList();
             }
             if (buyer != "" && buyer != null)//购买人搜索
             {
                 string reg = @"^\d*$";
-                if (System.Text.RegularExpressions.Regex.IsMatch(buyer, reg))
+                int uid;
+                if (System.Text.RegularExpressions.Regex.IsMatch(buyer, reg) && int.TryParse(buyer, out uid))
                 {
-                    int uid = Convert.ToInt32(buyer);
-                    maxCount = servicebackorder.BackOrder.Where(o => o.OrderStatus == "待确认" && (o.buyer == buyer || o.UserID == uid)).Count() + dataDb.Order.Where(o => (o.buyer == buyer || o.UserID == uid)).Count();
+                    maxCount = servicebackorder.BackOrder.Where(o => o.OrderStatus == "待确认" && o.AddTime >= nowTIme && (o.buyer == buyer || o.UserID == uid)).Count() + dataDb.Order.Where(o => (o.buyer == buyer || o.UserID == uid)).Count();
                     ex = dataDb.Order.Where(o => (o.buyer == buyer || o.UserID == uid)).OrderByDescending(b => b.OrderID).Skip((currPage - 1) * 8).Take(8).ToList();
-                    oc = servicebackorder.BackOrder.Where(o => o.OrderStatus == "待确认" && (o.buyer == buyer || o.UserID == uid)).OrderByDescending(b => b.OrderID).Skip((currPage - 1) * 8).Take(8).ToList();
+                    oc = servicebackorder.BackOrder.Where(o => o.OrderStatus == "待确认" && o.AddTime >= nowTIme && (o.buyer == buyer || o.UserID == uid)).OrderByDescending(b => b.OrderID).Skip((currPage - 1) * 8).Take(8).ToList();
                    
                 }
                 else
                 {
-                    maxCount = servicebackorder.BackOrder.Where(o => o.buyer == buyer && o.OrderStatus == "待确认").Count() + dataDb.Order.Where(o => o.buyer == buyer).Count();
+                    maxCount = servicebackorder.BackOrder.Where(o => o.buyer == buyer && o.OrderStatus == "待确认" && o.AddTime >= nowTIme).Count() + dataDb.Order.Where(o => o.buyer == buyer).Count();
                     ex = dataDb.Order.Where(o => o.buyer == buyer).OrderByDescending(b => b.OrderID).Skip((currPage - 1) * 8).Take(8).ToList();
-                    oc = servicebackorder.BackOrder.Where(o => o.buyer == buyer && o.OrderStatus == "待确认").OrderByDescending(b => b.OrderID).Skip((currPage - 1) * 8).Take(8).ToList();
+                    oc = servicebackorder.BackOrder.Where(o => o.buyer == buyer && o.OrderStatus == "待确认" && o.AddTime >= nowTIme).OrderByDescending(b => b.OrderID).Skip((currPage - 1) * 8).Take(8).ToList();
                     
                 }
             }
             if (tel != "" && tel != null)//手机号搜索
             {
-                maxCount = servicebackorder.BackOrder.Where(o => o.OrderStatus == "待确认" && (o.Tel == tel || o.Mobile.Contains(tel))).Count() + dataDb.Order.Where(o => (o.Tel == tel || o.Mobile == tel)).Count();
+                maxCount = servicebackorder.BackOrder.Where(o => o.OrderStatus == "待确认" && o.AddTime >= nowTIme && (o.Tel == tel || o.Mobile.Contains(tel))).Count() + dataDb.Order.Where(o => (o.Tel == tel || o.Mobile.Contains(tel))).Count();
                 ex = dataDb.Order.Where(o => (o.Tel == tel || o.Mobile.Contains(tel))).OrderByDescending(b => b.OrderID).Skip((currPage - 1) * 8).Take(8).ToList();
-                oc = servicebackorder.BackOrder.Where(o => o.OrderStatus == "待确认" && (o.Tel == tel || o.Mobile.Contains(tel))).OrderByDescending(b => b.OrderID).Skip((currPage - 1) * 8).Take(8).ToList();
+                oc = servicebackorder.BackOrder.Where(o => o.OrderStatus == "待确认" && o.AddTime >= nowTIme && (o.Tel == tel || o.Mobile.Contains(tel))).OrderByDescending(b => b.OrderID).Skip((currPage - 1) * 8).Take(8).ToList();
             }
             
             if (brandName != "" && brandName != null)//商品名称搜索
             {
                 var newBOrder = new List<BackOrder>();
-                var msns = servicebackorder.BackOrder.Where(a => a.OrderStatus == "待确认").ToList();
+                var msns = servicebackorder.BackOrder.Where(a => a.OrderStatus == "待确认" && a.AddTime >= nowTIme).ToList();
                 foreach (var item in msns)
                 {
                     try
