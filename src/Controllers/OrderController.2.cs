@@ -46,7 +46,7 @@ namespace ElreVio.Controllers
 					}
 					else
 					{
-						orderbarcode.Area = context.District.Where(d => d.AreaCode == order.areaID).Select(d => d.AreaName).FirstOrDefault().Trim();
+						orderbarcode.Area = (context.District.Where(d => d.AreaCode == order.areaID).Select(d => d.AreaName).FirstOrDefault() ?? "未知区域").Trim();
 					}
 					
 					

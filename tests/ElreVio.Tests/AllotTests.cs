@@ -142,6 +142,8 @@ namespace ElreVio.Tests
             var label = (OrderBarcode)((ViewResult)Site.Invoke(new AllotController(), "BPrint", session, id: "5001")).Model;
             Assert.Equal("黄岛区", label.Area);
             Assert.Equal("已付", label.PayStatus);
+            label = (OrderBarcode)((ViewResult)Site.Invoke(new AllotController(), "BPrint", session, id: "5002")).Model;
+            Assert.Equal("未知区域", label.Area);
 
             var second = (List<Order>)((ViewResult)Site.Invoke(new AllotController(), "SecAllotPrint", session, query: new System.Collections.Specialized.NameValueCollection { { "bNum", "B1" } })).Model;
             Assert.Equal(new[] { 5002 }, second.Select(o => o.OrderSN));

@@ -290,6 +290,10 @@ namespace ElreVio.Tests
 
             var incomplete = (List<int>)((ViewResult)Invoke("CompleteAllotInfo", query: new NameValueCollection { { "bNum", "B1" } })).Model;
             Assert.Equal(new[] { 5001 }, incomplete);
+
+            Site.Sql("UPDATE [Order] SET areaID = '370299'");
+            labels = (List<OrderBarcode>)((ViewResult)Invoke("BarCodePrint", query: new NameValueCollection { { "bNum", "B1" } })).Model;
+            Assert.Equal("未知区域", labels.Single().Area);
         }
     }
 }

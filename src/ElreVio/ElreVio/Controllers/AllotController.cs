@@ -152,7 +152,7 @@ namespace ElreVio.Controllers
                 }
                 else
                 {
-                    ob.Area = ape.District.Where(d => d.AreaCode == order.areaID).Select(d => d.AreaName).FirstOrDefault().Trim();
+                    ob.Area = (ape.District.Where(d => d.AreaCode == order.areaID).Select(d => d.AreaName).FirstOrDefault() ?? "未知区域").Trim();
                 }
                 BarCodeHelper.getImage(order.OrderSN.ToString(), "");
             }
