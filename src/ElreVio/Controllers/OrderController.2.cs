@@ -187,7 +187,7 @@ namespace ElreVio.Controllers
                             ItemID = od.ItemID,
                             OrderSN = Convert.ToInt32(od.OrderSN),
                             ShopPrice = Convert.ToDecimal(od.ShopPrice),
-                            BarCode = gbs.Where(g => g.GoodsSN == od.GoodsSn && g.Barcode != "").FirstOrDefault() != null ? gbs.Where(g => g.GoodsSN == od.GoodsSn).FirstOrDefault().Barcode : "",
+                            BarCode = gbs.Where(g => g.GoodsSN == od.GoodsSn && g.Barcode != "").FirstOrDefault() != null ? gbs.Where(g => g.GoodsSN == od.GoodsSn && g.Barcode != "").FirstOrDefault().Barcode : "",
                             AllotItemCount=0,
                             StockStatus="未配",
                         };
@@ -217,7 +217,7 @@ namespace ElreVio.Controllers
                             Goodssn = p.Goodssn,
                             OrderBrandPresentID = p.OrderBrandPresentID,
                             PresentName = p.PresentName,
-                            BarCode = gbs.Where(g => g.GoodsSN == p.Goodssn && g.Barcode != "").FirstOrDefault() != null ? gbs.Where(g => g.GoodsSN == p.Goodssn).FirstOrDefault().Barcode : "",
+                            BarCode = gbs.Where(g => g.GoodsSN == p.Goodssn && g.Barcode != "").FirstOrDefault() != null ? gbs.Where(g => g.GoodsSN == p.Goodssn && g.Barcode != "").FirstOrDefault().Barcode : "",
                             AllotItemCount=0,
                             StockStatus="未配",
                         };
