@@ -22,6 +22,7 @@ namespace ElreVio.Controllers
             string message = "导入成功";
             int payStatus = 22;
             string[] area = {"370202", "370203", "370205", "370212", "370213"};
+            CoreBusinessEntities cbe = null;
             try
             {
                 BackOrderEntities ote = new BackOrderEntities(new Uri("http://service.order.shop.example/BackOrderService.svc/"));
@@ -54,7 +55,7 @@ namespace ElreVio.Controllers
                     }
                 }
                 //本系统的entities
-                CoreBusinessEntities cbe = new CoreBusinessEntities();
+                cbe = new CoreBusinessEntities();
                 Batch batch = cbe.Batch.Where(bt => bt.BatchStatus == "未配货").FirstOrDefault();
                 string batchnumber = "";
                 if (batch == null)
@@ -259,11 +260,15 @@ namespace ElreVio.Controllers
                     b.ImportOrderCount = borders2.Count;
                 }
                 cbe.SaveChanges();
-                cbe.Dispose();
             }
             catch 
             {
                 message = "导入失败";
+            }
+            finally
+            {
+                if (cbe != null)
+                    cbe.Dispose();
             }
             return Redirect("/TipInfo/Message/" + message);
         }
