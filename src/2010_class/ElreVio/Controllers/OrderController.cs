@@ -232,7 +232,8 @@ namespace ElreVio.Controllers
         public ActionResult NewOrderByMember()
         {
             DateTime today = DateTime.Now.Date;
-            DateTime.TryParse(Request["nowTime"], out today);
+            if (!DateTime.TryParse(Request["nowTime"], out today))
+                today = DateTime.Now.Date;
             DateTime beginTime = Convert.ToDateTime(today.Date.ToString("yyyy-MM-dd") + " 00:00:01");
             DateTime endTime = Convert.ToDateTime(today.Date.ToString("yyyy-MM-dd") + " 23:59:59");
             BackOrderService.BackOrderEntities entity = new BackOrderService.BackOrderEntities(new Uri("http://service.order.example/BackOrderService.svc/"));
