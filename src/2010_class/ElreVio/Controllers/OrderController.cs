@@ -21,6 +21,7 @@ namespace ElreVio.Controllers
         public ActionResult CompleteAllot()
         {
             string bNum = Request["bNum"];
+            bool synced = true;
             CoreBusinessEntities b = new CoreBusinessEntities();
             try
             {
@@ -78,7 +79,11 @@ namespace ElreVio.Controllers
                     var ordList2 = (from o in b.Order where o.BatchNumber == bNum select o).ToList();
                     foreach (Order od in ordList2)
                     {
-                        ElreVio.UpdateOrder.Update_RemoteOrderStatus(od.OrderSN, od.OrderStatus);
+                        try
+                        {
+                            synced &= ElreVio.UpdateOrder.Update_RemoteOrderStatus(od.OrderSN, od.OrderStatus) == "";
+                        }
+                        catch { synced = false; }
                     }
                 }
                 catch { }
@@ -89,7 +94,8 @@ namespace ElreVio.Controllers
                 if (b != null)
                     ((IDisposable)b).Dispose();
             }
-
+            if (!synced)
+                return Redirect("/TipInfo/Message/同步订单状态出错，请重复操作。");
             return RedirectToAction("ImportData");
 
         }
