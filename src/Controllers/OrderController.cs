@@ -27,6 +27,10 @@ namespace ElreVio.Controllers
             using (CoreBusinessEntities cbq = new CoreBusinessEntities())
             {
                 oInfo.order = cbq.Order.Where(o => o.OrderSN == id).FirstOrDefault();
+                if (oInfo.order == null)
+                {
+                    return Redirect("/TipInfo/Message/没有找到此订单");
+                }
                 if (oInfo.order.areaID != null && oInfo.order.provinceID != null && oInfo.order.cityID != null && oInfo.order.areaID.Trim() != "0" && oInfo.order.provinceID.Trim() != "0" && oInfo.order.cityID.Trim() != "0")
                 {
                     PSAEntities psaEntities = new PSAEntities(new Uri("http://service.psa.example/PSAService.svc/"));
@@ -106,6 +110,10 @@ namespace ElreVio.Controllers
             using (CoreBusinessEntities cbq = new CoreBusinessEntities())
             {
                 oInfo.order = cbq.Order.Where(o => o.OrderSN == id).FirstOrDefault();
+                if (oInfo.order == null)
+                {
+                    return Redirect("/TipInfo/Message/没有找到此订单");
+                }
                 if (oInfo.order.areaID != null && oInfo.order.provinceID != null && oInfo.order.cityID != null && oInfo.order.areaID.Trim() != "0" && oInfo.order.provinceID.Trim() != "0" && oInfo.order.cityID.Trim() != "0")
                 {
                     PSAEntities psaEntities = new PSAEntities(new Uri("http://service.psa.example/PSAService.svc/"));
