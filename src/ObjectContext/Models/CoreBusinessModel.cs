@@ -205,7 +205,7 @@ namespace ElreVio
         [DataMember()]
         public int GoodsCount { get; set; }
 
-        [EdmScalarProperty(EntityKeyProperty = false, IsNullable = false)]
+        [EdmScalarProperty(EntityKeyProperty = false, IsNullable = true)]
         [DataMember()]
         public DateTime? BatchDate { get; set; }
 
