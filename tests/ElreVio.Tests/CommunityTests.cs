@@ -124,29 +124,47 @@ namespace ElreVio.Tests
             Assert.Contains("\tadmin\t人工到账确认，订单号是5001", File.ReadAllText(Path.Combine(Path.GetDirectoryName(Stubs.Store.FilePath), "log.txt")));
         }
 
+        /// <summary>Answers the calls to 127.0.0.1:8080, the gateways' address in Web.config, while the action runs.</summary>
+        static void Gateways(Func<string, string> answer, Action action)
+        {
+            var listener = new System.Net.HttpListener();
+            listener.Prefixes.Add("http://127.0.0.1:8080/");
+            listener.Start();
+            AsyncCallback serve = null;
+            serve = ar =>
+            {
+                System.Net.HttpListenerContext call;
+                try { call = listener.EndGetContext(ar); } catch (Exception) { return; }
+                listener.BeginGetContext(serve, null);
+                call.Response.ContentType = "text/xml";
+                byte[] bytes = System.Text.Encoding.UTF8.GetBytes(answer(call.Request.RawUrl));
+                call.Response.OutputStream.Write(bytes, 0, bytes.Length);
+                call.Response.Close();
+            };
+            listener.BeginGetContext(serve, null);
+            try
+            {
+                action();
+            }
+            finally
+            {
+                listener.Close();
+            }
+        }
+
         [Fact]
         public void AutoPostingConfirmsAnOrderTheAlipayGatewayReportsPaid()
         {
             Site.Sql("INSERT INTO BackOrder (OrderID, OrderSN, OrderStatus, PayStatus, PayName) VALUES (1, 5001, '待确认', 0, '在线支付')");
             Stubs.PaymentGateways.Paid.Add("5001");
-            // the Alipay trade query, at the address Web.config gives it
-            var listener = new System.Net.HttpListener();
-            listener.Prefixes.Add("http://127.0.0.1:8080/");
-            listener.Start();
             try
             {
-                listener.BeginGetContext(ar =>
-                {
-                    var call = listener.EndGetContext(ar);
-                    byte[] answer = System.Text.Encoding.UTF8.GetBytes(Site.Handle(new Stubs.AlipayGateway(), call.Request.RawUrl));
-                    call.Response.OutputStream.Write(answer, 0, answer.Length);
-                    call.Response.Close();
-                }, null);
-                Assert.Equal("/Order/RemoteOrderDetail/5001", ((RedirectResult)Invoke(new FinanceController(), "AutoPosting", id: "5001")).Url);
+                // the Alipay trade query, at the address Web.config gives it
+                Gateways(url => Site.Handle(new Stubs.AlipayGateway(), url), () =>
+                    Assert.Equal("/Order/RemoteOrderDetail/5001", ((RedirectResult)Invoke(new FinanceController(), "AutoPosting", id: "5001")).Url));
             }
             finally
             {
-                listener.Close();
                 Stubs.PaymentGateways.Paid.Remove("5001");
             }
             Assert.Equal(21L, Scalar("SELECT PayStatus FROM BackOrder WHERE OrderSN = 5001"));
@@ -158,32 +176,10 @@ namespace ElreVio.Tests
         {
             Site.Sql("INSERT INTO BackOrder (OrderID, OrderSN, OrderStatus, PayStatus, PayName) VALUES (1, 5001, '待确认', 0, '在线支付')");
             // the Alipay trade query answers that the trade was closed, then the IPS query finds no payment
-            var listener = new System.Net.HttpListener();
-            listener.Prefixes.Add("http://127.0.0.1:8080/");
-            listener.Start();
-            AsyncCallback answer = null;
-            answer = ar =>
-            {
-                System.Net.HttpListenerContext call;
-                try { call = listener.EndGetContext(ar); } catch (Exception) { return; }
-                listener.BeginGetContext(answer, null);
-                string text = call.Request.RawUrl.StartsWith("/AlipayGateway.ashx")
+            Gateways(url => url.StartsWith("/AlipayGateway.ashx")
                     ? "<alipay><is_success>T</is_success><response><trade><out_trade_no>5001</out_trade_no><trade_status>TRADE_CLOSED</trade_status><trade_no>20265001</trade_no><gmt_last_modified_time>2026-12-10 10:00:00</gmt_last_modified_time><buyer_email>buyer@example.com</buyer_email></trade></response></alipay>"
-                    : "<soap:Envelope xmlns:soap=\"http://schemas.xmlsoap.org/soap/envelope/\"><soap:Body><GetOrderByNoResponse xmlns=\"http://webservice.ips.com.cn\"><GetOrderByNoResult><ErrCode>0000</ErrCode><OrderRecords><OrderRecord><OrderNo>5001</OrderNo><Flag>0</Flag></OrderRecord></OrderRecords></GetOrderByNoResult></GetOrderByNoResponse></soap:Body></soap:Envelope>";
-                call.Response.ContentType = "text/xml";
-                byte[] bytes = System.Text.Encoding.UTF8.GetBytes(text);
-                call.Response.OutputStream.Write(bytes, 0, bytes.Length);
-                call.Response.Close();
-            };
-            listener.BeginGetContext(answer, null);
-            try
-            {
-                Assert.Equal("/Order/RemoteOrderDetail/5001", ((RedirectResult)Invoke(new FinanceController(), "AutoPosting", id: "5001")).Url);
-            }
-            finally
-            {
-                listener.Close();
-            }
+                    : "<soap:Envelope xmlns:soap=\"http://schemas.xmlsoap.org/soap/envelope/\"><soap:Body><GetOrderByNoResponse xmlns=\"http://webservice.ips.com.cn\"><GetOrderByNoResult><ErrCode>0000</ErrCode><OrderRecords><OrderRecord><OrderNo>5001</OrderNo><Flag>0</Flag></OrderRecord></OrderRecords></GetOrderByNoResult></GetOrderByNoResponse></soap:Body></soap:Envelope>",
+                () => Assert.Equal("/Order/RemoteOrderDetail/5001", ((RedirectResult)Invoke(new FinanceController(), "AutoPosting", id: "5001")).Url));
             Assert.Equal(0L, Scalar("SELECT PayStatus FROM BackOrder WHERE OrderSN = 5001"));
         }
 
