@@ -92,7 +92,7 @@ namespace ElreVio.Tests
                 form: new NameValueCollection { { "uid", "7" }, { "checkpid", "2,3" } });
             Assert.Equal("List", ((RedirectToRouteResult)result).RouteValues["action"]);
 
-            var model = (Models.AdminManager.AdminManagerModelcs)((ViewResult)Site.Invoke(new AdminManagerController(), "AddUserAccount", session, id: "7")).Model;
+            var model = (Models.AdminManager.AdminManagerModel)((ViewResult)Site.Invoke(new AdminManagerController(), "AddUserAccount", session, id: "7")).Model;
             Assert.Equal(new[] { false, true, true }, model.allPre.OrderBy(p => p.pid).Select(p => p.isCheck == true));
 
             Site.Invoke(new AdminManagerController(), "AddUserAccount", session, form: new NameValueCollection { { "uid", "7" } });

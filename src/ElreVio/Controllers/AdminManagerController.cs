@@ -37,23 +37,23 @@ namespace ElreVio.Controllers
         {
             int uid = 0;
             int.TryParse(id, out uid);
-            AdminManagerModelcs modelCs = new AdminManagerModelcs();
-            SalesManager.DAL.LoginUser lloginUser = new SalesManager.DAL.LoginUser();
-            List<ElreVio.Models.AdminManager.AllPre> alllpre = new List<AllPre>();
-            using (SalesManager.DAL.PermissionsModelEntities permConems = new SalesManager.DAL.PermissionsModelEntities())
+            AdminManagerModel model = new AdminManagerModel();
+            SalesManager.DAL.LoginUser loginUser = new SalesManager.DAL.LoginUser();
+            List<ElreVio.Models.AdminManager.AllPre> allPreList = new List<AllPre>();
+            using (SalesManager.DAL.PermissionsModelEntities permContext = new SalesManager.DAL.PermissionsModelEntities())
             {
-                List<SalesManager.DAL.UserPermRelation> userPerms = permConems.UserPermRelation.Where(c => c.uid == uid).ToList();
-                lloginUser = permConems.LoginUser.Where(c => c.uid == uid).FirstOrDefault();
-                if (lloginUser != null)
+                List<SalesManager.DAL.UserPermRelation> userPerms = permContext.UserPermRelation.Where(c => c.uid == uid).ToList();
+                loginUser = permContext.LoginUser.Where(c => c.uid == uid).FirstOrDefault();
+                if (loginUser != null)
                 {
-                    foreach (SalesManager.DAL.LoginPermissions item in permConems.LoginPermissions)
+                    foreach (SalesManager.DAL.LoginPermissions item in permContext.LoginPermissions)
                     {
                         AllPre allPre = new AllPre();
                         allPre.name = item.Description;
                         allPre.pid = item.pid;
 
-                        SalesManager.DAL.UserPermRelation lostPerm = userPerms.Where(c => c.pid == item.pid).FirstOrDefault();
-                        if (lostPerm != null)
+                        SalesManager.DAL.UserPermRelation userPerm = userPerms.Where(c => c.pid == item.pid).FirstOrDefault();
+                        if (userPerm != null)
                         {
                             allPre.isCheck = true;
                         }
@@ -61,48 +61,48 @@ namespace ElreVio.Controllers
                         {
                             allPre.isCheck = false;
                         }
-                        alllpre.Add(allPre);
+                        allPreList.Add(allPre);
                     }
                 }
             }
-            modelCs.allPre = alllpre;
-            if (lloginUser != null)
+            model.allPre = allPreList;
+            if (loginUser != null)
             {
-                modelCs.account = lloginUser.Account;
-                modelCs.uid = lloginUser.uid;
+                model.account = loginUser.Account;
+                model.uid = loginUser.uid;
             }
-            return View(modelCs);
+            return View(model);
         }
         [HttpPost]
         [SalesManager.AuthFilter]
         public ActionResult AddUserAccount(FormCollection formValues)
         {
-            string str = formValues["checkpid"] ?? "";
+            string checkpid = formValues["checkpid"] ?? "";
             int uid = 0;
             int.TryParse(formValues["uid"] ?? "", out uid);
-            if (str != null)
+            if (checkpid != null)
             {
-                string[] newStr = str.Split(new char[] { ',' }, StringSplitOptions.RemoveEmptyEntries);
-                using (SalesManager.DAL.PermissionsModelEntities permsConems = new SalesManager.DAL.PermissionsModelEntities())
+                string[] pids = checkpid.Split(new char[] { ',' }, StringSplitOptions.RemoveEmptyEntries);
+                using (SalesManager.DAL.PermissionsModelEntities permContext = new SalesManager.DAL.PermissionsModelEntities())
                 {
-                    SalesManager.DAL.LoginUser allUser = permsConems.LoginUser.Where(c => c.uid == uid).FirstOrDefault();
-                    if (allUser != null)
+                    SalesManager.DAL.LoginUser loginUser = permContext.LoginUser.Where(c => c.uid == uid).FirstOrDefault();
+                    if (loginUser != null)
                     {
                         //删除之前的权限关系
-                        List<SalesManager.DAL.UserPermRelation> list = permsConems.UserPermRelation.Where(c => c.uid == uid).ToList();
+                        List<SalesManager.DAL.UserPermRelation> list = permContext.UserPermRelation.Where(c => c.uid == uid).ToList();
                         foreach (SalesManager.DAL.UserPermRelation item in list)
                         {
-                            permsConems.DeleteObject(item);
+                            permContext.DeleteObject(item);
                         }
-                        permsConems.SaveChanges();
-                        foreach (string item in newStr)
+                        permContext.SaveChanges();
+                        foreach (string item in pids)
                         {
-                            SalesManager.DAL.UserPermRelation permRation = new SalesManager.DAL.UserPermRelation();
-                            permRation.uid = uid;
-                            permRation.pid = Convert.ToInt32(item);
-                            permsConems.AddToUserPermRelation(permRation);
+                            SalesManager.DAL.UserPermRelation permRelation = new SalesManager.DAL.UserPermRelation();
+                            permRelation.uid = uid;
+                            permRelation.pid = Convert.ToInt32(item);
+                            permContext.AddToUserPermRelation(permRelation);
                         }
-                        permsConems.SaveChanges();
+                        permContext.SaveChanges();
                     }
 
                 }

@@ -3,7 +3,7 @@ using System.Web;
 
 namespace ElreVio.Models.AdminManager
 {
-   public  class AdminManagerModelcs
+   public  class AdminManagerModel
     {
         public string account{set;get;}
         public int uid{set;get;}
