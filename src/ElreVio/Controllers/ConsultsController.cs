@@ -14,8 +14,8 @@ namespace ElreVio.Controllers
     public class ConsultsController : Controller
     {
         public static int skip = 10;
-        private static string wwwServiceUriConnString = ConfigurationManager.AppSettings["ConsultUriConnString"];
-        public MemberConsultEntities db = new MemberConsultEntities(new Uri(wwwServiceUriConnString));
+        private static string consultServiceUriConnString = ConfigurationManager.AppSettings["ConsultUriConnString"];
+        public MemberConsultEntities db = new MemberConsultEntities(new Uri(consultServiceUriConnString));
 
         [AuthFilter]
         public ActionResult List()
@@ -180,18 +180,18 @@ namespace ElreVio.Controllers
 
         private int[] GetBPPageIndex(int p, int count)
         {
-            int[] list = new int[2];
+            int[] bpPageIndex = new int[2];
             
-            int num = count / skip;
-            int num2 = count % skip;
-            if (num2 != 0)
+            int pageCount = count / skip;
+            int mod = count % skip;
+            if (mod != 0)
             {
-                num++;
+                pageCount++;
             }
-            int num3 = (p - 1) * skip;
-            list[0] = num3;
-            list[1] = num;
-            return list;
+            int start = (p - 1) * skip;
+            bpPageIndex[0] = start;
+            bpPageIndex[1] = pageCount;
+            return bpPageIndex;
         }
     }
 }

@@ -12,8 +12,8 @@ namespace ElreVio.Controllers
     {
         public static int skip = 10;
         #region 数据源
-        private static string wwwServiceUriConnString = System.Configuration.ConfigurationManager.AppSettings["CommentUriConnString"];
-        public MemberEvaluateEntities db = new MemberEvaluateEntities(new Uri(wwwServiceUriConnString));
+        private static string commentServiceUriConnString = System.Configuration.ConfigurationManager.AppSettings["CommentUriConnString"];
+        public MemberEvaluateEntities db = new MemberEvaluateEntities(new Uri(commentServiceUriConnString));
         #endregion
 
         /// <summary>
@@ -25,16 +25,16 @@ namespace ElreVio.Controllers
         {           
             welraria.evaluate.admin.Models.EvaluateModel.EvaluateShowModel model = new welraria.evaluate.admin.Models.EvaluateModel.EvaluateShowModel();
             //查询开始时间
-            var bbb = Request["begintime"];
+            var beginTime = Request["begintime"];
             DateTime? nowBTime = null,nowETime=null;
-            if (bbb != ""&&bbb!=null)
+            if (beginTime != ""&&beginTime!=null)
             {
-                nowBTime = Convert.ToDateTime(bbb + " 00:00:00");
-                nowETime = Convert.ToDateTime(bbb + " 23:59:59");
+                nowBTime = Convert.ToDateTime(beginTime + " 00:00:00");
+                nowETime = Convert.ToDateTime(beginTime + " 23:59:59");
             }
             //订单号
             var OrderSN = Request["OrderSN"];
-            int OrderSN1 = ConvertToInt.GetInt(OrderSN, 0);
+            int orderId = ConvertToInt.GetInt(OrderSN, 0);
             int count=0;
             //页
             int PageIndex = 1;
@@ -46,39 +46,39 @@ namespace ElreVio.Controllers
             //分页的集合
             List<Evaluate> listItem = new List<Evaluate>();
             IQueryable<Evaluate> evtmp=null;
-            string ttt = Request["CType"] ?? "";
-            switch (ttt)
+            string ctype = Request["CType"] ?? "";
+            switch (ctype)
             {
                 case "1":
                     evtmp = db.Evaluate.Where(c =>c.GoodsScore > 3);
-                        if(bbb!=""&&bbb != null)
+                        if(beginTime!=""&&beginTime != null)
                             evtmp=evtmp.Where(c => c.CommentTime >= nowBTime && c.CommentTime <=nowETime);
-                        if (OrderSN1 != 0)
-                            evtmp = evtmp.Where(c => c.OrderId == OrderSN1).OrderByDescending(c => c.CommentTime);
+                        if (orderId != 0)
+                            evtmp = evtmp.Where(c => c.OrderId == orderId).OrderByDescending(c => c.CommentTime);
                      model.CType="1";
                     break;
                 case "0":
                     evtmp = db.Evaluate.Where(c =>c.GoodsScore == 3);
-                    if (bbb != "" && bbb != null)
+                    if (beginTime != "" && beginTime != null)
                         evtmp = evtmp.Where(c => c.CommentTime >= nowBTime && c.CommentTime <= nowETime);
-                    if (OrderSN1 != 0)
-                        evtmp = evtmp.Where(c => c.OrderId == OrderSN1).OrderByDescending(c => c.CommentTime);
+                    if (orderId != 0)
+                        evtmp = evtmp.Where(c => c.OrderId == orderId).OrderByDescending(c => c.CommentTime);
                     model.CType = "0";
                     break;
                 case "11":
                     evtmp = db.Evaluate.Where(c =>c.GoodsScore < 3);
-                    if (bbb != "" && bbb != null)
+                    if (beginTime != "" && beginTime != null)
                         evtmp = evtmp.Where(c => c.CommentTime >= nowBTime && c.CommentTime <= nowETime);
-                    if (OrderSN1 != 0)
-                        evtmp = evtmp.Where(c => c.OrderId == OrderSN1).OrderByDescending(c => c.CommentTime);
+                    if (orderId != 0)
+                        evtmp = evtmp.Where(c => c.OrderId == orderId).OrderByDescending(c => c.CommentTime);
                     model.CType = "11";
                     break;
                 default:
                     evtmp = db.Evaluate;
-                    if (bbb != "" && bbb != null)
+                    if (beginTime != "" && beginTime != null)
                         evtmp = evtmp.Where(c => c.CommentTime >= nowBTime && c.CommentTime <= nowETime);
-                    if (OrderSN1 != 0)
-                        evtmp = evtmp.Where(c => c.OrderId == OrderSN1).OrderByDescending(c => c.CommentTime);
+                    if (orderId != 0)
+                        evtmp = evtmp.Where(c => c.OrderId == orderId).OrderByDescending(c => c.CommentTime);
 
                     model.CType = "10";
                     break;
@@ -89,23 +89,23 @@ namespace ElreVio.Controllers
             listItem = evtmp.OrderByDescending(c => c.CommentTime).Skip(itempager[0]).Take(skip).ToList();
             model.listItem = listItem;
             model.CurrentPage = PageIndex;
-            model.BeginTime = bbb;
+            model.BeginTime = beginTime;
             model.OrderSN = OrderSN;
             return View(model);
         }
         private int[] GetBPPageIndex(int p, int count)
         {
-            int[] obj = new int[2];
+            int[] bpPageIndex = new int[2];
             int PageNumber = count / skip;
-            int dd = count % skip;
-            if (dd != 0)
+            int mod = count % skip;
+            if (mod != 0)
             {
                 PageNumber++;
             }
             int RealPageIndex = (p - 1) * skip;
-            obj[0] = RealPageIndex;
-            obj[1] = PageNumber;
-            return obj;
+            bpPageIndex[0] = RealPageIndex;
+            bpPageIndex[1] = PageNumber;
+            return bpPageIndex;
         }
 
         /// <summary>
@@ -240,16 +240,16 @@ namespace ElreVio.Controllers
         [SalesManager.AuthFilter]
         public ActionResult DeleteEvaluate()
         {
-            int rid = ConvertToInt.GetInt(Request["eid"] ?? "", 0);
-            var hh = db.Evaluate.Where(c => c.eid == rid).FirstOrDefault();
-            if (hh != null)
+            int eid = ConvertToInt.GetInt(Request["eid"] ?? "", 0);
+            var evaluate = db.Evaluate.Where(c => c.eid == eid).FirstOrDefault();
+            if (evaluate != null)
             {
-                var hh1 = db.WelraRiaReplys.Where(c => c.eid == rid).FirstOrDefault();
-                if (hh1 != null)
+                var reply = db.WelraRiaReplys.Where(c => c.eid == eid).FirstOrDefault();
+                if (reply != null)
                 {
-                    db.DeleteObject(hh1);
+                    db.DeleteObject(reply);
                 }
-                db.DeleteObject(hh);
+                db.DeleteObject(evaluate);
                 db.SaveChanges();
             }
             ViewData["Messages"] = "删除成功!!";
@@ -263,11 +263,11 @@ namespace ElreVio.Controllers
         [SalesManager.AuthFilter]
         public ActionResult DeleteReply()
         {
-            int rid = ConvertToInt.GetInt(Request["eid"] ?? "", 0);
-            var hh = db.WelraRiaReplys.Where(c => c.eid ==rid).FirstOrDefault();
-            if (hh != null)
+            int eid = ConvertToInt.GetInt(Request["eid"] ?? "", 0);
+            var reply = db.WelraRiaReplys.Where(c => c.eid ==eid).FirstOrDefault();
+            if (reply != null)
             {
-                db.DeleteObject(hh);
+                db.DeleteObject(reply);
                 db.SaveChanges();
             }
             ViewData["Messages"] = "删除成功!!";
