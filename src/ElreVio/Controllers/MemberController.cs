@@ -398,14 +398,14 @@ namespace ElreVio.Controllers
             int nowyear = nowtime.Year;
             int nowmonth = nowtime.Month;
             int nowday = nowtime.Day;
-            int fourmonth = nowmonth - 3;
-            if (fourmonth > 0)
+            int pastMonth = nowmonth - 3;
+            if (pastMonth > 0)
             {
-                return Convert.ToDateTime(nowyear + "-" + fourmonth + "-" + Math.Min(nowday, DateTime.DaysInMonth(nowyear, fourmonth)));
+                return Convert.ToDateTime(nowyear + "-" + pastMonth + "-" + Math.Min(nowday, DateTime.DaysInMonth(nowyear, pastMonth)));
             }
             else
             {
-                return Convert.ToDateTime((nowyear - 1) + "-" + (fourmonth + 12) + "-" + Math.Min(nowday, DateTime.DaysInMonth(nowyear - 1, fourmonth + 12)));
+                return Convert.ToDateTime((nowyear - 1) + "-" + (pastMonth + 12) + "-" + Math.Min(nowday, DateTime.DaysInMonth(nowyear - 1, pastMonth + 12)));
             }
         }
         #endregion
@@ -416,18 +416,18 @@ namespace ElreVio.Controllers
         {
             wwwService.wwwEntities db2 = new wwwService.wwwEntities(new Uri(url));
 
-            var cateList = new CategoryModel();
+            var model = new CategoryModel();
             var cateLst = new List<Categorys>();
             var resList = new List<Reservers>();
             
             int cid = ConvertInt.ConvertToInt.GetInt(id, 0);
 
-            var boxbag = db.MemberReserve.Where(c => c.state == "1").ToList();
+            var bookedReserves = db.MemberReserve.Where(c => c.state == "1").ToList();
             
-            var sonMbence=boxbag.Select(cc => cc.MemberId).ToList();
-            int [] sonMbences=sonMbence.Distinct().ToArray();
+            var brandIdList=bookedReserves.Select(cc => cc.MemberId).ToList();
+            int [] brandIds=brandIdList.Distinct().ToArray();
 
-            var brand = db2.Brand.ToList().Where(o => sonMbences.Contains(o.BrandID));
+            var brand = db2.Brand.ToList().Where(o => brandIds.Contains(o.BrandID));
 
             foreach (var item in brand)
             {
@@ -442,17 +442,16 @@ namespace ElreVio.Controllers
                 var bran = cateLst.Where(c => c.id == Convert.ToString(cid)).FirstOrDefault();
                 if(bran != null)
                 {  
-                    var use=db.MemberReserve.Where(c=>c.MemberId==cid && c.state=="1").ToList();
-                    var user = use.GroupBy(c => c.GoodsId);
-                    foreach (var item in user)
+                    var reserves=db.MemberReserve.Where(c=>c.MemberId==cid && c.state=="1").ToList();
+                    var goodsGroups = reserves.GroupBy(c => c.GoodsId);
+                    foreach (var item in goodsGroups)
                     {
-                        var user1 = item;
                         Reservers rs = new Reservers();
-                        rs.GoodName = user1.FirstOrDefault().GoodsName;
-                        rs.GoodSN = user1.FirstOrDefault().GoodsId;
-                        rs.GoodNum = user1.Sum(c => c.Number);
-                        rs.dateTime = user1.OrderBy(c => c.ReserveDate).FirstOrDefault().ReserveDate.ToString();
-                        rs.MemberNum = user1.Count();
+                        rs.GoodName = item.FirstOrDefault().GoodsName;
+                        rs.GoodSN = item.FirstOrDefault().GoodsId;
+                        rs.GoodNum = item.Sum(c => c.Number);
+                        rs.dateTime = item.OrderBy(c => c.ReserveDate).FirstOrDefault().ReserveDate.ToString();
+                        rs.MemberNum = item.Count();
                         resList.Add(rs);
                     }
                     resList = resList.OrderByDescending(c => c.GoodNum).ToList();
@@ -465,29 +464,28 @@ namespace ElreVio.Controllers
             }
             else
             {
-                 var queryy = db.MemberReserve.Where(c => c.state == "1").ToList();
-                 var queryyy = queryy.GroupBy(c => c.GoodsId);
-                 foreach (var item in queryyy)
+                 var reserves = db.MemberReserve.Where(c => c.state == "1").ToList();
+                 var goodsGroups = reserves.GroupBy(c => c.GoodsId);
+                 foreach (var item in goodsGroups)
                  {
-                    var user1 = item;
-                    Reservers rs1 = new Reservers();
-                    rs1.GoodName = user1.FirstOrDefault().GoodsName;
-                    rs1.GoodSN = user1.FirstOrDefault().GoodsId;
-                    rs1.GoodNum = user1.Sum(c => c.Number);
-                    rs1.dateTime = user1.OrderBy(c => c.ReserveDate).FirstOrDefault().ReserveDate.ToString();
-                    rs1.MemberNum = user1.Count();
-                    resList.Add(rs1);
+                    Reservers rs = new Reservers();
+                    rs.GoodName = item.FirstOrDefault().GoodsName;
+                    rs.GoodSN = item.FirstOrDefault().GoodsId;
+                    rs.GoodNum = item.Sum(c => c.Number);
+                    rs.dateTime = item.OrderBy(c => c.ReserveDate).FirstOrDefault().ReserveDate.ToString();
+                    rs.MemberNum = item.Count();
+                    resList.Add(rs);
                  }
                 resList = resList.OrderByDescending(c => c.GoodNum).ToList();
 
             }
 
 
-            cateList.cateList = cateLst;
-            cateList.resList = resList;
-            cateList.cid = cid.ToString();
+            model.cateList = cateLst;
+            model.resList = resList;
+            model.cid = cid.ToString();
 
-            return View(cateList);
+            return View(model);
         }
 
         [AuthFilter]
@@ -496,7 +494,6 @@ namespace ElreVio.Controllers
             var queryy = db.MemberReserve;
 
             List<MemberReserve> query = queryy.Where(c => c.state == "1" && c.GoodsId == gid).ToList();
-            DateTime dt = DateTime.Now;
 
             if (query != null && query.Count() != 0)
             {
@@ -609,7 +606,6 @@ namespace ElreVio.Controllers
 
             SendObject send=new SendObject();
             send.SendMessage(listMobile, MText);
-            string url=Request.Url.Authority;
 
             return Redirect("/Member/SendSuccess?cid="+cid);
         }
@@ -713,9 +709,7 @@ namespace ElreVio.Controllers
                     lm.memberLevel = ml;
 
                     Uri url = new Uri(svc+"getSum?uid='" + uid + "'");
-                    int mintergrl = db.Execute < int>(url).First();
-
-                    lm.memberIntergrl = mintergrl;
+                    lm.memberIntergrl = db.Execute < int>(url).First();
                 }
             }
             return View(lm);
@@ -768,19 +762,19 @@ namespace ElreVio.Controllers
             MemberLevelModel memberLevel = new MemberLevelModel();
             var query = db.MemberLevel.ToList().GroupBy(c=>c.LevelCode).ToList();
             List<MemberLevelItem> listItem = new List<MemberLevelItem>();
-            MemberLevelItem item                                                        ;
-            foreach(var rea in query)
+            MemberLevelItem item;
+            foreach(var group in query)
             {
                 item = new MemberLevelItem();
-                item.LevelNum = rea.Count();
-                item.LevelCode = rea.FirstOrDefault().LevelCode;
-                item.LevelName = rea.FirstOrDefault().LevelName;
+                item.LevelNum = group.Count();
+                item.LevelCode = group.FirstOrDefault().LevelCode;
+                item.LevelName = group.FirstOrDefault().LevelName;
                 listItem.Add(item);
             }
             for (int i = 0; i <= 15; i++)
             {
-                var user = listItem.Where(c => c.LevelCode == i).FirstOrDefault();
-                if (user == null)
+                var levelItem = listItem.Where(c => c.LevelCode == i).FirstOrDefault();
+                if (levelItem == null)
                 {
                     item = new MemberLevelItem();
                     item.LevelNum = 0;
@@ -814,24 +808,24 @@ namespace ElreVio.Controllers
             MemberPointItem point3 = new MemberPointItem();
             MemberPointItem point4 = new MemberPointItem();
             var query = db.PointOperDetail.ToList().GroupBy(c=>c.MemberID);
-            List<int?> ls = new List<int?>();
-            foreach (var rea in query)
+            List<int?> memberPoints = new List<int?>();
+            foreach (var group in query)
             {
-                ls.Add(rea.Sum(c=>c.OperPoint));
+                memberPoints.Add(group.Sum(c=>c.OperPoint));
             }
-            point1.PointNum = ls.Where(c => c >= 1 && c < 1000).Count();
+            point1.PointNum = memberPoints.Where(c => c >= 1 && c < 1000).Count();
             point1.PointName = "1-1000积分会员数";
             listItem.Add(point1);
 
-            point2.PointNum = ls.Where(c => c >= 1000 && c < 2000).Count();
+            point2.PointNum = memberPoints.Where(c => c >= 1000 && c < 2000).Count();
             point2.PointName = "1000-2000积分会员数";
             listItem.Add(point2);
 
-            point3.PointNum = ls.Where(c => c >= 2000 && c < 5000).Count();
+            point3.PointNum = memberPoints.Where(c => c >= 2000 && c < 5000).Count();
             point3.PointName = "2000-5000积分会员数";
             listItem.Add(point3);
 
-            point4.PointNum = ls.Where(c => c >= 5000).Count();
+            point4.PointNum = memberPoints.Where(c => c >= 5000).Count();
             point4.PointName = "5000以上积分会员数";
             listItem.Add(point4);
             memberPoint.listMemberPointItem = listItem;
