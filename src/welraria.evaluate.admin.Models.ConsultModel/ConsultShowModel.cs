@@ -20,7 +20,7 @@ namespace welraria.evaluate.admin.Models.ConsultModel
     public class ConsultItem
     {
         public Consult consult { get; set; }
-        public ConsultReply welraRiaReplys { get; set; }
+        public ConsultReply consultReply { get; set; }
     }
 
     /// <summary>

@@ -5,6 +5,6 @@ namespace welraria.member.admin.Models
     public class LevelModel
     {
         public ElreVio.GiftService.MemberLevel memberLevel { get; set; }
-        public int memberIntergrl { get; set; }
+        public int memberIntegral { get; set; }
     }
 }

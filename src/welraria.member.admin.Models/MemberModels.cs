@@ -67,7 +67,7 @@ namespace welraria.member.admin.Models
     /// </summary>
     public class MemberLevelModel
     {
-        public List<MemberLevelItem> memberLevelITem { get; set; }
+        public List<MemberLevelItem> memberLevelItem { get; set; }
     }
 
     /// <summary>

@@ -2,40 +2,40 @@ namespace welraria.member.admin.Models
 {
     public class Reservers
     {
-        private string _gb;//商品编码
+        private string _goodSN;//商品编码
 
         public string GoodSN
         {
-            get { return _gb; }
-            set { _gb = value; }
+            get { return _goodSN; }
+            set { _goodSN = value; }
         }
-        private string _gn;//商品名称
+        private string _goodName;//商品名称
 
         public string GoodName
         {
-            get { return _gn; }
-            set { _gn = value; }
+            get { return _goodName; }
+            set { _goodName = value; }
         }
-        private int _gnu;//商品购买数量
+        private int _goodNum;//商品购买数量
 
         public int GoodNum
         {
-            get { return _gnu; }
-            set { _gnu = value; }
+            get { return _goodNum; }
+            set { _goodNum = value; }
         }
-        private int _mnu;//商品理论数量
+        private int _memberNum;//商品理论数量
 
         public int MemberNum
         {
-            get { return _mnu; }
-            set { _mnu = value; }
+            get { return _memberNum; }
+            set { _memberNum = value; }
         }
-        private string _dt;
+        private string _dateTime;
 
         public string dateTime
         {
-            get { return _dt; }
-            set { _dt = value; }
+            get { return _dateTime; }
+            set { _dateTime = value; }
         }
     }
 }

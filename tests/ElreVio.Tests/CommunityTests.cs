@@ -100,8 +100,8 @@ namespace ElreVio.Tests
             Assert.Single(((ConsultModels.CanReplyModel)((ViewResult)Invoke(new ConsultsController(), "CanReply")).Model).listConsult);
 
             var list = (ConsultModels.ConsultShowModel)((ViewResult)Invoke(new ConsultsController(), "List")).Model;
-            Assert.Equal("有货", list.listItem.Single(i => i.consult.ConsultID == 1).welraRiaReplys.ReplyContent);
-            Assert.Null(list.listItem.Single(i => i.consult.ConsultID == 2).welraRiaReplys);
+            Assert.Equal("有货", list.listItem.Single(i => i.consult.ConsultID == 1).consultReply.ReplyContent);
+            Assert.Null(list.listItem.Single(i => i.consult.ConsultID == 2).consultReply);
 
             Invoke(new ConsultsController(), "DeleteReply", new NameValueCollection { { "cid", "1" } });
             Assert.Equal(0L, Scalar("SELECT count(*) FROM ConsultReply"));

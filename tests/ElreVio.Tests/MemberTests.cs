@@ -133,7 +133,7 @@ namespace ElreVio.Tests
         public void LevelPointsOrdersAndStatistics()
         {
             var level = (ViewResult)Invoke("MemberLevel", form: new NameValueCollection { { "uid", "7" } });
-            Assert.Equal("银卡:1000", ((LevelModel)level.Model).memberLevel.LevelName + ":" + ((LevelModel)level.Model).memberIntergrl);
+            Assert.Equal("银卡:1000", ((LevelModel)level.Model).memberLevel.LevelName + ":" + ((LevelModel)level.Model).memberIntegral);
             Assert.Equal("没有此会员的信息", ((ViewResult)Invoke("MemberLevel", form: new NameValueCollection { { "uid", "8" } })).ViewData["Message"]);
 
             Site.Sql("INSERT INTO BackOrder (OrderID, OrderSN, UserID, OrderStatus, AddTime) VALUES (1, 5001, 7, '完成', @p0), (2, 5002, 7, '待确认', @p0), (3, 5003, 8, '配货中', @p0)", DateTime.Now);
@@ -143,13 +143,13 @@ namespace ElreVio.Tests
             for (int code = 0; code <= 15; code++)
                 Site.Sql("INSERT INTO LevelConfig (LevelCode, LevelName, MinAmount) VALUES (@p0, @p1, @p2)", code, "L" + code, code * 100);
             var levels = (MemberLevelModel)((ViewResult)Invoke("getAllMemberLevel")).Model;
-            Assert.Equal(16, levels.memberLevelITem.Count);
-            Assert.Equal(1, levels.memberLevelITem.Single(l => l.LevelCode == 1).LevelNum);
+            Assert.Equal(16, levels.memberLevelItem.Count);
+            Assert.Equal(1, levels.memberLevelItem.Single(l => l.LevelCode == 1).LevelNum);
 
             var bands = (MemberPointModel)((ViewResult)Invoke("getAllMemberPoint")).Model;
             Assert.Equal(new[] { 1, 1, 0, 0 }, bands.listMemberPointItem.Select(b => b.PointNum));
 
-            var history = (OpintDetailModel)((ViewResult)Invoke("PointDetail", "7")).Model;
+            var history = (PointDetailModel)((ViewResult)Invoke("PointDetail", "7")).Model;
             Assert.Equal(2, history.listPoint.Count);
         }
     }

@@ -58,7 +58,7 @@ namespace ElreVio.Controllers
                     ConsultReply reply = db.ConsultReply.Where(r => r.CID == item.ConsultID).FirstOrDefault<ConsultReply>();
                     if (reply != null)
                     {
-                        citem.welraRiaReplys = reply;
+                        citem.consultReply = reply;
                     }
                     listitem.Add(citem);
                 }

@@ -709,7 +709,7 @@ namespace ElreVio.Controllers
                     lm.memberLevel = ml;
 
                     Uri url = new Uri(svc+"getSum?uid='" + uid + "'");
-                    lm.memberIntergrl = db.Execute < int>(url).First();
+                    lm.memberIntegral = db.Execute < int>(url).First();
                 }
             }
             return View(lm);
@@ -784,7 +784,7 @@ namespace ElreVio.Controllers
                 }
             }
             listItem=listItem.OrderBy(c=>c.LevelCode).ToList();
-            memberLevel.memberLevelITem = listItem;
+            memberLevel.memberLevelItem = listItem;
             return View(memberLevel);
         }
         #endregion
@@ -844,13 +844,13 @@ namespace ElreVio.Controllers
         public ActionResult PointDetail(string id)
         {
 
-            OpintDetailModel opintD = new OpintDetailModel();
+            PointDetailModel model = new PointDetailModel();
 
             int uids=Convert.ToInt32(id);
             var lst=new List<PointOperDetail>();
             lst=db.PointOperDetail.Where(c=>c.MemberID==uids).ToList();
-            opintD.listPoint=lst;
-            return View(opintD);
+            model.listPoint=lst;
+            return View(model);
 
         }
 

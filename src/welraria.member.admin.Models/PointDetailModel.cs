@@ -4,7 +4,7 @@ using ElreVio.GiftService;
 
 namespace welraria.member.admin.Models
 {
-    public class OpintDetailModel
+    public class PointDetailModel
     {
          public List<ElreVio.PointOperDetail> listPoint { get; set; }
     }
