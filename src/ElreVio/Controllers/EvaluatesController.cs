@@ -284,21 +284,20 @@ namespace ElreVio.Controllers
             int day = DateTime.Now.Day;
             int month = DateTime.Now.Month;
             int year = DateTime.Now.Year;
-            int day1 = day - 7;
-            int month1 = month;
-            int year1 = year;
-            if (day1 <= 0)
+            int startDay = day - 7;
+            int startMonth = month;
+            int startYear = year;
+            if (startDay <= 0)
             {
-                day1 = day1 + 28;
-                month1 = month1 - 1;
-                if (month1 <= 0)
+                startDay = startDay + 28;
+                startMonth = startMonth - 1;
+                if (startMonth <= 0)
                 {
-                    month1 = 12;
-                    year1 = year1 - 1;
+                    startMonth = 12;
+                    startYear = startYear - 1;
                 }
             }
-            DateTime sd = Convert.ToDateTime(year1 + "-" + month1 + "-" + day1);
-            return sd;           
+            return Convert.ToDateTime(startYear + "-" + startMonth + "-" + startDay);
         }
     }
 }

@@ -491,9 +491,7 @@ namespace ElreVio.Controllers
         [AuthFilter]
         public ActionResult BatchChange(string gid,string sid,string cid)
         {
-            var queryy = db.MemberReserve;
-
-            List<MemberReserve> query = queryy.Where(c => c.state == "1" && c.GoodsId == gid).ToList();
+            List<MemberReserve> query = db.MemberReserve.Where(c => c.state == "1" && c.GoodsId == gid).ToList();
 
             if (query != null && query.Count() != 0)
             {
@@ -515,8 +513,7 @@ namespace ElreVio.Controllers
         {
             var pmodel = new PhoneModel();
 
-            var queryy = db.MemberReserve;
-            List<MemberReserve> query = queryy.Where(c =>  c.GoodsId == gid && c.state=="1").ToList();
+            List<MemberReserve> query = db.MemberReserve.Where(c =>  c.GoodsId == gid && c.state=="1").ToList();
             if(query != null && query.Count() > 0)
             {
                 var lstPhone = new List<string>();
