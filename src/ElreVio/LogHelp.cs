@@ -8,12 +8,12 @@ namespace ElreVio
     /// </summary>
     public static class LogHelp
     {
-        static readonly object logFile = new object();
+        static readonly object logFileLock = new object();
 
         public static void setLog(string message, string account, int uid)
         {
             string folder = (string)AppDomain.CurrentDomain.GetData("DataDirectory") ?? Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "App_Data");
-            lock (logFile)
+            lock (logFileLock)
                 File.AppendAllText(Path.Combine(folder, "log.txt"),
                     DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "\t" + uid + "\t" + account + "\t" + message + Environment.NewLine);
         }

@@ -48,14 +48,14 @@ namespace ElreVio.Controllers
             List<BackOrder> bo = backOrder.BackOrder.Where(o => o.OrderStatus == "待确认" && o.PayStatus < 22 && o.PayName == "在线支付").OrderByDescending(b => b.OrderID).Skip((pageIndex - 1) * pSize).Take(pSize).ToList();
 
             //订单互推商品
-            var OrderSN = GoodsStock.RemoteStockOutOrderSN(bo.Select(o => o.OrderSN).ToArray());
+            var stockOutOrderSNs = GoodsStock.RemoteStockOutOrderSN(bo.Select(o => o.OrderSN).ToArray());
 
             foreach (BackOrder o in bo)
             {
                 proData.Add(new RemoteOrderPro
                 {
                     order = o,
-                    stockout = OrderSN.Where(so => so == o.OrderSN).Count() == 0 ? false : true
+                    stockout = stockOutOrderSNs.Where(so => so == o.OrderSN).Count() == 0 ? false : true
                 });
             }
 
@@ -86,14 +86,14 @@ namespace ElreVio.Controllers
             //取出满足条件的  订单
             List<BackOrder> bo = backOrder.BackOrder.Where(o => o.PayStatus == 22 && o.PayName == "在线支付").OrderByDescending(b => b.OrderID).Skip((pageIndex - 1) * pSize).Take(pSize).ToList();
             //订单互推商品
-            var OrderSN = GoodsStock.RemoteStockOutOrderSN(bo.Select(o => o.OrderSN).ToArray());
+            var stockOutOrderSNs = GoodsStock.RemoteStockOutOrderSN(bo.Select(o => o.OrderSN).ToArray());
 
             foreach (BackOrder o in bo)
             {
                 proData.Add(new RemoteOrderPro
                 {
                     order = o,
-                    stockout = OrderSN.Where(so => so == o.OrderSN).Count() == 0 ? false : true
+                    stockout = stockOutOrderSNs.Where(so => so == o.OrderSN).Count() == 0 ? false : true
                 });
             }
 
