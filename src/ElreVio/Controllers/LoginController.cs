@@ -23,12 +23,12 @@ namespace ElreVio.Controllers
             var password = formValues["password"] ?? "";
             using (PermissionsModelEntities db = new PermissionsModelEntities())
             {
-                var hasUser = db.LoginUser.Where(c => c.Account == account && c.PassWord == password).FirstOrDefault();
-                if (hasUser != null)
+                var loginUser = db.LoginUser.Where(c => c.Account == account && c.PassWord == password).FirstOrDefault();
+                if (loginUser != null)
                 {
                     Help.UserLoginModel lmodel = new Help.UserLoginModel();
-                    lmodel.loginUser = hasUser;
-                    int[] pidList = db.UserPermRelation.Where(c => c.uid == hasUser.uid).Select(c => c.pid).ToArray();
+                    lmodel.loginUser = loginUser;
+                    int[] pidList = db.UserPermRelation.Where(c => c.uid == loginUser.uid).Select(c => c.pid).ToArray();
                     var loginPerm = db.LoginPermissions.Where(c=>pidList.Contains(c.pid)).ToList();
                     lmodel.loginPerm = loginPerm.Select(c=>c.pname).ToList() ;
                     Session["LoginUser"] = lmodel;

@@ -231,9 +231,9 @@ namespace ElreVio.Controllers
             {
                 if (BeginTime != "" && BeginTime != null)
                 {
-                    var queryy = db.MemberReserve
+                    var countQuery = db.MemberReserve
                      .Where(c => c.state == "1" && c.ReserveDate >= nowBTime && c.ReserveDate <= nowETime);
-                    count = queryy.Count();
+                    count = countQuery.Count();
                   bpindex = GetBPPageIndex(pageIndex, count);
 
 
@@ -270,10 +270,10 @@ namespace ElreVio.Controllers
                 
                 if (BeginTime != "" && BeginTime != null)
                 {
-                    var queryy = db.MemberReserve
+                    var countQuery = db.MemberReserve
                       .Where(c => c.state == "2" && c.ReserveDate >= nowBTime
                         && c.ReserveDate <= nowETime);
-                    count = queryy.Count();
+                    count = countQuery.Count();
                     bpindex = GetBPPageIndex(pageIndex, count);
 
 
@@ -308,11 +308,11 @@ namespace ElreVio.Controllers
             {
                 if (BeginTime != "" && BeginTime != null)
                 {
-                    var queryy = db.MemberReserve
+                    var countQuery = db.MemberReserve
                        .Where(c => c.state == "0" && c.ReserveDate >= nowBTime && c.ReserveDate <= nowETime);
 
 
-                    count = queryy.Count();
+                    count = countQuery.Count();
                     bpindex = GetBPPageIndex(pageIndex, count);
 
                     var query = db.MemberReserve
@@ -641,8 +641,8 @@ namespace ElreVio.Controllers
 
             if (BeginTime != "" && BeginTime != null)//时间存在
             {
-                var queryy = db.TempMemberReserve.Where(c => c.AddTime >= nowBTime && c.AddTime <=nowETime);
-                count = queryy.Count();
+                var countQuery = db.TempMemberReserve.Where(c => c.AddTime >= nowBTime && c.AddTime <=nowETime);
+                count = countQuery.Count();
                 bpindex = GetBPPageIndex(pageIndex, count);
 
                 var query = db.TempMemberReserve.Where(c => c.AddTime >= nowBTime && c.AddTime <=nowETime)
