@@ -20,12 +20,12 @@ namespace ElreVio
         {
             using (CoreBusinessEntities entities = new CoreBusinessEntities())
             {
-                Operator operator2 = entities.Operator.Where<Operator>(p => (p.op_name == uName) && (p.op_pwd == pwd)).FirstOrDefault<Operator>();
-                if (operator2 == null)
+                Operator user = entities.Operator.Where<Operator>(p => (p.op_name == uName) && (p.op_pwd == pwd)).FirstOrDefault<Operator>();
+                if (user == null)
                 {
                     return "Err";
                 }
-                return (operator2.id + "|" + operator2.RealName);
+                return (user.id + "|" + user.RealName);
             }
         }
 
@@ -44,7 +44,7 @@ namespace ElreVio
             using (CoreBusinessEntities entities = new CoreBusinessEntities())
             {
                 Batch batch = entities.Batch.Where(b => b.BatchNumber == bNum).FirstOrDefault<Batch>();
-                batch.BatchDate = new DateTime?(DateTime.Now);
+                batch.BatchDate = DateTime.Now;
                 batch.Operater = opera;
                 batch.BatchStatus = "配货完成";
                 entities.SaveChanges();
@@ -63,7 +63,7 @@ namespace ElreVio
         [WebMethod]
         public string Picking(string bNum, string areaCode, string barcode, int itemCount)
         {
-            string str = "ok";
+            string result = "ok";
             using (CoreBusinessEntities entities = new CoreBusinessEntities())
             {
                 TakeGoods goods = entities.TakeGoods.Where(tg => ((tg.BatchNumber == bNum) && (tg.BarCode == barcode) && (tg.DispatctArea == areaCode) && (tg.ItemCount != tg.TakeItemCount))).FirstOrDefault<TakeGoods>();
@@ -79,7 +79,7 @@ namespace ElreVio
                 goods.TakeItemCount += itemCount;
                 entities.SaveChanges();
             }
-            return str;
+            return result;
         }
 
         [WebMethod]
@@ -88,7 +88,7 @@ namespace ElreVio
             using (CoreBusinessEntities entities = new CoreBusinessEntities())
             {
                 Batch batch = entities.Batch.Where(b => b.BatchNumber == bNum).FirstOrDefault<Batch>();
-                batch.BatchDate = new DateTime?(DateTime.Now);
+                batch.BatchDate = DateTime.Now;
                 batch.Operater = opera;
                 batch.BatchStatus = "拣货完成";
                 entities.SaveChanges();
@@ -193,7 +193,7 @@ namespace ElreVio
         [WebMethod]
         public string Alloing(int orderSN, string barcode, int itemCount, int ope_uid, string ope_name)
         {
-            string str = "ok";
+            string result = "ok";
             string bNum = this.GetActiveBatch();
             using (CoreBusinessEntities entities = new CoreBusinessEntities())
             {
@@ -217,19 +217,19 @@ namespace ElreVio
                     {
                         return "数量放多了";
                     }
-                    int num2 = entities.TakeGoods.Where(tg => (tg.BarCode == barcode) && (tg.BatchNumber == bNum)).Sum<TakeGoods>(tg => (int?)tg.TakeItemCount) ?? 0;
-                    int num3 = 0;
+                    int picked = entities.TakeGoods.Where(tg => (tg.BarCode == barcode) && (tg.BatchNumber == bNum)).Sum<TakeGoods>(tg => (int?)tg.TakeItemCount) ?? 0;
+                    int allotted = 0;
                     if (sn.Length > 0)
                     {
-                        List<int> list3 = (from od in entities.OrderDetail
+                        List<int> allottedList = (from od in entities.OrderDetail
                             where sn.Contains<int>(od.OrderSN) && (od.BarCode == barcode)
                             select od.AllotItemCount).ToList<int>();
-                        if (list3.Count > 0)
+                        if (allottedList.Count > 0)
                         {
-                            num3 = list3.Sum();
+                            allotted = allottedList.Sum();
                         }
                     }
-                    if (num2 < num3 + itemCount)
+                    if (picked < allotted + itemCount)
                     {
                         return "配货数量大于拣货数量，请先拣货";
                     }
@@ -239,30 +239,30 @@ namespace ElreVio
                     try
                     {
                         OrderOpeHelper.Remote_Add(orderSN, "", ope_uid, ope_name, "", "AllotingStart", DateTime.Now);
-                        return str;
+                        return result;
                     }
                     catch
                     {
-                        return str;
+                        return result;
                     }
                 }
                 if ((itemCount + detail.AllotItemCount) > detail.GoodsNumber)
                 {
                     return "数量放多了";
                 }
-                int num = entities.TakeGoods.Where(tg => (tg.BarCode == barcode) && (tg.BatchNumber == bNum)).Sum<TakeGoods>(tg => (int?)tg.TakeItemCount) ?? 0;
-                int num4 = 0;
+                int pickedCount = entities.TakeGoods.Where(tg => (tg.BarCode == barcode) && (tg.BatchNumber == bNum)).Sum<TakeGoods>(tg => (int?)tg.TakeItemCount) ?? 0;
+                int allottedCount = 0;
                 if (sn.Length > 0)
                 {
-                    List<int> list2 = (from od in entities.OrderDetail
+                    List<int> allottedCounts = (from od in entities.OrderDetail
                         where sn.Contains<int>(od.OrderSN) && (od.BarCode == barcode)
                         select od.AllotItemCount).ToList<int>();
-                    if (list2.Count > 0)
+                    if (allottedCounts.Count > 0)
                     {
-                        num4 = list2.Sum();
+                        allottedCount = allottedCounts.Sum();
                     }
                 }
-                if (num < num4 + itemCount)
+                if (pickedCount < allottedCount + itemCount)
                 {
                     return "配货数量大于拣货数量，请先拣货";
                 }
@@ -272,11 +272,11 @@ namespace ElreVio
                 try
                 {
                     OrderOpeHelper.Remote_Add(orderSN, "", ope_uid, ope_name, "", "AllotingStart", DateTime.Now);
-                    return str;
+                    return result;
                 }
                 catch
                 {
-                    return str;
+                    return result;
                 }
             }
         }
@@ -284,7 +284,7 @@ namespace ElreVio
         [WebMethod]
         public string AlloingAndComplete(int orderSN, string barcode, int itemCount, int ope_uid, string ope_name)
         {
-            string str = "ok";
+            string result = "ok";
             string bNum = this.GetActiveBatch();
             using (CoreBusinessEntities entities = new CoreBusinessEntities())
             {
@@ -302,29 +302,29 @@ namespace ElreVio
                     OrderBrandPresent present = entities.OrderBrandPresent.Where(p => ((p.OrderSN == orderSN) && (p.BarCode == barcode))).FirstOrDefault<OrderBrandPresent>();
                     if (present == null)
                     {
-                        str = "订单中未找到此商品";
+                        result = "订单中未找到此商品";
                     }
                     else if ((itemCount + present.AllotItemCount) > present.Amount)
                     {
-                        str = "数量放多了";
+                        result = "数量放多了";
                     }
                     else
                     {
-                        int num2 = entities.TakeGoods.Where(tg => (tg.BarCode == barcode) && (tg.BatchNumber == bNum)).Sum<TakeGoods>(tg => (int?)tg.TakeItemCount) ?? 0;
-                        int num3 = 0;
+                        int picked = entities.TakeGoods.Where(tg => (tg.BarCode == barcode) && (tg.BatchNumber == bNum)).Sum<TakeGoods>(tg => (int?)tg.TakeItemCount) ?? 0;
+                        int allotted = 0;
                         if (sn.Length > 0)
                         {
-                            List<int> list3 = (from od in entities.OrderDetail
+                            List<int> allottedList = (from od in entities.OrderDetail
                                 where sn.Contains<int>(od.OrderSN) && (od.BarCode == barcode)
                                 select od.AllotItemCount).ToList<int>();
-                            if (list3.Count > 0)
+                            if (allottedList.Count > 0)
                             {
-                                num3 = list3.Sum();
+                                allotted = allottedList.Sum();
                             }
                         }
-                        if (num2 < num3 + itemCount)
+                        if (picked < allotted + itemCount)
                         {
-                            str = "配货数量大于拣货数量，请先拣货";
+                            result = "配货数量大于拣货数量，请先拣货";
                         }
                         else
                         {
@@ -345,25 +345,25 @@ namespace ElreVio
                 {
                     if ((itemCount + detail.AllotItemCount) > detail.GoodsNumber)
                     {
-                        str = "数量放多了";
+                        result = "数量放多了";
                     }
                     else
                     {
-                        int num = entities.TakeGoods.Where(tg => (tg.BarCode == barcode) && (tg.BatchNumber == bNum)).Sum<TakeGoods>(tg => (int?)tg.TakeItemCount) ?? 0;
-                        int num4 = 0;
+                        int pickedCount = entities.TakeGoods.Where(tg => (tg.BarCode == barcode) && (tg.BatchNumber == bNum)).Sum<TakeGoods>(tg => (int?)tg.TakeItemCount) ?? 0;
+                        int allottedCount = 0;
                         if (sn.Length > 0)
                         {
-                            List<int> list2 = (from od in entities.OrderDetail
+                            List<int> allottedCounts = (from od in entities.OrderDetail
                                 where sn.Contains<int>(od.OrderSN) && (od.BarCode == barcode)
                                 select od.AllotItemCount).ToList<int>();
-                            if (list2.Count > 0)
+                            if (allottedCounts.Count > 0)
                             {
-                                num4 = list2.Sum();
+                                allottedCount = allottedCounts.Sum();
                             }
                         }
-                        if (num < num4 + itemCount)
+                        if (pickedCount < allottedCount + itemCount)
                         {
-                            str = "配货数量大于拣货数量，请先拣货";
+                            result = "配货数量大于拣货数量，请先拣货";
                         }
                         else
                         {
@@ -385,7 +385,7 @@ namespace ElreVio
             {
                 this.AllotOrder(orderSN, ope_uid, ope_name);
             }
-            return str;
+            return result;
         }
 
         [WebMethod]
@@ -411,32 +411,31 @@ namespace ElreVio
         public string SetDriverOrders(string name, string phone, string orderSN, string expressSN, int ope_uid, string ope_name)
         {
             DateTime now = DateTime.Now;
-            string str = Server.UrlDecode(name);
-            int num = 0;
-            num = ConvertToInt.GetInt(orderSN, 0);
+            string driverName = Server.UrlDecode(name);
+            int orderNumber = ConvertToInt.GetInt(orderSN, 0);
             using (CoreBusinessEntities entities = new CoreBusinessEntities())
             {
                 entities.Connection.Open();
-                string str2 = "";
+                string result = "";
                 System.Data.Common.DbTransaction transaction = entities.Connection.BeginTransaction();
                 try
                 {
-                    FinishOrder finishOrder = entities.FinishOrder.Where(c => c.OrderSN == num).FirstOrDefault<FinishOrder>();
+                    FinishOrder finishOrder = entities.FinishOrder.Where(c => c.OrderSN == orderNumber).FirstOrDefault<FinishOrder>();
                     if (finishOrder == null)
                     {
                         FinishOrder orderDistributionModel = new FinishOrder
                         {
-                            DriversName = str,
-                            EDSN = ((expressSN == null) || (expressSN == "")) ? num.ToString() : expressSN.Trim(),
-                            OrderSN = new int?(num),
+                            DriversName = driverName,
+                            EDSN = ((expressSN == null) || (expressSN == "")) ? orderNumber.ToString() : expressSN.Trim(),
+                            OrderSN = orderNumber,
                             State = "快递中",
-                            GetTime = new DateTime?(now),
+                            GetTime = now,
                             DriversPhone = phone
                         };
                         entities.AddToFinishOrder(orderDistributionModel);
                         try
                         {
-                            Order order = entities.Order.Where(c => (c.OrderSN == num) && (c.OrderStatus == "配货完成")).FirstOrDefault<Order>();
+                            Order order = entities.Order.Where(c => (c.OrderSN == orderNumber) && (c.OrderStatus == "配货完成")).FirstOrDefault<Order>();
                             if (order == null)
                             {
                                 return "1";
@@ -451,12 +450,12 @@ namespace ElreVio
                             {
                                 State = "未收款",
                                 OrderSN = order.OrderSN,
-                                PayTime = new DateTime?(now),
+                                PayTime = now,
                                 FarePrice = order.ShippingFee,
                                 AllTotal = Convert.ToDecimal(order.OrderAmount),
                                 Consignee = order.Consignee,
                                 AddTime = Convert.ToDateTime(order.AddTime),
-                                DriverName = str,
+                                DriverName = driverName,
                                 AllAccount = Convert.ToDecimal(order.OrderAmount) + order.ShippingFee
                             };
                             entities.AddToOrderBill(bill);
@@ -464,43 +463,43 @@ namespace ElreVio
                             transaction.Commit();
                             try
                             {
-                                UpdateOrder.Update_RemoteOrderStatus(num, "快递中");
+                                UpdateOrder.Update_RemoteOrderStatus(orderNumber, "快递中");
                             }
                             catch
                             {
                             }
                             try
                             {
-                                BackOrderEntities entities2 = new BackOrderEntities(new Uri("http://service.order.example/BackOrderService.svc/"));
+                                BackOrderEntities backOrderEntities = new BackOrderEntities(new Uri("http://service.order.example/BackOrderService.svc/"));
                                 BackOrderOpe entity = new BackOrderOpe
                                 {
                                     OpeUser_id = ope_uid,
                                     OpeUser_name = ope_name,
                                     OpeUser_Phone = phone,
                                     OrderOpeTime = System.DateTime.Now,
-                                    OrderSN = num,
+                                    OrderSN = orderNumber,
                                     OrderStatus = orderDistributionModel.EDSN,
                                     StepName = "Shipping",
-                                    Note = "快递人员已出发，请您准备收货." + "快递单号：" + orderDistributionModel.EDSN + ",快递：" + str + ",电话：" + phone
+                                    Note = "快递人员已出发，请您准备收货." + "快递单号：" + orderDistributionModel.EDSN + ",快递：" + driverName + ",电话：" + phone
                                 };
-                                entities2.AddToBackOrderOpe(entity);
-                                entities2.SaveChanges();
+                                backOrderEntities.AddToBackOrderOpe(entity);
+                                backOrderEntities.SaveChanges();
                                 string connectionString = ConfigurationManager.ConnectionStrings["connectionString2"].ConnectionString;
                                 using (SqlConnection connection = new SqlConnection(connectionString))
                                 {
                                     connection.Open();
                                     SqlCommand command = new SqlCommand("insert into OrderOpeDetail values(@OrderSN,@DriverName,@OpeTime,@EDSN)", connection);
-                                    command.Parameters.AddWithValue("@OrderSN", num);
-                                    command.Parameters.AddWithValue("@DriverName", str ?? "");
+                                    command.Parameters.AddWithValue("@OrderSN", orderNumber);
+                                    command.Parameters.AddWithValue("@DriverName", driverName ?? "");
                                     command.Parameters.AddWithValue("@OpeTime", now.ToString());
                                     command.Parameters.AddWithValue("@EDSN", orderDistributionModel.EDSN);
                                     command.ExecuteNonQuery();
                                 }
-                                return str2;
+                                return result;
                             }
                             catch
                             {
-                                return str2;
+                                return result;
                             }
                         }
                         catch
@@ -535,29 +534,28 @@ namespace ElreVio
         {
             using (CoreBusinessEntities entities = new CoreBusinessEntities())
             {
-                List<FinishOrder> list = new List<FinishOrder>();
-                var list1 = entities.FinishOrder.Where(c => (c.DriversName == name) && (c.State == "快递中")).ToList<FinishOrder>();
+                var list = entities.FinishOrder.Where(c => (c.DriversName == name) && (c.State == "快递中")).ToList<FinishOrder>();
                 entities.Dispose();
-                return list1;
+                return list;
             }
         }
 
         [WebMethod]
         public string isTrue(string name)
         {
-            string IsTrue;
+            string result;
             using (CoreBusinessEntities entities = new CoreBusinessEntities())
             {
-                IsTrue = "true";
+                result = "true";
                 TakeHelp help = entities.TakeHelp.Where(c => c.DriverName == name).FirstOrDefault<TakeHelp>();
-                string str2 = DateTime.Now.ToShortDateString();
-                if ((help != null) && ((help.IsTrue == "false") && (help.NowTime == str2)))
+                string today = DateTime.Now.ToShortDateString();
+                if ((help != null) && ((help.IsTrue == "false") && (help.NowTime == today)))
                 {
-                    IsTrue = "false";
+                    result = "false";
                 }
                 entities.Dispose();
             }
-            return IsTrue;
+            return result;
         }
 
         [WebMethod]
@@ -566,8 +564,8 @@ namespace ElreVio
             using (CoreBusinessEntities entities = new CoreBusinessEntities())
             {
                 TakeHelp help = entities.TakeHelp.Where(c => c.DriverName == name).FirstOrDefault<TakeHelp>();
-                string str = DateTime.Now.ToShortDateString();
-                if ((help != null) && ((help.IsTrue == "false") && (help.NowTime == str)))
+                string today = DateTime.Now.ToShortDateString();
+                if ((help != null) && ((help.IsTrue == "false") && (help.NowTime == today)))
                 {
                     help.IsTrue = "true";
                     entities.SaveChanges();
@@ -586,7 +584,7 @@ namespace ElreVio
 
         private bool IsComplete(int orderSN)
         {
-            bool flag = true;
+            bool complete = true;
             using (CoreBusinessEntities entities = new CoreBusinessEntities())
             {
                 List<OrderDetail> list = entities.OrderDetail.Where(od => od.OrderSN == orderSN).ToList<OrderDetail>();
@@ -596,23 +594,23 @@ namespace ElreVio
                     {
                         if (detail.GoodsNumber != detail.AllotItemCount)
                         {
-                            flag = false;
+                            complete = false;
                             break;
                         }
                     }
-                    return flag;
+                    return complete;
                 }
                 List<OrderBrandPresent> list2 = entities.OrderBrandPresent.Where(p => p.OrderSN == orderSN).ToList<OrderBrandPresent>();
                 foreach (OrderBrandPresent current in list2)
                 {
                     if (current.Amount != current.AllotItemCount)
                     {
-                        flag = false;
+                        complete = false;
                         break;
                     }
                 }
             }
-            return flag;
+            return complete;
         }
     }
 }
