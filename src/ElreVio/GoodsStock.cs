@@ -26,13 +26,13 @@ namespace ElreVio
             try
             {
                 myConnection.Open();
-                SqlDataAdapter myCommand = new SqlDataAdapter(BuildSQL(sn), myConnection);
+                SqlDataAdapter adapter = new SqlDataAdapter(BuildSQL(sn), myConnection);
                 for (int i = 0; i < sn.Length; i++)
                 {
-                    myCommand.SelectCommand.Parameters.AddWithValue("@p" + i, sn[i]);
+                    adapter.SelectCommand.Parameters.AddWithValue("@p" + i, sn[i]);
                 }
-                myCommand.Fill(ds);
-                myCommand.Dispose();
+                adapter.Fill(ds);
+                adapter.Dispose();
                 myConnection.Close();
                 myConnection.Dispose();
             }
@@ -359,22 +359,22 @@ namespace ElreVio
             List<int> outSn = new List<int>();
             foreach (OrderDetail od in oDetailList)
             {
-                StockGoods subtract = goodsList.Where(sg=>sg.DispatctArea =="001" && sg.GoodsSn==od.GoodsSn).Select(sg=>sg).FirstOrDefault();
-                StockGoods add = goodsList.Where(sg=>sg.DispatctArea == "C001" && sg.GoodsSn==od.GoodsSn).Select(sg=>sg).FirstOrDefault() ;
-                int substractcount = subtract == null ? 0 : subtract.RtCount;
-                int addcount = add == null ? 0 : add.RtCount;
-                if (od.GoodsNumber > substractcount + addcount)
+                StockGoods auxiliaryStock = goodsList.Where(sg=>sg.DispatctArea =="001" && sg.GoodsSn==od.GoodsSn).Select(sg=>sg).FirstOrDefault();
+                StockGoods mainStock = goodsList.Where(sg=>sg.DispatctArea == "C001" && sg.GoodsSn==od.GoodsSn).Select(sg=>sg).FirstOrDefault() ;
+                int auxiliaryCount = auxiliaryStock == null ? 0 : auxiliaryStock.RtCount;
+                int mainCount = mainStock == null ? 0 : mainStock.RtCount;
+                if (od.GoodsNumber > auxiliaryCount + mainCount)
                 {
                     outSn.Add(od.OrderSN);//该订单不可以出库，缺少相应的货品
                 }
             }
             foreach (OrderBrandPresent p in presentList)
             {
-                StockGoods subtract = goodsList.Where(sg=>sg.DispatctArea =="001" && sg.GoodsSn==p.Goodssn).Select(sg=>sg).FirstOrDefault();
-                StockGoods add = goodsList.Where(sg=>sg.DispatctArea == "C001" && sg.GoodsSn==p.Goodssn).Select(sg=>sg).FirstOrDefault() ;
-                int substractcount = subtract == null ? 0 : subtract.RtCount;
-                int addcount = add == null ? 0 : add.RtCount;
-                if (p.Amount > substractcount + addcount)
+                StockGoods auxiliaryStock = goodsList.Where(sg=>sg.DispatctArea =="001" && sg.GoodsSn==p.Goodssn).Select(sg=>sg).FirstOrDefault();
+                StockGoods mainStock = goodsList.Where(sg=>sg.DispatctArea == "C001" && sg.GoodsSn==p.Goodssn).Select(sg=>sg).FirstOrDefault() ;
+                int auxiliaryCount = auxiliaryStock == null ? 0 : auxiliaryStock.RtCount;
+                int mainCount = mainStock == null ? 0 : mainStock.RtCount;
+                if (p.Amount > auxiliaryCount + mainCount)
                 {
                     outSn.Add(p.OrderSN);//该订单不可以出库，缺少相应的货品
                 }
@@ -404,22 +404,22 @@ namespace ElreVio
             List<int> outSn = new List<int>();
             foreach (ElreVio.BackOrderService.BackOrderDetail od in oDetailList)
             {
-                StockGoods subtract = goodsList.Where(sg => sg.DispatctArea == "001" && sg.GoodsSn == od.GoodsSn).Select(sg => sg).FirstOrDefault();
-                StockGoods add = goodsList.Where(sg => sg.DispatctArea == "C001" && sg.GoodsSn == od.GoodsSn).Select(sg => sg).FirstOrDefault();
-                int substractcount = subtract == null ? 0 : subtract.RtCount;
-                int addcount = add == null ? 0 : add.RtCount;
-                if (od.GoodsNumber > substractcount + addcount)
+                StockGoods auxiliaryStock = goodsList.Where(sg => sg.DispatctArea == "001" && sg.GoodsSn == od.GoodsSn).Select(sg => sg).FirstOrDefault();
+                StockGoods mainStock = goodsList.Where(sg => sg.DispatctArea == "C001" && sg.GoodsSn == od.GoodsSn).Select(sg => sg).FirstOrDefault();
+                int auxiliaryCount = auxiliaryStock == null ? 0 : auxiliaryStock.RtCount;
+                int mainCount = mainStock == null ? 0 : mainStock.RtCount;
+                if (od.GoodsNumber > auxiliaryCount + mainCount)
                 {
                     outSn.Add(Convert.ToInt32(od.OrderSN));
                 }
             }
             foreach (ElreVio.BackOrderService.BackOrderBrandPresent p in presentList)
             {
-                StockGoods subtract = goodsList.Where(sg => sg.DispatctArea == "001" && sg.GoodsSn == p.Goodssn).Select(sg => sg).FirstOrDefault();
-                StockGoods add = goodsList.Where(sg => sg.DispatctArea == "C001" && sg.GoodsSn == p.Goodssn).Select(sg => sg).FirstOrDefault();
-                int substractcount = subtract == null ? 0 : subtract.RtCount;
-                int addcount = add == null ? 0 : add.RtCount;
-                if (p.Amount > substractcount + addcount)
+                StockGoods auxiliaryStock = goodsList.Where(sg => sg.DispatctArea == "001" && sg.GoodsSn == p.Goodssn).Select(sg => sg).FirstOrDefault();
+                StockGoods mainStock = goodsList.Where(sg => sg.DispatctArea == "C001" && sg.GoodsSn == p.Goodssn).Select(sg => sg).FirstOrDefault();
+                int auxiliaryCount = auxiliaryStock == null ? 0 : auxiliaryStock.RtCount;
+                int mainCount = mainStock == null ? 0 : mainStock.RtCount;
+                if (p.Amount > auxiliaryCount + mainCount)
                 {
                     outSn.Add(p.OrderSN);//该订单不可以出库，缺少相应的货品
                 }
@@ -440,13 +440,13 @@ namespace ElreVio
             try
             {
                 myConnection.Open();
-                SqlDataAdapter myCommand = new SqlDataAdapter(BuildSQL(sn), myConnection);
+                SqlDataAdapter adapter = new SqlDataAdapter(BuildSQL(sn), myConnection);
                 for (int i = 0; i < sn.Length; i++)
                 {
-                    myCommand.SelectCommand.Parameters.AddWithValue("@p" + i, sn[i]);
+                    adapter.SelectCommand.Parameters.AddWithValue("@p" + i, sn[i]);
                 }
-                myCommand.Fill(ds);
-                myCommand.Dispose();
+                adapter.Fill(ds);
+                adapter.Dispose();
                 myConnection.Close();
                 myConnection.Dispose();
             }
@@ -455,16 +455,16 @@ namespace ElreVio
                 myConnection.Close();
                 throw;
             }
-            List<GoodsBarcode> bds = new List<GoodsBarcode>();
+            List<GoodsBarcode> barcodes = new List<GoodsBarcode>();
             foreach (DataRow dr in ds.Tables[0].Rows)
             {
-                bds.Add(new GoodsBarcode
+                barcodes.Add(new GoodsBarcode
                 {
                     Barcode = dr["BarCode"].ToString().Trim(),
                     GoodsSN = dr["PluCode"].ToString().Trim()
                 });
             }
-            return bds;
+            return barcodes;
         }
     }
 }

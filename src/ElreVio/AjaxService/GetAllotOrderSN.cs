@@ -11,10 +11,10 @@ namespace ElreVio.AjaxService
 
         public void ProcessRequest(HttpContext context)
         {
-            allo_WebReference.Allo ar = new allo_WebReference.Allo();
-            var aord = ar.GetOrderListByBatchNum("");
-            var OrderSN = String.Join(",", aord.Select(o => o.OrderSN).ToArray());
-            context.Response.Write(OrderSN);
+            allo_WebReference.Allo allo = new allo_WebReference.Allo();
+            var orders = allo.GetOrderListByBatchNum("");
+            var orderSNs = String.Join(",", orders.Select(o => o.OrderSN).ToArray());
+            context.Response.Write(orderSNs);
             
         }
 
