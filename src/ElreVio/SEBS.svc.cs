@@ -28,15 +28,15 @@ namespace ElreVio
         [WebGet]
         public string ImportData()
         {
-            string strV = "导入成功";
+            string result = "导入成功";
             //支付状态为在线支付且已支付
             byte payStatus = 22;
             BackOrderEntities context = new BackOrderEntities(new Uri("http://service.order.shop.example/BackOrderService.svc/"));
             List<BackOrder> lst = context.BackOrder.Where(o => o.OrderStatus == "待确认" && (o.PayName != "在线支付" || (o.PayName == "在线支付" && o.PayStatus == payStatus))).ToList();
             if (lst.Count == 0)
             {
-                strV = "没有新订单";
-                return strV;
+                result = "没有新订单";
+                return result;
             }
             //每次返回200条订单详细
             int pageSize = 200;
@@ -239,31 +239,31 @@ namespace ElreVio
                     }
                 }
                 //记录批次，批次编号来自导入数据
-                Batch b1 = cbe.Batch.Where(b => b.BatchStatus == "未配货").FirstOrDefault();
-                if (b1 == null)
+                Batch importBatch = cbe.Batch.Where(b => b.BatchStatus == "未配货").FirstOrDefault();
+                if (importBatch == null)
                 {
-                    b1 = new Batch();
-                    b1.ImportDate = System.DateTime.Now;
-                    b1.BatchDate = System.DateTime.Now;
-                    b1.BatchNumber = batchNumber;
-                    b1.BatchStatus = "未配货";
-                    b1.ImportGoodsCount = Convert.ToInt32(lod.Sum(od => od.GoodsNumber));
-                    b1.ImportOrderCount = lst.Count;
-                    b1.Operater = "";
-                    b1.OrderCount = 0;
-                    b1.GoodsCount = 0;
-                    cbe.AddToBatch(b1);
+                    importBatch = new Batch();
+                    importBatch.ImportDate = System.DateTime.Now;
+                    importBatch.BatchDate = System.DateTime.Now;
+                    importBatch.BatchNumber = batchNumber;
+                    importBatch.BatchStatus = "未配货";
+                    importBatch.ImportGoodsCount = Convert.ToInt32(lod.Sum(od => od.GoodsNumber));
+                    importBatch.ImportOrderCount = lst.Count;
+                    importBatch.Operater = "";
+                    importBatch.OrderCount = 0;
+                    importBatch.GoodsCount = 0;
+                    cbe.AddToBatch(importBatch);
                 }
                 else
                 {
-                    b1.ImportDate = System.DateTime.Now;
-                    b1.BatchDate = System.DateTime.Now;
-                    b1.ImportGoodsCount = Convert.ToInt32(lod.Sum(od => od.GoodsNumber));
-                    b1.ImportOrderCount = lst.Count;
+                    importBatch.ImportDate = System.DateTime.Now;
+                    importBatch.BatchDate = System.DateTime.Now;
+                    importBatch.ImportGoodsCount = Convert.ToInt32(lod.Sum(od => od.GoodsNumber));
+                    importBatch.ImportOrderCount = lst.Count;
                 }
                 cbe.SaveChanges();
                 cbe.Dispose();
-                return strV;
+                return result;
             }
         }
 
@@ -304,8 +304,8 @@ namespace ElreVio
                 List<OrderDetail> lod = ctx.OrderDetail.Where(od => OrderSNs.Contains(od.OrderSN) && od.GoodsNumber > od.AllotItemCount ).ToList();
                 List<OrderBrandPresent> lop = ctx.OrderBrandPresent.Where(ob => OrderSNs.Contains(ob.OrderSN) && ob.Amount > ob.AllotItemCount).ToList();
                 //得到需出库的商品列表
-                List<OutGoods> lo1 = GoodsStock.GetOutGoodsAmount(lod, lop);
-                string[] goodsSns = lo1.Select(og => og.GoodsSn).ToArray();
+                List<OutGoods> outGoodsList = GoodsStock.GetOutGoodsAmount(lod, lop);
+                string[] goodsSns = outGoodsList.Select(og => og.GoodsSn).ToArray();
                 //查询需要出去的商品货架库存数量
                 DataSet ds = GoodsStock.GetRealStock(goodsSns);
                 List<StockGoods> sourceList = GoodsStock.DataSetToStockGoods(ds);
@@ -428,18 +428,18 @@ namespace ElreVio
                     }
                     ctx.Connection.Close();
                 //订单配货按状态分类
-                int[] o1OrderSNs = lo.Where(o => o.OrderStatus == "配货中").Select(o => o.OrderSN).ToArray();
-                int[] o2OrderSNs = lo.Where(o => o.OrderStatus == "未拣货缺货").Select(o => o.OrderSN).ToArray();
+                int[] allottingOrderSNs = lo.Where(o => o.OrderStatus == "配货中").Select(o => o.OrderSN).ToArray();
+                int[] stockoutOrderSNs = lo.Where(o => o.OrderStatus == "未拣货缺货").Select(o => o.OrderSN).ToArray();
                 BackOrderEntities context = new BackOrderEntities(new Uri("http://service.order.shop.example/BackOrderService.svc/"));
-                if (o1OrderSNs.Length > 0)
+                if (allottingOrderSNs.Length > 0)
                 {
                     string strStatus = System.Web.HttpContext.Current.Server.UrlEncode("配货中");
-                    string result = context.Execute<string>(new Uri("http://service.order.shop.example/backOrderService.svc/UpdateOrderStatus?OrderSNs='" + string.Join(",", o1OrderSNs) + "'&strStatus='" + strStatus + "'")).FirstOrDefault();
+                    string result = context.Execute<string>(new Uri("http://service.order.shop.example/backOrderService.svc/UpdateOrderStatus?OrderSNs='" + string.Join(",", allottingOrderSNs) + "'&strStatus='" + strStatus + "'")).FirstOrDefault();
                 }
-                if (o2OrderSNs.Length > 0)
+                if (stockoutOrderSNs.Length > 0)
                 {
                     string strStatus = System.Web.HttpContext.Current.Server.UrlEncode("未拣货缺货");
-                    string result = context.Execute<string>(new Uri("http://service.order.shop.example/backOrderService.svc/UpdateOrderStatus?OrderSNs='" + string.Join(",", o2OrderSNs) + "'&strStatus='" + strStatus + "'")).FirstOrDefault();
+                    string result = context.Execute<string>(new Uri("http://service.order.shop.example/backOrderService.svc/UpdateOrderStatus?OrderSNs='" + string.Join(",", stockoutOrderSNs) + "'&strStatus='" + strStatus + "'")).FirstOrDefault();
                 }
             }
             return "自动配货完毕";
@@ -453,7 +453,7 @@ namespace ElreVio
         [WebGet]
         public string PickingStockOut(int OrderSN)
         {
-            string strV = "";
+            string result = "";
             using (CoreBusinessEntities ctx = new CoreBusinessEntities())
             {
                 ctx.Connection.Open();
@@ -506,13 +506,13 @@ namespace ElreVio
                     }
                     catch (Exception)
                     {
-                        strV = "Remote_Err";
+                        result = "Remote_Err";
                         trs.Rollback();
                     }
                 }
                 ctx.Connection.Close();
             }
-            return strV;
+            return result;
         }
         /// <summary>
         /// 判断订单商品在货架是否有库存
@@ -526,35 +526,35 @@ namespace ElreVio
             //得到主事区货架满足订单的商品条码，SN，在架数量
             //得到辅助区区货架满足订单的商品条码，SN，在架数量
             //满足条件提取指定商品
-            StockGoods strMstockGoods = sourceList.Where(s => s.GoodsSn == od.GoodsSn && s.DispatctArea == "C001").FirstOrDefault();
-            StockGoods strSstockGoods = sourceList.Where(s => s.GoodsSn == od.GoodsSn && s.DispatctArea == "001").FirstOrDefault();
-            int poolCount = (strMstockGoods == null ? 0 : strMstockGoods.RtCount) + (strSstockGoods == null ? 0 : strSstockGoods.RtCount);
+            StockGoods mainStockGoods = sourceList.Where(s => s.GoodsSn == od.GoodsSn && s.DispatctArea == "C001").FirstOrDefault();
+            StockGoods auxiliaryStockGoods = sourceList.Where(s => s.GoodsSn == od.GoodsSn && s.DispatctArea == "001").FirstOrDefault();
+            int poolCount = (mainStockGoods == null ? 0 : mainStockGoods.RtCount) + (auxiliaryStockGoods == null ? 0 : auxiliaryStockGoods.RtCount);
             int totalItemCount = od.GoodsNumber - od.AllotItemCount;
             if (totalItemCount <= poolCount)
             {
                 List<TakeGoods> tgList = new List<TakeGoods>();
                 //根据SN查询获取商品的详细资料
                 wwwEntities wwwcontext = new wwwEntities(new Uri(strWWWconn));
-                BasicGoods basicGards = null;
+                BasicGoods basicGoods = null;
                 try
                 {
-                    basicGards = wwwcontext.BasicGoodsList.Where(g => g.GoodsSN == od.GoodsSn).FirstOrDefault();
+                    basicGoods = wwwcontext.BasicGoodsList.Where(g => g.GoodsSN == od.GoodsSn).FirstOrDefault();
                 }
                 catch (Exception)
                 {
                 }
-                if (strMstockGoods != null)
+                if (mainStockGoods != null)
                 {
                     //如果主货架的数量大于等于需求数量
-                    if (strMstockGoods.RtCount >= totalItemCount)
+                    if (mainStockGoods.RtCount >= totalItemCount)
                     {
                         tgList.Add(new TakeGoods
                         {
-                            BarCode = strMstockGoods.BarCode,
+                            BarCode = mainStockGoods.BarCode,
                             BatchNumber = od.BatchNumber,
-                            TopCategoryID = basicGards == null ? 0 : basicGards.TopCategoryID,
-                            BrandID = basicGards == null ? 0 : basicGards.BrandID,
-                            CategoryID = basicGards == null ? 0 : basicGards.CategoryID,
+                            TopCategoryID = basicGoods == null ? 0 : basicGoods.TopCategoryID,
+                            BrandID = basicGoods == null ? 0 : basicGoods.BrandID,
+                            CategoryID = basicGoods == null ? 0 : basicGoods.CategoryID,
                             DispatctArea = "C001",
                             GoodsName = od.GoodsName,
                             TGStatus = "待取",
@@ -562,37 +562,37 @@ namespace ElreVio
                             ItemCount = totalItemCount,
                             TakeItemCount = 0
                         });
-                        strMstockGoods.RtCount -= totalItemCount;
+                        mainStockGoods.RtCount -= totalItemCount;
                     }
                     else//如果小于需求数量，则要从辅助区货架获得。
                     {
                         int pickingCount = 0;
-                        if (strMstockGoods.RtCount > 0)
+                        if (mainStockGoods.RtCount > 0)
                         {
                             tgList.Add(new TakeGoods
                             {
-                                BarCode = strMstockGoods.BarCode,
+                                BarCode = mainStockGoods.BarCode,
                                 BatchNumber = od.BatchNumber,
-                                TopCategoryID = basicGards == null ? 0 : basicGards.TopCategoryID,
-                                BrandID = basicGards == null ? 0 : basicGards.BrandID,
-                                CategoryID = basicGards == null ? 0 : basicGards.CategoryID,
+                                TopCategoryID = basicGoods == null ? 0 : basicGoods.TopCategoryID,
+                                BrandID = basicGoods == null ? 0 : basicGoods.BrandID,
+                                CategoryID = basicGoods == null ? 0 : basicGoods.CategoryID,
                                 DispatctArea = "C001",
                                 GoodsName = od.GoodsName,
                                 TGStatus = "待取",
                                 GoodsSn = od.GoodsSn,
-                                ItemCount = strMstockGoods.RtCount,
+                                ItemCount = mainStockGoods.RtCount,
                                 TakeItemCount = 0
                             });
-                            pickingCount = strMstockGoods.RtCount;
-                            strMstockGoods.RtCount = 0;
+                            pickingCount = mainStockGoods.RtCount;
+                            mainStockGoods.RtCount = 0;
                         }
                         tgList.Add(new TakeGoods
                         {
-                            BarCode = strMstockGoods.BarCode,
+                            BarCode = mainStockGoods.BarCode,
                             BatchNumber = od.BatchNumber,
-                            TopCategoryID = basicGards == null ? 0 : basicGards.TopCategoryID,
-                            BrandID = basicGards == null ? 0 : basicGards.BrandID,
-                            CategoryID = basicGards == null ? 0 : basicGards.CategoryID,
+                            TopCategoryID = basicGoods == null ? 0 : basicGoods.TopCategoryID,
+                            BrandID = basicGoods == null ? 0 : basicGoods.BrandID,
+                            CategoryID = basicGoods == null ? 0 : basicGoods.CategoryID,
                             DispatctArea = "001",
                             GoodsName = od.GoodsName,
                             TGStatus = "待取",
@@ -600,18 +600,18 @@ namespace ElreVio
                             ItemCount = totalItemCount - pickingCount,
                             TakeItemCount = 0
                         });
-                        strSstockGoods.RtCount -= (totalItemCount - pickingCount);
+                        auxiliaryStockGoods.RtCount -= (totalItemCount - pickingCount);
                     }
                 }
                 else
                 {
                     tgList.Add(new TakeGoods
                     {
-                        BarCode = strSstockGoods.BarCode,
+                        BarCode = auxiliaryStockGoods.BarCode,
                         BatchNumber = od.BatchNumber,
-                        TopCategoryID = basicGards == null ? 0 : basicGards.TopCategoryID,
-                        BrandID = basicGards == null ? 0 : basicGards.BrandID,
-                        CategoryID = basicGards == null ? 0 : basicGards.CategoryID,
+                        TopCategoryID = basicGoods == null ? 0 : basicGoods.TopCategoryID,
+                        BrandID = basicGoods == null ? 0 : basicGoods.BrandID,
+                        CategoryID = basicGoods == null ? 0 : basicGoods.CategoryID,
                         DispatctArea = "001",
                         GoodsName = od.GoodsName,
                         TGStatus = "待取",
@@ -619,7 +619,7 @@ namespace ElreVio
                         ItemCount = totalItemCount,
                         TakeItemCount = 0
                     });
-                    strSstockGoods.RtCount -= totalItemCount;
+                    auxiliaryStockGoods.RtCount -= totalItemCount;
                 }
                 return tgList;
             }
