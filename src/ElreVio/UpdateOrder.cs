@@ -252,8 +252,7 @@ namespace ElreVio
                 ElreVio.BackOrderService.BackOrder remote_Order = db.BackOrder.Where(o => o.OrderSN == OrderSN).FirstOrDefault();
                 List<ElreVio.BackOrderService.BackOrderDetail> odList = db.BackOrderDetail.Where(od => od.OrderSN == OrderSN).ToList();
 
-                decimal price = 0;
-                price = getAll(odList, OrderSN);
+                decimal price = getAll(odList, OrderSN);
                 int integral = odList.Sum(od => od.GoodsNumber * od.Integral) ?? 0;
 
                 remote_Order.OrderAmount = price;
@@ -303,15 +302,14 @@ namespace ElreVio
                     barCode = entity.BarCode;
                     entity.GoodsNumber = itemCount;
                     db.SaveChanges();
-                    Order remote_Order = db.Order.Where(o => o.OrderSN == OrderSN).FirstOrDefault();
+                    Order local_Order = db.Order.Where(o => o.OrderSN == OrderSN).FirstOrDefault();
                     List<OrderDetail> odList = db.OrderDetail.Where(od => od.OrderSN == OrderSN).ToList();
 
-                    decimal price = 0;
-                    price = getAllLocal(odList, OrderSN);
+                    decimal price = getAllLocal(odList, OrderSN);
                     int integral = odList.Sum(od => od.GoodsNumber * od.Integral);
 
-                    remote_Order.OrderAmount = price;
-                    remote_Order.Integral = integral;
+                    local_Order.OrderAmount = price;
+                    local_Order.Integral = integral;
                 }
 
                 var tran = db.Connection.BeginTransaction(System.Data.IsolationLevel.Serializable);
@@ -418,7 +416,7 @@ namespace ElreVio
 
                 if (tableVertical != null && tableVertical.Select("GoodsSN='" + od.GoodsSn + "' and(MeetPrice<=" + od.GoodsNumber * od.ShopPrice + " or MeetCount<=" + od.GoodsNumber + ")").Length > 0)
                 {
-                    od.ShopPrice = CheckVerticalReduction(od.GoodsSn, (decimal)od.GoodsNumber * od.ShopPrice, od.GoodsNumber);
+                    od.ShopPrice = CheckVerticalReduction(od.GoodsSn, od.GoodsNumber * od.ShopPrice, od.GoodsNumber);
                     total += Convert.ToDecimal(od.ShopPrice);
                     continue;
                 }
@@ -543,18 +541,18 @@ namespace ElreVio
                 {
                     db.SaveChanges();
 
-                    Order remote_Order = db.Order.Where(o => o.OrderSN == osn).FirstOrDefault();
+                    Order local_Order = db.Order.Where(o => o.OrderSN == osn).FirstOrDefault();
                     List<OrderDetail> odList = db.OrderDetail.Where(od => od.OrderSN == osn).ToList();
 
                     decimal price1 = getAllLocal(odList, osn);
                     int integralTemp = odList.Sum(od => od.GoodsNumber * od.Integral);
 
-                    remote_Order.OrderAmount = price1;
-                    remote_Order.Integral = Convert.ToInt32(integralTemp);
+                    local_Order.OrderAmount = price1;
+                    local_Order.Integral = Convert.ToInt32(integralTemp);
 
-                    if (remote_Order.OrderAmount >= 99)
+                    if (local_Order.OrderAmount >= 99)
                     {
-                        remote_Order.ShippingFee = 0;
+                        local_Order.ShippingFee = 0;
                     }
                     db.SaveChanges();
                     tran.Commit();
@@ -695,18 +693,18 @@ namespace ElreVio
                     db.DeleteObject(odItem);
                     db.SaveChanges();
 
-                    Order remote_Order = db.Order.Where(o => o.OrderSN == odItem.OrderSN).FirstOrDefault();
+                    Order local_Order = db.Order.Where(o => o.OrderSN == odItem.OrderSN).FirstOrDefault();
                     List<OrderDetail> odList = db.OrderDetail.Where(od => od.OrderSN == odItem.OrderSN).ToList();
 
 
                     decimal price1 = getAllLocal(odList, odItem.OrderSN);
                     int integral = odList.Sum(od => od.GoodsNumber * od.Integral);
 
-                    remote_Order.OrderAmount = price1;
-                    remote_Order.Integral = Convert.ToInt32(integral);
-                    if (remote_Order.OrderAmount < 99 && remote_Order.OrderAmount != null)
+                    local_Order.OrderAmount = price1;
+                    local_Order.Integral = Convert.ToInt32(integral);
+                    if (local_Order.OrderAmount < 99 && local_Order.OrderAmount != null)
                     {
-                        remote_Order.ShippingFee = 6;
+                        local_Order.ShippingFee = 6;
                     }
 
                     AddToRecordByDelete(orderSn, goodsSn, oldGoodsNum, goodsName, barCode);
@@ -867,9 +865,7 @@ namespace ElreVio
                 ElreVio.BackOrderService.BackOrder remote_Order = db.BackOrder.Where(o => o.OrderSN == osn).FirstOrDefault();
                 List<ElreVio.BackOrderService.BackOrderDetail> odList = db.BackOrderDetail.Where(od => od.OrderSN == osn).ToList();
 
-                decimal price1 = 0;
-
-                price1 = getAll(odList, osn);
+                decimal price1 = getAll(odList, osn);
 
                 int integralTemp = odList.Sum(od => od.GoodsNumber * od.Integral) ?? 0;
 
