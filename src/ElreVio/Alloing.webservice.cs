@@ -104,12 +104,12 @@ namespace ElreVio
                 List<OrderDetail> list = (from od in entities.OrderDetail
                     where od.OrderSN == orderSN
                     select od).ToList<OrderDetail>();
-                List<OrderBrandPresent> list2 = (from pre in entities.OrderBrandPresent
+                List<OrderBrandPresent> presents = (from pre in entities.OrderBrandPresent
                     where pre.OrderSN == orderSN
                     select pre).ToList<OrderBrandPresent>();
-                if (list2.Count > 0)
+                if (presents.Count > 0)
                 {
-                    foreach (OrderBrandPresent present in list2)
+                    foreach (OrderBrandPresent present in presents)
                     {
                         list.Add(new OrderDetail
                         {
@@ -600,10 +600,10 @@ namespace ElreVio
                     }
                     return complete;
                 }
-                List<OrderBrandPresent> list2 = entities.OrderBrandPresent.Where(p => p.OrderSN == orderSN).ToList<OrderBrandPresent>();
-                foreach (OrderBrandPresent current in list2)
+                List<OrderBrandPresent> presents = entities.OrderBrandPresent.Where(p => p.OrderSN == orderSN).ToList<OrderBrandPresent>();
+                foreach (OrderBrandPresent present in presents)
                 {
-                    if (current.Amount != current.AllotItemCount)
+                    if (present.Amount != present.AllotItemCount)
                     {
                         complete = false;
                         break;
