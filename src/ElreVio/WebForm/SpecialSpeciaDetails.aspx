@@ -1,4 +1,4 @@
-<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="SpecialSpecia.aspx.cs" Inherits="WebApplication1.SpecialSpeciaDetails" %>
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="SpecialSpeciaDetails.aspx.cs" Inherits="WebApplication1.SpecialSpeciaDetails" %>
 <!DOCTYPE html>
 <html>
 <head runat="server"><meta charset="utf-8" /><title>特价商品</title></head>
