@@ -171,7 +171,7 @@ namespace ElreVio.Tests
         public void GiftExchangesAreListedRepricedConfirmedAndPrinted()
         {
             Site.Sql("INSERT INTO MemberExchange (ID, MemberID, GiftsSN, GiftsName, Number, Integral, Consignee, Address, Mobile, State, AddTime, Fare) VALUES (1, 7, 'G1', '玩具熊', 1, 800, '张三', '香港路', '138', '0', @p0, 0)", DateTime.Now);
-            var list = (ExchangeModelcs)((ViewResult)Invoke(new ExchangeGiftController(), "List")).Model;
+            var list = (ExchangeModel)((ViewResult)Invoke(new ExchangeGiftController(), "List")).Model;
             Assert.Single(list.listGift);
             Assert.Equal("玩具熊", ((ExchangeDetail)((ViewResult)Invoke(new ExchangeGiftController(), "Detail", "1")).Model).exchange.GiftsName);
             Invoke(new ExchangeGiftController(), "Change", form: new NameValueCollection { { "id", "1" }, { "Fare", "12" } });

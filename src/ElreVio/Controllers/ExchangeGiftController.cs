@@ -22,7 +22,7 @@ namespace ElreVio.Controllers
             int PageIndex = 0;
               int currpage = 1;
             //返回Model
-            ExchangeModelcs ExchangeModelcs = new ExchangeModelcs();
+            ExchangeModel model = new ExchangeModel();
             int[] arrInt = new int[2];
             string pageindex = (Request["PageIndex"] ?? "").Trim();//显示第几页
             string Type = Request["Type"];
@@ -37,11 +37,11 @@ namespace ElreVio.Controllers
             List<MemberExchange> ListMemberInfo = db.MemberExchange.Where(c => c.State == Type).OrderByDescending(c => c.AddTime).ToList();
             PageIndex = ListMemberInfo.Count();
             arrInt = GetBPPageIndex(currpage, PageIndex);
-            ExchangeModelcs.listGift = ListMemberInfo.Skip(arrInt[0]).Take(skip).ToList();
-            ExchangeModelcs.AllPage = arrInt[1];
-            ExchangeModelcs.CurrentlyPage = currpage;
-            ExchangeModelcs.Type = Type;
-            return View(ExchangeModelcs);
+            model.listGift = ListMemberInfo.Skip(arrInt[0]).Take(skip).ToList();
+            model.AllPage = arrInt[1];
+            model.CurrentlyPage = currpage;
+            model.Type = Type;
+            return View(model);
         }
         private int[] GetBPPageIndex(int p, int count)
         {

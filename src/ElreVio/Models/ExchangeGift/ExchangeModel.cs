@@ -5,7 +5,7 @@ using ElreVio.GiftService;
 
 namespace ElreVio.Models.ExchangeGift
 {
-    public class ExchangeModelcs
+    public class ExchangeModel
     {
         public List<MemberExchange> listGift { get; set; }
         public int AllPage { get; set; }
