@@ -19,11 +19,11 @@ namespace ElreVio.Controllers
         [SalesManager.AuthFilter]
         public ActionResult List()
         {
-            int PageIndex = 0;
+            int count = 0;
               int currpage = 1;
             //返回Model
             ExchangeModel model = new ExchangeModel();
-            int[] arrInt = new int[2];
+            int[] paging = new int[2];
             string pageindex = (Request["PageIndex"] ?? "").Trim();//显示第几页
             string Type = Request["Type"];
             if (Type == null || Type == "")
@@ -34,28 +34,27 @@ namespace ElreVio.Controllers
             {
                 currpage = ConvertInt.ConvertToInt.GetInt(pageindex, 1);
             }
-            List<MemberExchange> ListMemberInfo = db.MemberExchange.Where(c => c.State == Type).OrderByDescending(c => c.AddTime).ToList();
-            PageIndex = ListMemberInfo.Count();
-            arrInt = GetBPPageIndex(currpage, PageIndex);
-            model.listGift = ListMemberInfo.Skip(arrInt[0]).Take(skip).ToList();
-            model.AllPage = arrInt[1];
+            List<MemberExchange> listExchange = db.MemberExchange.Where(c => c.State == Type).OrderByDescending(c => c.AddTime).ToList();
+            count = listExchange.Count();
+            paging = GetBPPageIndex(currpage, count);
+            model.listGift = listExchange.Skip(paging[0]).Take(skip).ToList();
+            model.AllPage = paging[1];
             model.CurrentlyPage = currpage;
             model.Type = Type;
             return View(model);
         }
         private int[] GetBPPageIndex(int p, int count)
         {
-            int mods = count / skip;
-            int mod = count % skip;
-            if (mod != 0)
+            int countPage = count / skip;
+            int remainder = count % skip;
+            if (remainder != 0)
             {
-                mods++;
+                countPage++;
             }
-            int[] intsr = new int[2];
-            int parm = (p - 1) * skip;
-            intsr[0] = parm;
-            intsr[1] = mods;
-            return intsr;
+            int[] paging = new int[2];
+            paging[0] = (p - 1) * skip;
+            paging[1] = countPage;
+            return paging;
         }
         /// <summary>
         /// 详细
@@ -65,14 +64,14 @@ namespace ElreVio.Controllers
         [SalesManager.AuthFilter]
         public ActionResult Detail(string id)
         {
-            ExchangeDetail ExchangeDetail = new ExchangeDetail();
+            ExchangeDetail model = new ExchangeDetail();
             int gid = ConvertInt.ConvertToInt.GetInt(id, 0);
             MemberExchange memberOut = db.MemberExchange.Where(c => c.ID == gid).FirstOrDefault();
             if (memberOut != null)
             {
-                ExchangeDetail.exchange = memberOut;
+                model.exchange = memberOut;
             }
-            return View(ExchangeDetail);
+            return View(model);
         }
         /// <summary>
         /// 修改运费
@@ -122,14 +121,14 @@ namespace ElreVio.Controllers
         [SalesManager.AuthFilter]
         public ActionResult Print(string id)
         {
-            PrintModel PrintModel = new PrintModel();
+            PrintModel model = new PrintModel();
             int gid = ConvertInt.ConvertToInt.GetInt(id, 0);
             MemberExchange memberOut = db.MemberExchange.Where(c => c.ID == gid).FirstOrDefault();
             if (memberOut != null)
             {
-                PrintModel.exchange = memberOut;
+                model.exchange = memberOut;
             }
-            return View(PrintModel);
+            return View(model);
         }
     }
 }

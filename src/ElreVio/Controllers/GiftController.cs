@@ -22,40 +22,40 @@ namespace ElreVio.Controllers
         public ActionResult List()
         {
             int count = 0;
-            int ap = 1;
+            int page = 1;
             GiftModel model = new GiftModel();
             int[] param = new int[2];
             string PageIndex = (Request["PageIndex"] ?? "").Trim();
             if (PageIndex != "")
             {
-                ap = ConvertToInt.GetInt(PageIndex, 1);
+                page = ConvertToInt.GetInt(PageIndex, 1);
             }
-            List<MemberGifts> cs = (from c in db.MemberGifts
+            List<MemberGifts> gifts = (from c in db.MemberGifts
                                     orderby c.ID descending
                                     select c).ToList();
-            count = cs.Count();
-            param = GetBPPageIndex(ap, count);
-            model.listGift = cs.Skip(param[0]).Take(skip).ToList();
+            count = gifts.Count();
+            param = GetBPPageIndex(page, count);
+            model.listGift = gifts.Skip(param[0]).Take(skip).ToList();
             model.AllPage = param[1];
             //保存当前页
-            model.CurrentlyPage = ap;
+            model.CurrentlyPage = page;
             return View(model);
         }
         private int[] GetBPPageIndex(int p, int count)
         {
             //保存总页数
             int pnum = count / skip;
-            int pym = count % skip;
-            if (pym != 0)
+            int remainder = count % skip;
+            if (remainder != 0)
             {
                 pnum++;
             }
-            int[] s_p = new int[2];
+            int[] paging = new int[2];
             //数据库分页参数
             int skipIndex = (p - 1) * skip;
-            s_p[0] = skipIndex;
-            s_p[1] = pnum;
-            return s_p;
+            paging[0] = skipIndex;
+            paging[1] = pnum;
+            return paging;
         }
         [AuthFilter]
         public ActionResult Add() {
@@ -80,12 +80,12 @@ namespace ElreVio.Controllers
             {
                 HttpPostedFileBase file = Request.Files[0];
                 string fileName = mg.GiftsSN + Path.GetExtension(file.FileName);
-                ProductImageClient p = new ProductImageClient();
-                FileUploadMessage fi = new FileUploadMessage();
-                fi.FileData = file.InputStream;
-                fi.FileName = fileName;
-                p.UploadFile(fi.FileName, "zeng" + mg.GiftsSN, fi.FileData);
-                p.Close();
+                ProductImageClient client = new ProductImageClient();
+                FileUploadMessage message = new FileUploadMessage();
+                message.FileData = file.InputStream;
+                message.FileName = fileName;
+                client.UploadFile(message.FileName, "zeng" + mg.GiftsSN, message.FileData);
+                client.Close();
                 mg.ImageUrl = formValues["GiftsSN"] + Path.GetExtension(file.FileName);
             }
             else
@@ -115,10 +115,10 @@ namespace ElreVio.Controllers
             MemberGifts mg = getGifts(ids);
             if (mg != null)
             {
-                ProductImageClient p = new ProductImageClient();
+                ProductImageClient client = new ProductImageClient();
                 string[] a = mg.ImageUrl.Split('.');
-                p.DelGoodsImg("zeng"+mg.GiftsSN);
-                p.Close();
+                client.DelGoodsImg("zeng"+mg.GiftsSN);
+                client.Close();
                 db.DeleteObject(mg);
                 db.SaveChanges();
             }
@@ -157,12 +157,12 @@ namespace ElreVio.Controllers
                 {
                     HttpPostedFileBase file = Request.Files[0];
                     string fileName = sn + Path.GetExtension(file.FileName);
-                    ProductImageClient p = new ProductImageClient();
-                    FileUploadMessage fi = new FileUploadMessage();
-                    fi.FileData = file.InputStream;
-                    fi.FileName = fileName;
-                    p.UploadFile(fi.FileName, "zeng" + sn, fi.FileData);
-                    p.Close();
+                    ProductImageClient client = new ProductImageClient();
+                    FileUploadMessage message = new FileUploadMessage();
+                    message.FileData = file.InputStream;
+                    message.FileName = fileName;
+                    client.UploadFile(message.FileName, "zeng" + sn, message.FileData);
+                    client.Close();
                 }
             }
             return RedirectToAction("List");
