@@ -273,7 +273,6 @@ namespace ElreVio.Controllers
         {
             int ID = fromValues["eid"].GetInt(0);
             int orderSn = fromValues["orderSn"].GetInt(0);
-            string str = "";
             String local = getLocal();
             MemberManagerEntities mm = new MemberManagerEntities(new Uri(url));
            decimal shipp=Convert.ToDecimal(fromValues["shippFie"]);
@@ -305,8 +304,6 @@ namespace ElreVio.Controllers
                                 tOrder.State = "0";
                                 tOrder.ApplyId = ex.ID;
                                 tOrder.EID = tem.ExchangeID;
-                                str=tem.ExchangeID;
-                                str=tem.ExchangeID;
                                 
                                 tem.AllTotal = tem.AllTotal- tOrder.TAllTotal;
                                 tem.Price =  tem.Price -tOrder.TAllTotal;
@@ -346,7 +343,6 @@ namespace ElreVio.Controllers
                                 tOrder.ShippingPice = shipp;
                                 tOrder.State = "0";
                                 tOrder.UserID = ex.UserID;
-                                str = local;
                                 ExchangeOrderDetail tOrderdetail = new ExchangeOrderDetail();
                                 tOrderdetail.TAllTotal = ex.AllTotal;
                                 tOrderdetail.TGoodsName = ex.GoodsName;
@@ -434,7 +430,7 @@ namespace ElreVio.Controllers
         public ActionResult Cancel(FormCollection formValues)
         {
             string str = "";
-            int id = ((string)formValues["eid"]).GetInt(0);
+            int id = formValues["eid"].GetInt(0);
 
             if (id != 0)
             {
@@ -443,7 +439,7 @@ namespace ElreVio.Controllers
                 if (mml != null)
                 {
                     mml.State = 9;
-                    mml.Explained = (string)formValues["Explained"];
+                    mml.Explained = formValues["Explained"];
                     mml.CrossTime = DateTime.Now;
                     mm.UpdateObject(mml);
                     mm.SaveChanges();
@@ -493,8 +489,7 @@ namespace ElreVio.Controllers
             {
                 countPage++;
             }
-            int ss = (p - 1) * skip;
-            pageIndex[0] = ss;
+            pageIndex[0] = (p - 1) * skip;
             pageIndex[1] = countPage;
             return pageIndex;
         }
@@ -599,9 +594,8 @@ namespace ElreVio.Controllers
                     if (listEx != null && listEx.Count != 0)
                     {
                         List<ExchangeOrderDetail> listEx0 = listEx.Where(c => c.TType == "0").ToList();
-                        foreach (var item in listEx0)
+                        foreach (var ee in listEx0)
                         {
-                            ExchangeOrderDetail ee = item;
                             TuiChangeModel tui = new TuiChangeModel();
                             tui.GoodsName = ee.TGoodsName;
                             tui.GoodsNumber = ee.TGoodsNumber;
@@ -613,9 +607,8 @@ namespace ElreVio.Controllers
                         List<ExchangeOrderDetail> listEx2 = listEx.Where(c => c.TType == "2").ToList();
                         List<ExchangeOrderDetail> listEx1 = listEx.Where(c => c.TType == "1").ToList();
 
-                        foreach (var item in listEx1)
+                        foreach (var ee in listEx1)
                         {
-                            ExchangeOrderDetail ee = item;
                             TuiChangeModel tui = new TuiChangeModel();
                             tui.GoodsName = ee.TGoodsName;
                             tui.GoodsNumber = ee.TGoodsNumber;
@@ -624,9 +617,8 @@ namespace ElreVio.Controllers
                             tui.AllTotal = ee.TAllTotal;
                             listTui.Add(tui);
                         }
-                        foreach (var item in listEx2)
+                        foreach (var ee in listEx2)
                         {
-                            ExchangeOrderDetail ee = item;
                             HuanChangeModel tui = new HuanChangeModel();
                             tui.GoodsName = ee.TGoodsName;
                             tui.GoodsNumber = ee.TGoodsNumber;
@@ -677,9 +669,8 @@ namespace ElreVio.Controllers
                     if (listEx != null && listEx.Count != 0)
                     {
                         List<ExchangeOrderDetail> listEx0 = listEx.Where(c => c.TType == "0").ToList();
-                        foreach (var item in listEx0)
+                        foreach (var ee in listEx0)
                         {
-                            ExchangeOrderDetail ee = item;
                             TuiChangeModel tui = new TuiChangeModel();
                             tui.GoodsName = ee.TGoodsName;
                             tui.GoodsNumber = ee.TGoodsNumber;
@@ -691,9 +682,8 @@ namespace ElreVio.Controllers
                         List<ExchangeOrderDetail> listEx2 = listEx.Where(c => c.TType == "2").ToList();
                         List<ExchangeOrderDetail> listEx1 = listEx.Where(c => c.TType == "1").ToList();
 
-                        foreach (var item in listEx1)
+                        foreach (var ee in listEx1)
                         {
-                            ExchangeOrderDetail ee = item;
                             TuiChangeModel tui = new TuiChangeModel();
                             tui.GoodsName = ee.TGoodsName;
                             tui.GoodsNumber = ee.TGoodsNumber;
@@ -702,9 +692,8 @@ namespace ElreVio.Controllers
                             tui.AllTotal = ee.TAllTotal;
                             listTui.Add(tui);
                         }
-                        foreach (var item in listEx2)
+                        foreach (var ee in listEx2)
                         {
-                            ExchangeOrderDetail ee = item;
                             HuanChangeModel tui = new HuanChangeModel();
                             tui.GoodsName = ee.TGoodsName;
                             tui.GoodsNumber = ee.TGoodsNumber;
@@ -749,10 +738,10 @@ namespace ElreVio.Controllers
         [HttpPost]
         public ActionResult SendChangeOrders(FormCollection formValues)
         {
-            int cid = ((string)formValues["orderSN"]).GetInt(0);
+            int cid = formValues["orderSN"].GetInt(0);
             string urlStr = "List";//执行完成后的URL
-            string driverName = ((string)formValues["dirverName"]);//司机姓名
-            string expressId = ((string)formValues["ExpressId"])??"";//流水号
+            string driverName = formValues["dirverName"];//司机姓名
+            string expressId = formValues["ExpressId"]??"";//流水号
             CoreBusinessEntities core = new CoreBusinessEntities();
             core.Connection.Open();
             DbTransaction trans = core.Connection.BeginTransaction(IsolationLevel.Serializable);
@@ -869,9 +858,8 @@ namespace ElreVio.Controllers
                     if (listEx != null && listEx.Count != 0)
                     {
                         List<ExchangeOrderDetail> listEx0 = listEx.Where(c => c.TType == "0").ToList();
-                        foreach (var item in listEx0)
+                        foreach (var ee in listEx0)
                         {
-                            ExchangeOrderDetail ee = item;
                             TuiChangeModel tui = new TuiChangeModel();
                             tui.GoodsName = ee.TGoodsName;
                             tui.GoodsNumber = ee.TGoodsNumber;
@@ -883,9 +871,8 @@ namespace ElreVio.Controllers
                         List<ExchangeOrderDetail> listEx2 = listEx.Where(c => c.TType == "2").ToList();
                         List<ExchangeOrderDetail> listEx1 = listEx.Where(c => c.TType == "1").ToList();
 
-                        foreach (var item in listEx1)
+                        foreach (var ee in listEx1)
                         {
-                            ExchangeOrderDetail ee = item;
                             TuiChangeModel tui = new TuiChangeModel();
                             tui.GoodsName = ee.TGoodsName;
                             tui.GoodsNumber = ee.TGoodsNumber;
@@ -894,9 +881,8 @@ namespace ElreVio.Controllers
                             tui.AllTotal = ee.TAllTotal;
                             listTui.Add(tui);
                         }
-                        foreach (var item in listEx2)
+                        foreach (var ee in listEx2)
                         {
-                            ExchangeOrderDetail ee = item;
                             HuanChangeModel tui = new HuanChangeModel();
                             tui.GoodsName = ee.TGoodsName;
                             tui.GoodsNumber = ee.TGoodsNumber;
@@ -936,7 +922,7 @@ namespace ElreVio.Controllers
         [HttpPost]
         public ActionResult DefineChangeOrder(FormCollection formValues)
         {
-            int cid =ConvertInt.ConvertToInt.GetInt(((string)formValues["cid"]),0);
+            int cid =ConvertInt.ConvertToInt.GetInt(formValues["cid"],0);
             string urlStr = "Define";
 
             CoreBusinessEntities core = new CoreBusinessEntities();
@@ -967,7 +953,7 @@ namespace ElreVio.Controllers
                         }
                         te.State = "已完";
                         te.CrossTime = DateTime.Now;
-                        te.ActualTotal=Convert.ToDecimal(((string)formValues["ActualTotal"]));//实退金额
+                        te.ActualTotal=Convert.ToDecimal(formValues["ActualTotal"]);//实退金额
                     }
                     hasExchange.State = "1";//退换表的状态变为已完成
 
@@ -1055,9 +1041,8 @@ namespace ElreVio.Controllers
                     List<ExchangeOrderDetail> listEx0 = listdetail.Where(c => c.TType == "0").ToList();
                     List<ExchangeOrderDetail> listEx1 = listdetail.Where(c => c.TType == "2").ToList();
                     List<ExchangeOrderDetail> listEx2 = listdetail.Where(c => c.TType == "1").ToList();
-                    foreach (var item in listEx0)
+                    foreach (var ee in listEx0)
                     {
-                        ExchangeOrderDetail ee = item;
                         TuiChangeModel tui = new TuiChangeModel();
                         tui.GoodsName = ee.TGoodsName;
                         tui.GoodsNumber = ee.TGoodsNumber;
@@ -1066,9 +1051,8 @@ namespace ElreVio.Controllers
                         tui.AllTotal = ee.TAllTotal;
                         listTui.Add(tui);
                     }
-                    foreach (var item in listEx2)
+                    foreach (var ee in listEx2)
                     {
-                        ExchangeOrderDetail ee = item;
                         TuiChangeModel tui = new TuiChangeModel();
                         tui.GoodsName = ee.TGoodsName;
                         tui.GoodsNumber = ee.TGoodsNumber;
@@ -1077,9 +1061,8 @@ namespace ElreVio.Controllers
                         tui.AllTotal = ee.TAllTotal;
                         listTui.Add(tui);
                     }
-                    foreach (var item in listEx1)
+                    foreach (var ee in listEx1)
                     {
-                        ExchangeOrderDetail ee = item;
                         HuanChangeModel tui = new HuanChangeModel();
                         tui.GoodsName = ee.TGoodsName;
                         tui.GoodsNumber = ee.TGoodsNumber;
