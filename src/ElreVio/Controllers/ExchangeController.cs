@@ -25,11 +25,11 @@ namespace ElreVio.Controllers
         [SalesManager.AuthFilter]
         public ActionResult List(string state, string taketype, string pageIndex)
         {
-            int pageIndexs = 1;
-            int[] pageIndexts = new int[2];
+            int page = 1;
+            int[] paging = new int[2];
             if (pageIndex != null && pageIndex != string.Empty)
             {
-                pageIndexs = pageIndex.GetInt(1);
+                page = pageIndex.GetInt(1);
             }
             ListChangeModel doModel = new ListChangeModel();
             int take = 1;
@@ -85,18 +85,18 @@ namespace ElreVio.Controllers
             {
                 countNumber = doIQuery.Count();
             }
-            pageIndexts = GetBPPageIndex(pageIndexs, countNumber);
+            paging = GetBPPageIndex(page, countNumber);
 
             if (doIQuery != null)
             {
 
                 listExchangeOrde =
-                   doIQuery.Select(m => m).OrderByDescending(m => m.AddTime).Skip(pageIndexts[0])
+                   doIQuery.Select(m => m).OrderByDescending(m => m.AddTime).Skip(paging[0])
                    .Take(skip).ToList();
             }
             doModel.listExchangeOrde = listExchangeOrde;
-            doModel.allPage = pageIndexts[1];
-            doModel.pageIndex = pageIndexs;
+            doModel.allPage = paging[1];
+            doModel.pageIndex = page;
             doModel.allCount = countNumber;
             doModel.state = states.ToString();
             doModel.taketype= take.ToString();
@@ -112,9 +112,9 @@ namespace ElreVio.Controllers
         {
             int eid = base.Request["eid"].GetInt(0);
             MemberManagerEntities mm = new MemberManagerEntities(new Uri(url));
-            ElreVio.ApplyService.ExchangeOrder mml = new ElreVio.ApplyService.ExchangeOrder();
-            mml = mm.ExchangeOrder.Where(c => c.ID == eid).FirstOrDefault();
-            return View(mml);
+            ElreVio.ApplyService.ExchangeOrder application = new ElreVio.ApplyService.ExchangeOrder();
+            application = mm.ExchangeOrder.Where(c => c.ID == eid).FirstOrDefault();
+            return View(application);
         }
         /// <summary>
         ///同意退款申请PSOT
@@ -122,13 +122,13 @@ namespace ElreVio.Controllers
         /// <returns></returns>
         [SalesManager.AuthFilter]
         [HttpPost]
-        public ActionResult AgreeQuit(FormCollection fromValues)
+        public ActionResult AgreeQuit(FormCollection formValues)
         {
-            int ID = fromValues["eid"].GetInt(0);
-            int orderSn = fromValues["orderSn"].GetInt(0);
+            int ID = formValues["eid"].GetInt(0);
+            int orderSn = formValues["orderSn"].GetInt(0);
 
             MemberManagerEntities mme = new MemberManagerEntities(new Uri(url));
-            decimal shippfie = Convert.ToDecimal(fromValues["shippFie"]);
+            decimal shippfie = Convert.ToDecimal(formValues["shippFie"]);
             String local = getLocal();
 
             #region MyRegion
@@ -149,19 +149,19 @@ namespace ElreVio.Controllers
                             if (tem != null)
                             {
                                 tem.ReMark = tem.ReMark + "-----" + ex.Description;
-                                ExchangeOrderDetail tOrder = new ExchangeOrderDetail();
-                                tOrder.TAllTotal = ex.AllTotal;
-                                tOrder.TGoodsName = ex.GoodsName;
-                                tOrder.TGoodsNumber = ex.GoodsNumber;
-                                tOrder.TGoodsSn = ex.GoodsSn;
-                                tOrder.TPrice = ex.Price;
-                                tOrder.TType = "0";
-                                tOrder.State = "0";
-                                tOrder.ApplyId = ex.ID;
-                                tOrder.EID = tem.ExchangeID;
-                                tem.AllTotal = tem.AllTotal - tOrder.TAllTotal;
-                                tem.Price = tem.Price - tOrder.TAllTotal;
-                                cbe.AddToExchangeOrderDetail(tOrder);
+                                ExchangeOrderDetail tOrderdetail = new ExchangeOrderDetail();
+                                tOrderdetail.TAllTotal = ex.AllTotal;
+                                tOrderdetail.TGoodsName = ex.GoodsName;
+                                tOrderdetail.TGoodsNumber = ex.GoodsNumber;
+                                tOrderdetail.TGoodsSn = ex.GoodsSn;
+                                tOrderdetail.TPrice = ex.Price;
+                                tOrderdetail.TType = "0";
+                                tOrderdetail.State = "0";
+                                tOrderdetail.ApplyId = ex.ID;
+                                tOrderdetail.EID = tem.ExchangeID;
+                                tem.AllTotal = tem.AllTotal - tOrderdetail.TAllTotal;
+                                tem.Price = tem.Price - tOrderdetail.TAllTotal;
+                                cbe.AddToExchangeOrderDetail(tOrderdetail);
                                 try
                                 {
                                     cbe.SaveChanges();
@@ -263,19 +263,19 @@ namespace ElreVio.Controllers
         {
             int id = base.Request["eid"].GetInt(0);
             MemberManagerEntities mm = new MemberManagerEntities(new Uri(url));
-            ElreVio.ApplyService.ExchangeOrder mml = new ElreVio.ApplyService.ExchangeOrder();
-            mml = mm.ExchangeOrder.Where(c => c.ID == id).FirstOrDefault();
-            return View(mml);
+            ElreVio.ApplyService.ExchangeOrder application = new ElreVio.ApplyService.ExchangeOrder();
+            application = mm.ExchangeOrder.Where(c => c.ID == id).FirstOrDefault();
+            return View(application);
         }
         [HttpPost]
         [SalesManager.AuthFilter]
-        public ActionResult AgreeChange(FormCollection fromValues)
+        public ActionResult AgreeChange(FormCollection formValues)
         {
-            int ID = fromValues["eid"].GetInt(0);
-            int orderSn = fromValues["orderSn"].GetInt(0);
+            int ID = formValues["eid"].GetInt(0);
+            int orderSn = formValues["orderSn"].GetInt(0);
             String local = getLocal();
             MemberManagerEntities mm = new MemberManagerEntities(new Uri(url));
-           decimal shipp=Convert.ToDecimal(fromValues["shippFie"]);
+           decimal shipp=Convert.ToDecimal(formValues["shippFie"]);
             if (ID != 0)
             {
                 ElreVio.ApplyService.ExchangeOrder ex = mm.ExchangeOrder.Where(c => c.ID == ID && c.OrderSn == orderSn && (c.State == 0 || c.State == 3 && c.CType == "1")).FirstOrDefault();
@@ -294,21 +294,21 @@ namespace ElreVio.Controllers
                             if (tem != null)
                             {
                                 tem.ReMark = tem.ReMark + "-----" + ex.Description;
-                                ExchangeOrderDetail tOrder = new ExchangeOrderDetail();
-                                tOrder.TAllTotal = ex.AllTotal;
-                                tOrder.TGoodsName = ex.GoodsName;
-                                tOrder.TGoodsNumber = ex.GoodsNumber;
-                                tOrder.TGoodsSn = ex.GoodsSn;
-                                tOrder.TPrice = ex.Price;
-                                tOrder.TType = "1";
-                                tOrder.State = "0";
-                                tOrder.ApplyId = ex.ID;
-                                tOrder.EID = tem.ExchangeID;
+                                ExchangeOrderDetail tOrderdetail = new ExchangeOrderDetail();
+                                tOrderdetail.TAllTotal = ex.AllTotal;
+                                tOrderdetail.TGoodsName = ex.GoodsName;
+                                tOrderdetail.TGoodsNumber = ex.GoodsNumber;
+                                tOrderdetail.TGoodsSn = ex.GoodsSn;
+                                tOrderdetail.TPrice = ex.Price;
+                                tOrderdetail.TType = "1";
+                                tOrderdetail.State = "0";
+                                tOrderdetail.ApplyId = ex.ID;
+                                tOrderdetail.EID = tem.ExchangeID;
                                 
-                                tem.AllTotal = tem.AllTotal- tOrder.TAllTotal;
-                                tem.Price =  tem.Price -tOrder.TAllTotal;
+                                tem.AllTotal = tem.AllTotal- tOrderdetail.TAllTotal;
+                                tem.Price =  tem.Price -tOrderdetail.TAllTotal;
 
-                                cbe.AddToExchangeOrderDetail(tOrder);
+                                cbe.AddToExchangeOrderDetail(tOrderdetail);
                                 local = tem.ExchangeID;
                                 try
                                 {
@@ -416,9 +416,9 @@ namespace ElreVio.Controllers
         {
             int id = base.Request["eid"].GetInt(0);
             MemberManagerEntities mm = new MemberManagerEntities(new Uri(url));
-            ElreVio.ApplyService.ExchangeOrder mml = new ElreVio.ApplyService.ExchangeOrder();
-            mml = mm.ExchangeOrder.Where(c => c.ID == id).FirstOrDefault();
-            return View(mml);
+            ElreVio.ApplyService.ExchangeOrder application = new ElreVio.ApplyService.ExchangeOrder();
+            application = mm.ExchangeOrder.Where(c => c.ID == id).FirstOrDefault();
+            return View(application);
         }
 
         /// <summary>
@@ -435,13 +435,13 @@ namespace ElreVio.Controllers
             if (id != 0)
             {
                 MemberManagerEntities mm = new MemberManagerEntities(new Uri(url));
-                ElreVio.ApplyService.ExchangeOrder mml = mm.ExchangeOrder.Where(c => c.ID == id && c.State == 0).FirstOrDefault();
-                if (mml != null)
+                ElreVio.ApplyService.ExchangeOrder application = mm.ExchangeOrder.Where(c => c.ID == id && c.State == 0).FirstOrDefault();
+                if (application != null)
                 {
-                    mml.State = 9;
-                    mml.Explained = formValues["Explained"];
-                    mml.CrossTime = DateTime.Now;
-                    mm.UpdateObject(mml);
+                    application.State = 9;
+                    application.Explained = formValues["Explained"];
+                    application.CrossTime = DateTime.Now;
+                    mm.UpdateObject(application);
                     mm.SaveChanges();
 
                 }
@@ -465,10 +465,10 @@ namespace ElreVio.Controllers
             int id = base.Request["eid"].GetInt(0);
             if (id != 0) {
             MemberManagerEntities mm = new MemberManagerEntities(new Uri(url));
-              ElreVio.ApplyService.ExchangeOrder mml = mm.ExchangeOrder.Where(c => c.ID == id && c.State==0&&c.TakeType==3).FirstOrDefault();
-             if (mml != null) {
-               mml.State = 3;
-               mm.UpdateObject(mml);
+              ElreVio.ApplyService.ExchangeOrder application = mm.ExchangeOrder.Where(c => c.ID == id && c.State==0&&c.TakeType==3).FirstOrDefault();
+             if (application != null) {
+               application.State = 3;
+               mm.UpdateObject(application);
                mm.SaveChanges();
              }
             }
@@ -501,11 +501,11 @@ namespace ElreVio.Controllers
         [SalesManager.AuthFilter]
         public ActionResult ExchangeOrderList(string state, string taketype, string pageIndex)
         {
-            int pageIndexs = 1;
-            int[] pageIndexts = new int[2];
+            int page = 1;
+            int[] paging = new int[2];
             if (pageIndex != null && pageIndex != string.Empty)
             {
-                pageIndexs = pageIndex.GetInt(1);
+                page = pageIndex.GetInt(1);
             }
             ListLocalChangeModel doModel = new ListLocalChangeModel();
             int states = 0;
@@ -548,19 +548,19 @@ namespace ElreVio.Controllers
             {
                 countNumber = doIQuery.Count();
             }
-            pageIndexts = GetBPPageIndex(pageIndexs, countNumber);
+            paging = GetBPPageIndex(page, countNumber);
 
             if (doIQuery != null)
             {
 
                 listExchangeOrde =
-                   doIQuery.Select(m => m).OrderByDescending(m => m.AddTime).Skip(pageIndexts[0])
+                   doIQuery.Select(m => m).OrderByDescending(m => m.AddTime).Skip(paging[0])
                    .Take(skip).ToList();
             }
             doModel.listExchangeOrde = listExchangeOrde;
             mm.Dispose();
-            doModel.allPage = pageIndexts[1];
-            doModel.pageIndex = pageIndexs;
+            doModel.allPage = paging[1];
+            doModel.pageIndex = page;
             doModel.allCount = countNumber;
             doModel.state = states.ToString();
             doModel.taketype = "1";
@@ -619,13 +619,13 @@ namespace ElreVio.Controllers
                         }
                         foreach (var ee in listEx2)
                         {
-                            HuanChangeModel tui = new HuanChangeModel();
-                            tui.GoodsName = ee.TGoodsName;
-                            tui.GoodsNumber = ee.TGoodsNumber;
-                            tui.GoodsPrice = ee.TPrice;
-                            tui.GoodsSn = ee.TGoodsSn;
-                            tui.AllTotal = ee.TAllTotal;
-                            listHuan.Add(tui);
+                            HuanChangeModel huan = new HuanChangeModel();
+                            huan.GoodsName = ee.TGoodsName;
+                            huan.GoodsNumber = ee.TGoodsNumber;
+                            huan.GoodsPrice = ee.TPrice;
+                            huan.GoodsSn = ee.TGoodsSn;
+                            huan.AllTotal = ee.TAllTotal;
+                            listHuan.Add(huan);
                         }
 
 
@@ -694,13 +694,13 @@ namespace ElreVio.Controllers
                         }
                         foreach (var ee in listEx2)
                         {
-                            HuanChangeModel tui = new HuanChangeModel();
-                            tui.GoodsName = ee.TGoodsName;
-                            tui.GoodsNumber = ee.TGoodsNumber;
-                            tui.GoodsPrice = ee.TPrice;
-                            tui.GoodsSn = ee.TGoodsSn;
-                            tui.AllTotal = ee.TAllTotal;
-                            listHuan.Add(tui);
+                            HuanChangeModel huan = new HuanChangeModel();
+                            huan.GoodsName = ee.TGoodsName;
+                            huan.GoodsNumber = ee.TGoodsNumber;
+                            huan.GoodsPrice = ee.TPrice;
+                            huan.GoodsSn = ee.TGoodsSn;
+                            huan.AllTotal = ee.TAllTotal;
+                            listHuan.Add(huan);
                         }
 
                     }
@@ -883,13 +883,13 @@ namespace ElreVio.Controllers
                         }
                         foreach (var ee in listEx2)
                         {
-                            HuanChangeModel tui = new HuanChangeModel();
-                            tui.GoodsName = ee.TGoodsName;
-                            tui.GoodsNumber = ee.TGoodsNumber;
-                            tui.GoodsPrice = ee.TPrice;
-                            tui.GoodsSn = ee.TGoodsSn;
-                            tui.AllTotal = ee.TAllTotal;
-                            listHuan.Add(tui);
+                            HuanChangeModel huan = new HuanChangeModel();
+                            huan.GoodsName = ee.TGoodsName;
+                            huan.GoodsNumber = ee.TGoodsNumber;
+                            huan.GoodsPrice = ee.TPrice;
+                            huan.GoodsSn = ee.TGoodsSn;
+                            huan.AllTotal = ee.TAllTotal;
+                            listHuan.Add(huan);
                         }
 
                     }
@@ -1004,17 +1004,17 @@ namespace ElreVio.Controllers
 
             int eid = ConvertInt.ConvertToInt.GetInt(id, 0);
             MemberManagerEntities mm = new MemberManagerEntities(new Uri(url));
-            ElreVio.ApplyService.ExchangeOrder ExchangeOrder = new ElreVio.ApplyService.ExchangeOrder();
+            ElreVio.ApplyService.ExchangeOrder application = new ElreVio.ApplyService.ExchangeOrder();
             try
             {
-                ExchangeOrder = mm.ExchangeOrder.Where(c => c.ID == eid).FirstOrDefault();
-                adModel.addressModel = getAddredd(ExchangeOrder.provinceID, ExchangeOrder.cityID, ExchangeOrder.areaID);
+                application = mm.ExchangeOrder.Where(c => c.ID == eid).FirstOrDefault();
+                adModel.addressModel = getAddredd(application.provinceID, application.cityID, application.areaID);
             }
             catch
             {
-                ExchangeOrder = null;
+                application = null;
             }
-            adModel.exOrder = ExchangeOrder;
+            adModel.exOrder = application;
             return View(adModel);
         }
 
@@ -1039,19 +1039,9 @@ namespace ElreVio.Controllers
                 if (listdetail != null && listdetail.Count != 0)
                 {
                     List<ExchangeOrderDetail> listEx0 = listdetail.Where(c => c.TType == "0").ToList();
-                    List<ExchangeOrderDetail> listEx1 = listdetail.Where(c => c.TType == "2").ToList();
-                    List<ExchangeOrderDetail> listEx2 = listdetail.Where(c => c.TType == "1").ToList();
+                    List<ExchangeOrderDetail> listEx2 = listdetail.Where(c => c.TType == "2").ToList();
+                    List<ExchangeOrderDetail> listEx1 = listdetail.Where(c => c.TType == "1").ToList();
                     foreach (var ee in listEx0)
-                    {
-                        TuiChangeModel tui = new TuiChangeModel();
-                        tui.GoodsName = ee.TGoodsName;
-                        tui.GoodsNumber = ee.TGoodsNumber;
-                        tui.GoodsPrice = ee.TPrice;
-                        tui.GoodsSn = ee.TGoodsSn;
-                        tui.AllTotal = ee.TAllTotal;
-                        listTui.Add(tui);
-                    }
-                    foreach (var ee in listEx2)
                     {
                         TuiChangeModel tui = new TuiChangeModel();
                         tui.GoodsName = ee.TGoodsName;
@@ -1063,13 +1053,23 @@ namespace ElreVio.Controllers
                     }
                     foreach (var ee in listEx1)
                     {
-                        HuanChangeModel tui = new HuanChangeModel();
+                        TuiChangeModel tui = new TuiChangeModel();
                         tui.GoodsName = ee.TGoodsName;
                         tui.GoodsNumber = ee.TGoodsNumber;
                         tui.GoodsPrice = ee.TPrice;
                         tui.GoodsSn = ee.TGoodsSn;
                         tui.AllTotal = ee.TAllTotal;
-                        listHuan.Add(tui);
+                        listTui.Add(tui);
+                    }
+                    foreach (var ee in listEx2)
+                    {
+                        HuanChangeModel huan = new HuanChangeModel();
+                        huan.GoodsName = ee.TGoodsName;
+                        huan.GoodsNumber = ee.TGoodsNumber;
+                        huan.GoodsPrice = ee.TPrice;
+                        huan.GoodsSn = ee.TGoodsSn;
+                        huan.AllTotal = ee.TAllTotal;
+                        listHuan.Add(huan);
                     }
                 }
                 adModel.addressModel = getAddredd(hasOrder.provinceID, hasOrder.cityID, hasOrder.areaID);
