@@ -30,8 +30,8 @@ namespace WebApplication1
 
         private void BindView()
         {
-            string connectionStirng = ConfigurationManager.ConnectionStrings["connectionString2"].ConnectionString;
-            SqlConnection sqlConnection = new SqlConnection(connectionStirng);
+            string connectionString = ConfigurationManager.ConnectionStrings["connectionString2"].ConnectionString;
+            SqlConnection sqlConnection = new SqlConnection(connectionString);
             try
             {
 
@@ -56,8 +56,8 @@ namespace WebApplication1
         {
             if (id > 0)
             {
-                string connectionStirng = ConfigurationManager.ConnectionStrings["connectionString2"].ConnectionString;
-                SqlConnection sqlConnection = new SqlConnection(connectionStirng);
+                string connectionString = ConfigurationManager.ConnectionStrings["connectionString2"].ConnectionString;
+                SqlConnection sqlConnection = new SqlConnection(connectionString);
                 try
                 {
 
