@@ -25,11 +25,11 @@ namespace ElreVio.Controllers
         [SalesManager.AuthFilter]
         public ActionResult List(string state, string taketype, string pageIndex)
         {
-            int pageIndexs = 1;
-            int[] pageIndexts = new int[2];
+            int page = 1;
+            int[] paging = new int[2];
             if (pageIndex != null && pageIndex != string.Empty)
             {
-                pageIndexs = pageIndex.GetInt(1);
+                page = pageIndex.GetInt(1);
             }
             ListChangeModel doModel = new ListChangeModel();
             int take = 1;
@@ -85,18 +85,18 @@ namespace ElreVio.Controllers
             {
                 countNumber = doIQuery.Count();
             }
-            pageIndexts = GetBPPageIndex(pageIndexs, countNumber);
+            paging = GetBPPageIndex(page, countNumber);
 
             if (doIQuery != null)
             {
 
                 listExchangeOrde =
-                   doIQuery.Select(m => m).OrderByDescending(m => m.AddTime).Skip(pageIndexts[0])
+                   doIQuery.Select(m => m).OrderByDescending(m => m.AddTime).Skip(paging[0])
                    .Take(skip).ToList();
             }
             doModel.listExchangeOrde = listExchangeOrde;
-            doModel.allPage = pageIndexts[1];
-            doModel.pageIndex = pageIndexs;
+            doModel.allPage = paging[1];
+            doModel.pageIndex = page;
             doModel.allCount = countNumber;
             doModel.state = states.ToString();
             doModel.taketype= take.ToString();
@@ -112,9 +112,9 @@ namespace ElreVio.Controllers
         {
             int eid = base.Request["eid"].GetInt(0);
             MemberManagerEntities mm = new MemberManagerEntities(new Uri(url));
-            ElreVio.ApplyService.ExchangeOrder mml = new ElreVio.ApplyService.ExchangeOrder();
-            mml = mm.ExchangeOrder.Where(c => c.ID == eid).FirstOrDefault();
-            return View(mml);
+            ElreVio.ApplyService.ExchangeOrder application = new ElreVio.ApplyService.ExchangeOrder();
+            application = mm.ExchangeOrder.Where(c => c.ID == eid).FirstOrDefault();
+            return View(application);
         }
         /// <summary>
         ///同意退款申请PSOT
@@ -122,13 +122,13 @@ namespace ElreVio.Controllers
         /// <returns></returns>
         [SalesManager.AuthFilter]
         [HttpPost]
-        public ActionResult AgreeQuit(FormCollection fromValues)
+        public ActionResult AgreeQuit(FormCollection formValues)
         {
-            int ID = fromValues["eid"].GetInt(0);
-            int orderSn = fromValues["orderSn"].GetInt(0);
+            int ID = formValues["eid"].GetInt(0);
+            int orderSn = formValues["orderSn"].GetInt(0);
 
             MemberManagerEntities mme = new MemberManagerEntities(new Uri(url));
-            decimal shippfie = Convert.ToDecimal(fromValues["shippFie"]);
+            decimal shippfie = Convert.ToDecimal(formValues["shippFie"]);
             String local = getLocal();
 
             #region MyRegion
@@ -149,19 +149,19 @@ namespace ElreVio.Controllers
                             if (tem != null)
                             {
                                 tem.ReMark = tem.ReMark + "-----" + ex.Description;
-                                ExchangeOrderDetail tOrder = new ExchangeOrderDetail();
-                                tOrder.TAllTotal = ex.AllTotal;
-                                tOrder.TGoodsName = ex.GoodsName;
-                                tOrder.TGoodsNumber = ex.GoodsNumber;
-                                tOrder.TGoodsSn = ex.GoodsSn;
-                                tOrder.TPrice = ex.Price;
-                                tOrder.TType = "0";
-                                tOrder.State = "0";
-                                tOrder.ApplyId = ex.ID;
-                                tOrder.EID = tem.ExchangeID;
-                                tem.AllTotal = tem.AllTotal - tOrder.TAllTotal;
-                                tem.Price = tem.Price - tOrder.TAllTotal;
-                                cbe.AddToExchangeOrderDetail(tOrder);
+                                ExchangeOrderDetail tOrderdetail = new ExchangeOrderDetail();
+                                tOrderdetail.TAllTotal = ex.AllTotal;
+                                tOrderdetail.TGoodsName = ex.GoodsName;
+                                tOrderdetail.TGoodsNumber = ex.GoodsNumber;
+                                tOrderdetail.TGoodsSn = ex.GoodsSn;
+                                tOrderdetail.TPrice = ex.Price;
+                                tOrderdetail.TType = "0";
+                                tOrderdetail.State = "0";
+                                tOrderdetail.ApplyId = ex.ID;
+                                tOrderdetail.EID = tem.ExchangeID;
+                                tem.AllTotal = tem.AllTotal - tOrderdetail.TAllTotal;
+                                tem.Price = tem.Price - tOrderdetail.TAllTotal;
+                                cbe.AddToExchangeOrderDetail(tOrderdetail);
                                 try
                                 {
                                     cbe.SaveChanges();
@@ -263,20 +263,19 @@ namespace ElreVio.Controllers
         {
             int id = base.Request["eid"].GetInt(0);
             MemberManagerEntities mm = new MemberManagerEntities(new Uri(url));
-            ElreVio.ApplyService.ExchangeOrder mml = new ElreVio.ApplyService.ExchangeOrder();
-            mml = mm.ExchangeOrder.Where(c => c.ID == id).FirstOrDefault();
-            return View(mml);
+            ElreVio.ApplyService.ExchangeOrder application = new ElreVio.ApplyService.ExchangeOrder();
+            application = mm.ExchangeOrder.Where(c => c.ID == id).FirstOrDefault();
+            return View(application);
         }
         [HttpPost]
         [SalesManager.AuthFilter]
-        public ActionResult AgreeChange(FormCollection fromValues)
+        public ActionResult AgreeChange(FormCollection formValues)
         {
-            int ID = fromValues["eid"].GetInt(0);
-            int orderSn = fromValues["orderSn"].GetInt(0);
-            string str = "";
+            int ID = formValues["eid"].GetInt(0);
+            int orderSn = formValues["orderSn"].GetInt(0);
             String local = getLocal();
             MemberManagerEntities mm = new MemberManagerEntities(new Uri(url));
-           decimal shipp=Convert.ToDecimal(fromValues["shippFie"]);
+           decimal shipp=Convert.ToDecimal(formValues["shippFie"]);
             if (ID != 0)
             {
                 ElreVio.ApplyService.ExchangeOrder ex = mm.ExchangeOrder.Where(c => c.ID == ID && c.OrderSn == orderSn && (c.State == 0 || c.State == 3 && c.CType == "1")).FirstOrDefault();
@@ -295,23 +294,21 @@ namespace ElreVio.Controllers
                             if (tem != null)
                             {
                                 tem.ReMark = tem.ReMark + "-----" + ex.Description;
-                                ExchangeOrderDetail tOrder = new ExchangeOrderDetail();
-                                tOrder.TAllTotal = ex.AllTotal;
-                                tOrder.TGoodsName = ex.GoodsName;
-                                tOrder.TGoodsNumber = ex.GoodsNumber;
-                                tOrder.TGoodsSn = ex.GoodsSn;
-                                tOrder.TPrice = ex.Price;
-                                tOrder.TType = "1";
-                                tOrder.State = "0";
-                                tOrder.ApplyId = ex.ID;
-                                tOrder.EID = tem.ExchangeID;
-                                str=tem.ExchangeID;
-                                str=tem.ExchangeID;
+                                ExchangeOrderDetail tOrderdetail = new ExchangeOrderDetail();
+                                tOrderdetail.TAllTotal = ex.AllTotal;
+                                tOrderdetail.TGoodsName = ex.GoodsName;
+                                tOrderdetail.TGoodsNumber = ex.GoodsNumber;
+                                tOrderdetail.TGoodsSn = ex.GoodsSn;
+                                tOrderdetail.TPrice = ex.Price;
+                                tOrderdetail.TType = "1";
+                                tOrderdetail.State = "0";
+                                tOrderdetail.ApplyId = ex.ID;
+                                tOrderdetail.EID = tem.ExchangeID;
                                 
-                                tem.AllTotal = tem.AllTotal- tOrder.TAllTotal;
-                                tem.Price =  tem.Price -tOrder.TAllTotal;
+                                tem.AllTotal = tem.AllTotal- tOrderdetail.TAllTotal;
+                                tem.Price =  tem.Price -tOrderdetail.TAllTotal;
 
-                                cbe.AddToExchangeOrderDetail(tOrder);
+                                cbe.AddToExchangeOrderDetail(tOrderdetail);
                                 local = tem.ExchangeID;
                                 try
                                 {
@@ -346,7 +343,6 @@ namespace ElreVio.Controllers
                                 tOrder.ShippingPice = shipp;
                                 tOrder.State = "0";
                                 tOrder.UserID = ex.UserID;
-                                str = local;
                                 ExchangeOrderDetail tOrderdetail = new ExchangeOrderDetail();
                                 tOrderdetail.TAllTotal = ex.AllTotal;
                                 tOrderdetail.TGoodsName = ex.GoodsName;
@@ -420,9 +416,9 @@ namespace ElreVio.Controllers
         {
             int id = base.Request["eid"].GetInt(0);
             MemberManagerEntities mm = new MemberManagerEntities(new Uri(url));
-            ElreVio.ApplyService.ExchangeOrder mml = new ElreVio.ApplyService.ExchangeOrder();
-            mml = mm.ExchangeOrder.Where(c => c.ID == id).FirstOrDefault();
-            return View(mml);
+            ElreVio.ApplyService.ExchangeOrder application = new ElreVio.ApplyService.ExchangeOrder();
+            application = mm.ExchangeOrder.Where(c => c.ID == id).FirstOrDefault();
+            return View(application);
         }
 
         /// <summary>
@@ -434,18 +430,18 @@ namespace ElreVio.Controllers
         public ActionResult Cancel(FormCollection formValues)
         {
             string str = "";
-            int id = ((string)formValues["eid"]).GetInt(0);
+            int id = formValues["eid"].GetInt(0);
 
             if (id != 0)
             {
                 MemberManagerEntities mm = new MemberManagerEntities(new Uri(url));
-                ElreVio.ApplyService.ExchangeOrder mml = mm.ExchangeOrder.Where(c => c.ID == id && c.State == 0).FirstOrDefault();
-                if (mml != null)
+                ElreVio.ApplyService.ExchangeOrder application = mm.ExchangeOrder.Where(c => c.ID == id && c.State == 0).FirstOrDefault();
+                if (application != null)
                 {
-                    mml.State = 9;
-                    mml.Explained = (string)formValues["Explained"];
-                    mml.CrossTime = DateTime.Now;
-                    mm.UpdateObject(mml);
+                    application.State = 9;
+                    application.Explained = formValues["Explained"];
+                    application.CrossTime = DateTime.Now;
+                    mm.UpdateObject(application);
                     mm.SaveChanges();
 
                 }
@@ -469,10 +465,10 @@ namespace ElreVio.Controllers
             int id = base.Request["eid"].GetInt(0);
             if (id != 0) {
             MemberManagerEntities mm = new MemberManagerEntities(new Uri(url));
-              ElreVio.ApplyService.ExchangeOrder mml = mm.ExchangeOrder.Where(c => c.ID == id && c.State==0&&c.TakeType==3).FirstOrDefault();
-             if (mml != null) {
-               mml.State = 3;
-               mm.UpdateObject(mml);
+              ElreVio.ApplyService.ExchangeOrder application = mm.ExchangeOrder.Where(c => c.ID == id && c.State==0&&c.TakeType==3).FirstOrDefault();
+             if (application != null) {
+               application.State = 3;
+               mm.UpdateObject(application);
                mm.SaveChanges();
              }
             }
@@ -493,8 +489,7 @@ namespace ElreVio.Controllers
             {
                 countPage++;
             }
-            int ss = (p - 1) * skip;
-            pageIndex[0] = ss;
+            pageIndex[0] = (p - 1) * skip;
             pageIndex[1] = countPage;
             return pageIndex;
         }
@@ -506,11 +501,11 @@ namespace ElreVio.Controllers
         [SalesManager.AuthFilter]
         public ActionResult ExchangeOrderList(string state, string taketype, string pageIndex)
         {
-            int pageIndexs = 1;
-            int[] pageIndexts = new int[2];
+            int page = 1;
+            int[] paging = new int[2];
             if (pageIndex != null && pageIndex != string.Empty)
             {
-                pageIndexs = pageIndex.GetInt(1);
+                page = pageIndex.GetInt(1);
             }
             ListLocalChangeModel doModel = new ListLocalChangeModel();
             int states = 0;
@@ -553,19 +548,19 @@ namespace ElreVio.Controllers
             {
                 countNumber = doIQuery.Count();
             }
-            pageIndexts = GetBPPageIndex(pageIndexs, countNumber);
+            paging = GetBPPageIndex(page, countNumber);
 
             if (doIQuery != null)
             {
 
                 listExchangeOrde =
-                   doIQuery.Select(m => m).OrderByDescending(m => m.AddTime).Skip(pageIndexts[0])
+                   doIQuery.Select(m => m).OrderByDescending(m => m.AddTime).Skip(paging[0])
                    .Take(skip).ToList();
             }
             doModel.listExchangeOrde = listExchangeOrde;
             mm.Dispose();
-            doModel.allPage = pageIndexts[1];
-            doModel.pageIndex = pageIndexs;
+            doModel.allPage = paging[1];
+            doModel.pageIndex = page;
             doModel.allCount = countNumber;
             doModel.state = states.ToString();
             doModel.taketype = "1";
@@ -599,9 +594,8 @@ namespace ElreVio.Controllers
                     if (listEx != null && listEx.Count != 0)
                     {
                         List<ExchangeOrderDetail> listEx0 = listEx.Where(c => c.TType == "0").ToList();
-                        foreach (var item in listEx0)
+                        foreach (var ee in listEx0)
                         {
-                            ExchangeOrderDetail ee = item;
                             TuiChangeModel tui = new TuiChangeModel();
                             tui.GoodsName = ee.TGoodsName;
                             tui.GoodsNumber = ee.TGoodsNumber;
@@ -613,9 +607,8 @@ namespace ElreVio.Controllers
                         List<ExchangeOrderDetail> listEx2 = listEx.Where(c => c.TType == "2").ToList();
                         List<ExchangeOrderDetail> listEx1 = listEx.Where(c => c.TType == "1").ToList();
 
-                        foreach (var item in listEx1)
+                        foreach (var ee in listEx1)
                         {
-                            ExchangeOrderDetail ee = item;
                             TuiChangeModel tui = new TuiChangeModel();
                             tui.GoodsName = ee.TGoodsName;
                             tui.GoodsNumber = ee.TGoodsNumber;
@@ -624,16 +617,15 @@ namespace ElreVio.Controllers
                             tui.AllTotal = ee.TAllTotal;
                             listTui.Add(tui);
                         }
-                        foreach (var item in listEx2)
+                        foreach (var ee in listEx2)
                         {
-                            ExchangeOrderDetail ee = item;
-                            HuanChangeModel tui = new HuanChangeModel();
-                            tui.GoodsName = ee.TGoodsName;
-                            tui.GoodsNumber = ee.TGoodsNumber;
-                            tui.GoodsPrice = ee.TPrice;
-                            tui.GoodsSn = ee.TGoodsSn;
-                            tui.AllTotal = ee.TAllTotal;
-                            listHuan.Add(tui);
+                            HuanChangeModel huan = new HuanChangeModel();
+                            huan.GoodsName = ee.TGoodsName;
+                            huan.GoodsNumber = ee.TGoodsNumber;
+                            huan.GoodsPrice = ee.TPrice;
+                            huan.GoodsSn = ee.TGoodsSn;
+                            huan.AllTotal = ee.TAllTotal;
+                            listHuan.Add(huan);
                         }
 
 
@@ -677,9 +669,8 @@ namespace ElreVio.Controllers
                     if (listEx != null && listEx.Count != 0)
                     {
                         List<ExchangeOrderDetail> listEx0 = listEx.Where(c => c.TType == "0").ToList();
-                        foreach (var item in listEx0)
+                        foreach (var ee in listEx0)
                         {
-                            ExchangeOrderDetail ee = item;
                             TuiChangeModel tui = new TuiChangeModel();
                             tui.GoodsName = ee.TGoodsName;
                             tui.GoodsNumber = ee.TGoodsNumber;
@@ -691,9 +682,8 @@ namespace ElreVio.Controllers
                         List<ExchangeOrderDetail> listEx2 = listEx.Where(c => c.TType == "2").ToList();
                         List<ExchangeOrderDetail> listEx1 = listEx.Where(c => c.TType == "1").ToList();
 
-                        foreach (var item in listEx1)
+                        foreach (var ee in listEx1)
                         {
-                            ExchangeOrderDetail ee = item;
                             TuiChangeModel tui = new TuiChangeModel();
                             tui.GoodsName = ee.TGoodsName;
                             tui.GoodsNumber = ee.TGoodsNumber;
@@ -702,16 +692,15 @@ namespace ElreVio.Controllers
                             tui.AllTotal = ee.TAllTotal;
                             listTui.Add(tui);
                         }
-                        foreach (var item in listEx2)
+                        foreach (var ee in listEx2)
                         {
-                            ExchangeOrderDetail ee = item;
-                            HuanChangeModel tui = new HuanChangeModel();
-                            tui.GoodsName = ee.TGoodsName;
-                            tui.GoodsNumber = ee.TGoodsNumber;
-                            tui.GoodsPrice = ee.TPrice;
-                            tui.GoodsSn = ee.TGoodsSn;
-                            tui.AllTotal = ee.TAllTotal;
-                            listHuan.Add(tui);
+                            HuanChangeModel huan = new HuanChangeModel();
+                            huan.GoodsName = ee.TGoodsName;
+                            huan.GoodsNumber = ee.TGoodsNumber;
+                            huan.GoodsPrice = ee.TPrice;
+                            huan.GoodsSn = ee.TGoodsSn;
+                            huan.AllTotal = ee.TAllTotal;
+                            listHuan.Add(huan);
                         }
 
                     }
@@ -749,10 +738,10 @@ namespace ElreVio.Controllers
         [HttpPost]
         public ActionResult SendChangeOrders(FormCollection formValues)
         {
-            int cid = ((string)formValues["orderSN"]).GetInt(0);
+            int cid = formValues["orderSN"].GetInt(0);
             string urlStr = "List";//执行完成后的URL
-            string driverName = ((string)formValues["dirverName"]);//司机姓名
-            string expressId = ((string)formValues["ExpressId"])??"";//流水号
+            string driverName = formValues["dirverName"];//司机姓名
+            string expressId = formValues["ExpressId"]??"";//流水号
             CoreBusinessEntities core = new CoreBusinessEntities();
             core.Connection.Open();
             DbTransaction trans = core.Connection.BeginTransaction(IsolationLevel.Serializable);
@@ -869,9 +858,8 @@ namespace ElreVio.Controllers
                     if (listEx != null && listEx.Count != 0)
                     {
                         List<ExchangeOrderDetail> listEx0 = listEx.Where(c => c.TType == "0").ToList();
-                        foreach (var item in listEx0)
+                        foreach (var ee in listEx0)
                         {
-                            ExchangeOrderDetail ee = item;
                             TuiChangeModel tui = new TuiChangeModel();
                             tui.GoodsName = ee.TGoodsName;
                             tui.GoodsNumber = ee.TGoodsNumber;
@@ -883,9 +871,8 @@ namespace ElreVio.Controllers
                         List<ExchangeOrderDetail> listEx2 = listEx.Where(c => c.TType == "2").ToList();
                         List<ExchangeOrderDetail> listEx1 = listEx.Where(c => c.TType == "1").ToList();
 
-                        foreach (var item in listEx1)
+                        foreach (var ee in listEx1)
                         {
-                            ExchangeOrderDetail ee = item;
                             TuiChangeModel tui = new TuiChangeModel();
                             tui.GoodsName = ee.TGoodsName;
                             tui.GoodsNumber = ee.TGoodsNumber;
@@ -894,16 +881,15 @@ namespace ElreVio.Controllers
                             tui.AllTotal = ee.TAllTotal;
                             listTui.Add(tui);
                         }
-                        foreach (var item in listEx2)
+                        foreach (var ee in listEx2)
                         {
-                            ExchangeOrderDetail ee = item;
-                            HuanChangeModel tui = new HuanChangeModel();
-                            tui.GoodsName = ee.TGoodsName;
-                            tui.GoodsNumber = ee.TGoodsNumber;
-                            tui.GoodsPrice = ee.TPrice;
-                            tui.GoodsSn = ee.TGoodsSn;
-                            tui.AllTotal = ee.TAllTotal;
-                            listHuan.Add(tui);
+                            HuanChangeModel huan = new HuanChangeModel();
+                            huan.GoodsName = ee.TGoodsName;
+                            huan.GoodsNumber = ee.TGoodsNumber;
+                            huan.GoodsPrice = ee.TPrice;
+                            huan.GoodsSn = ee.TGoodsSn;
+                            huan.AllTotal = ee.TAllTotal;
+                            listHuan.Add(huan);
                         }
 
                     }
@@ -936,7 +922,7 @@ namespace ElreVio.Controllers
         [HttpPost]
         public ActionResult DefineChangeOrder(FormCollection formValues)
         {
-            int cid =ConvertInt.ConvertToInt.GetInt(((string)formValues["cid"]),0);
+            int cid =ConvertInt.ConvertToInt.GetInt(formValues["cid"],0);
             string urlStr = "Define";
 
             CoreBusinessEntities core = new CoreBusinessEntities();
@@ -967,7 +953,7 @@ namespace ElreVio.Controllers
                         }
                         te.State = "已完";
                         te.CrossTime = DateTime.Now;
-                        te.ActualTotal=Convert.ToDecimal(((string)formValues["ActualTotal"]));//实退金额
+                        te.ActualTotal=Convert.ToDecimal(formValues["ActualTotal"]);//实退金额
                     }
                     hasExchange.State = "1";//退换表的状态变为已完成
 
@@ -1018,17 +1004,17 @@ namespace ElreVio.Controllers
 
             int eid = ConvertInt.ConvertToInt.GetInt(id, 0);
             MemberManagerEntities mm = new MemberManagerEntities(new Uri(url));
-            ElreVio.ApplyService.ExchangeOrder ExchangeOrder = new ElreVio.ApplyService.ExchangeOrder();
+            ElreVio.ApplyService.ExchangeOrder application = new ElreVio.ApplyService.ExchangeOrder();
             try
             {
-                ExchangeOrder = mm.ExchangeOrder.Where(c => c.ID == eid).FirstOrDefault();
-                adModel.addressModel = getAddredd(ExchangeOrder.provinceID, ExchangeOrder.cityID, ExchangeOrder.areaID);
+                application = mm.ExchangeOrder.Where(c => c.ID == eid).FirstOrDefault();
+                adModel.addressModel = getAddredd(application.provinceID, application.cityID, application.areaID);
             }
             catch
             {
-                ExchangeOrder = null;
+                application = null;
             }
-            adModel.exOrder = ExchangeOrder;
+            adModel.exOrder = application;
             return View(adModel);
         }
 
@@ -1053,11 +1039,10 @@ namespace ElreVio.Controllers
                 if (listdetail != null && listdetail.Count != 0)
                 {
                     List<ExchangeOrderDetail> listEx0 = listdetail.Where(c => c.TType == "0").ToList();
-                    List<ExchangeOrderDetail> listEx1 = listdetail.Where(c => c.TType == "2").ToList();
-                    List<ExchangeOrderDetail> listEx2 = listdetail.Where(c => c.TType == "1").ToList();
-                    foreach (var item in listEx0)
+                    List<ExchangeOrderDetail> listEx2 = listdetail.Where(c => c.TType == "2").ToList();
+                    List<ExchangeOrderDetail> listEx1 = listdetail.Where(c => c.TType == "1").ToList();
+                    foreach (var ee in listEx0)
                     {
-                        ExchangeOrderDetail ee = item;
                         TuiChangeModel tui = new TuiChangeModel();
                         tui.GoodsName = ee.TGoodsName;
                         tui.GoodsNumber = ee.TGoodsNumber;
@@ -1066,9 +1051,8 @@ namespace ElreVio.Controllers
                         tui.AllTotal = ee.TAllTotal;
                         listTui.Add(tui);
                     }
-                    foreach (var item in listEx2)
+                    foreach (var ee in listEx1)
                     {
-                        ExchangeOrderDetail ee = item;
                         TuiChangeModel tui = new TuiChangeModel();
                         tui.GoodsName = ee.TGoodsName;
                         tui.GoodsNumber = ee.TGoodsNumber;
@@ -1077,16 +1061,15 @@ namespace ElreVio.Controllers
                         tui.AllTotal = ee.TAllTotal;
                         listTui.Add(tui);
                     }
-                    foreach (var item in listEx1)
+                    foreach (var ee in listEx2)
                     {
-                        ExchangeOrderDetail ee = item;
-                        HuanChangeModel tui = new HuanChangeModel();
-                        tui.GoodsName = ee.TGoodsName;
-                        tui.GoodsNumber = ee.TGoodsNumber;
-                        tui.GoodsPrice = ee.TPrice;
-                        tui.GoodsSn = ee.TGoodsSn;
-                        tui.AllTotal = ee.TAllTotal;
-                        listHuan.Add(tui);
+                        HuanChangeModel huan = new HuanChangeModel();
+                        huan.GoodsName = ee.TGoodsName;
+                        huan.GoodsNumber = ee.TGoodsNumber;
+                        huan.GoodsPrice = ee.TPrice;
+                        huan.GoodsSn = ee.TGoodsSn;
+                        huan.AllTotal = ee.TAllTotal;
+                        listHuan.Add(huan);
                     }
                 }
                 adModel.addressModel = getAddredd(hasOrder.provinceID, hasOrder.cityID, hasOrder.areaID);
