@@ -1,8 +1,0 @@
-using System.Web.Mvc;
-
-namespace ElreVio.Controllers
-{
-    public partial class FinishOrdersController : Controller
-    {
-    }
-}
