@@ -123,7 +123,7 @@ namespace ElreVio.Controllers
             try
             {
                 var amountTotal = eostConn.Execute<decimal>(uri).First();
-                var lManager = new LevelManagercs();
+                var lManager = new LevelManager();
                 lManager.LevelUp(Convert.ToInt32(hasOrders.UserID), amountTotal);
             }
             catch (Exception ex)

@@ -8,7 +8,7 @@ namespace level.welraria.helper
     /// <summary>
     /// 会员等级管理
     /// </summary>
-    public class LevelManagercs
+    public class LevelManager
     {
         /// <summary>
         /// 按会员一年的消费金额升级，只升不降
