@@ -45,7 +45,7 @@ namespace ElreVio.Controllers
                     List<int> intList = getIntArray(osList);
                     shouldAccept = entities.Order.Where(c => intList.Contains(c.OrderSN)).Sum(c => c.OrderAmount + c.ShippingFee);
 
-                    List<Student> list = new List<Student>();
+                    List<SettledOrder> settledList = new List<SettledOrder>();
                     entities.Connection.Open();
 
                     decimal payModeA = 0;//支付宝
@@ -73,11 +73,11 @@ namespace ElreVio.Controllers
 
                                     if (co != null && co.OrderStatus == "快递中")
                                     {
-                                        Student sd = new Student();
-                                        sd.orderSn = od;
-                                        sd.eoSN = hasOrder.EDSN;
-                                        sd.orderState = "完成";
-                                        list.Add(sd);
+                                        SettledOrder settled = new SettledOrder();
+                                        settled.orderSn = od;
+                                        settled.eoSN = hasOrder.EDSN;
+                                        settled.orderState = "完成";
+                                        settledList.Add(settled);
                                         decimal realOrderPrice = Convert.ToDecimal(formValues["Real" + od]);
 
                                         if (co.PayStatus == 22)
@@ -134,11 +134,11 @@ namespace ElreVio.Controllers
                                     var obb = entities.OrderBill.Where(c => c.OrderSN == osn && c.State == "未收款" && c.DriverName == has_FOrder.DriversName).FirstOrDefault();
                                     cancelNumber++;
                                     cancel = cancel + realOrderPrice;
-                                    Student sd = new Student();
-                                    sd.orderSn = od;
-                                    sd.eoSN = has_FOrder.EDSN;
-                                    sd.orderState = "取消";
-                                    list.Add(sd);
+                                    SettledOrder settled = new SettledOrder();
+                                    settled.orderSn = od;
+                                    settled.eoSN = has_FOrder.EDSN;
+                                    settled.orderState = "取消";
+                                    settledList.Add(settled);
                                     UpdateOrder.OrderCancel(osn, entities);
                                     if (obb != null)
                                     {
@@ -196,15 +196,15 @@ namespace ElreVio.Controllers
                             entities.Dispose();
                         }
 
-                        foreach (Student arr in list)
+                        foreach (SettledOrder settled in settledList)
                         {
-                            if (arr.orderState == "完成")
+                            if (settled.orderState == "完成")
                             {
-                                FinishedOperate(arr.orderSn, arr.eoSN);
+                                FinishedOperate(settled.orderSn, settled.eoSN);
                             }
-                            else if (arr.orderState == "取消")
+                            else if (settled.orderState == "取消")
                             {
-                                EndOrder(arr.orderSn);
+                                EndOrder(settled.orderSn);
                             }
                         }
                         return Redirect("/FinishOrders/SuccessOrder/" + DriversName);

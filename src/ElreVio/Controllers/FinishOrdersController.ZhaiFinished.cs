@@ -31,7 +31,7 @@ namespace ElreVio.Controllers
                     decimal zhaiAmount = Convert.ToDecimal(db.Order.Where(c => intList.Contains(c.OrderSN)).Sum(c => c.OrderAmount + c.ShippingFee));
                     decimal OrderAmount = 0;//商品实收总价
                     decimal EDAmount = 0;
-                    List<Student> stuList = new List<Student>();
+                    List<SettledOrder> settledList = new List<SettledOrder>();
 
                     //修改订单状态
                     db.Connection.Open();
@@ -51,11 +51,11 @@ namespace ElreVio.Controllers
                                 Order ord = db.Order.Where(c => c.OrderSN == osn).FirstOrDefault();
                                 if (ord != null && ord.OrderStatus == "快递中")
                                 {
-                                    Student stu = new Student();
-                                    stu.orderSn = items.OrderSN.ToString();
-                                    stu.eoSN = items.EDSN;
-                                    stu.orderState = "完成";
-                                    stuList.Add(stu);
+                                    SettledOrder settled = new SettledOrder();
+                                    settled.orderSn = items.OrderSN.ToString();
+                                    settled.eoSN = items.EDSN;
+                                    settled.orderState = "完成";
+                                    settledList.Add(settled);
                                     decimal coAmount = Convert.ToDecimal(ord.OrderAmount + ord.ShippingFee);
                                     daiCount += coAmount;
 
@@ -87,11 +87,11 @@ namespace ElreVio.Controllers
                                 OrderBill bill = db.OrderBill.Where(c => c.OrderSN == osn && c.State == "未收款" && c.DriverName == items.DriversName).FirstOrDefault();
                                 cancelOrderCount++;
                                 EDAmount += coAmount;
-                                Student stu = new Student();
-                                stu.orderSn = items.OrderSN.ToString();
-                                stu.eoSN = items.EDSN;
-                                stu.orderState = "取消";
-                                stuList.Add(stu);
+                                SettledOrder settled = new SettledOrder();
+                                settled.orderSn = items.OrderSN.ToString();
+                                settled.eoSN = items.EDSN;
+                                settled.orderState = "取消";
+                                settledList.Add(settled);
                                 //取消订单
                                 UpdateOrder.OrderCancel(osn, db);
                                 if (bill != null)
@@ -143,16 +143,16 @@ namespace ElreVio.Controllers
                             return RedirectToAction("Message");
                         }
                         finally { db.Connection.Dispose(); db.Dispose(); }
-                        foreach (var stu in stuList)
+                        foreach (var settled in settledList)
                         {
 
-                            if (stu.orderState == "完成")
+                            if (settled.orderState == "完成")
                             {
-                                FinishedOperate(stu.orderSn, stu.eoSN);
+                                FinishedOperate(settled.orderSn, settled.eoSN);
                             }
-                            else if (stu.orderState == "取消")
+                            else if (settled.orderState == "取消")
                             {
-                                EndOrder(stu.orderSn);
+                                EndOrder(settled.orderSn);
                             }
 
                         }

@@ -3,7 +3,7 @@ using System.Web;
 
 namespace ElreVio.Controllers
 {
-    public class Student
+    public class SettledOrder
     {
         public String orderSn { set; get; }
         public String orderState { set; get; }
