@@ -98,7 +98,7 @@ namespace ElreVio.Controllers
             }
             index = GetBPPageIndex(pageIndex, allcount);
             
-            var list = result.Select(mm => mm).OrderByDescending(mm => mm.PayTime).Skip(index[0]).Take(skip).ToList();
+            var list = result.Select(mm => mm).OrderByDescending(mm => mm.PayTime).Skip(index[0]).Take(pageSize).ToList();
             model.listBill = list; 
             if(name != "")
             {
@@ -124,13 +124,13 @@ namespace ElreVio.Controllers
          private int[] GetBPPageIndex(int p, int count)
          {
              var Index = new int[2];
-             var pageCount = count / skip;
-             var pageCount1 = count % skip;
-             if (pageCount1 != 0)
+             var pageCount = count / pageSize;
+             var remainder = count % pageSize;
+             if (remainder != 0)
              {
                  pageCount = pageCount + 1;
              }
-             var index = (p - 1) * skip;
+             var index = (p - 1) * pageSize;
              Index[0] = index;
              Index[1] = pageCount;
              return Index;
@@ -187,8 +187,8 @@ namespace ElreVio.Controllers
             {
                 var DName = item.Key;
 
-                var Ln = core.FinishOrder.Where(c=>(c.CrossTime >= beginTIme & c.CrossTime <= endTIme) & c.DriversName == DName).FirstOrDefault();
-                if(Ln != null)
+                var crossedOrder = core.FinishOrder.Where(c=>(c.CrossTime >= beginTIme & c.CrossTime <= endTIme) & c.DriversName == DName).FirstOrDefault();
+                if(crossedOrder != null)
                 {
                     listTN.Add(DName);
                 }
@@ -200,34 +200,32 @@ namespace ElreVio.Controllers
               
             }
 
-            var list2 = new List<string>();
-
-            foreach (var line in listTN)
+            foreach (var driverName in listTN)
             { 
-                 var ln = core.CheckOutOrder.Where(c => (c.AddTime > beginTIme & c.AddTime <= endTIme) & c.DriversName == line).FirstOrDefault();
-                 if(ln != null)
+                 var checkOut = core.CheckOutOrder.Where(c => (c.AddTime > beginTIme & c.AddTime <= endTIme) & c.DriversName == driverName).FirstOrDefault();
+                 if(checkOut != null)
                  { 
                      var rModel = new ReportModel();
-                     rModel.AliPayMoney = ln.AliPay;
-                     rModel.CancelMoney = ln.CancelPrice;
-                     rModel.CancelNumber = ln.CancelNumber;
-                     rModel.CashMoney = ln.XianPrice;
-                     rModel.DName = ln.DriversName;
-                     rModel.HuanMoney = ln.HuanPay;
-                     rModel.MustMoney = ln.ShouldAccept;
-                     rModel.MustRealMoney = ln.RealAccept;
-                     rModel.MustSendNumber = ln.ShouldNumber;
-                     rModel.ExchangePrice = ln.ExchangePrice;
-                     rModel.PosMoney = ln.PosPrice;
-                     rModel.RealMoney = ln.RealAccept;
-                     rModel.RealSendNumber = ln.RealNumber;
-                     rModel.Vouchers = ln.DaiJinPrice;
+                     rModel.AliPayMoney = checkOut.AliPay;
+                     rModel.CancelMoney = checkOut.CancelPrice;
+                     rModel.CancelNumber = checkOut.CancelNumber;
+                     rModel.CashMoney = checkOut.XianPrice;
+                     rModel.DName = checkOut.DriversName;
+                     rModel.HuanMoney = checkOut.HuanPay;
+                     rModel.MustMoney = checkOut.ShouldAccept;
+                     rModel.MustRealMoney = checkOut.RealAccept;
+                     rModel.MustSendNumber = checkOut.ShouldNumber;
+                     rModel.ExchangePrice = checkOut.ExchangePrice;
+                     rModel.PosMoney = checkOut.PosPrice;
+                     rModel.RealMoney = checkOut.RealAccept;
+                     rModel.RealSendNumber = checkOut.RealNumber;
+                     rModel.Vouchers = checkOut.DaiJinPrice;
 
-                     rModel.RemainingNumber = ln.ShouldNumber - ln.CancelNumber - ln.RealNumber;
+                     rModel.RemainingNumber = checkOut.ShouldNumber - checkOut.CancelNumber - checkOut.RealNumber;
 
-                     rModel.daiPayPrice = ln.daiPayPrice;
-                     rModel.chinaPayPrice = ln.chinaPayPrice;
-                     rModel.cashPayPrice = ln.cashPayPrice;
+                     rModel.daiPayPrice = checkOut.daiPayPrice;
+                     rModel.chinaPayPrice = checkOut.chinaPayPrice;
+                     rModel.cashPayPrice = checkOut.cashPayPrice;
                      list.Add(rModel);
                  }
             }

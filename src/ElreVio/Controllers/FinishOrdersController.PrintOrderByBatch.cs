@@ -12,28 +12,28 @@ namespace ElreVio.Controllers
 {
     public partial class FinishOrdersController : Controller
     {
-        private int skip = 20;
+        private int pageSize = 20;
 
         [AuthFilter]
         public TakeOrderPrintModel getOrderByDriverName(string driverName)
         {
             using (var db = new CoreBusinessEntities())
             {
-                List<Operator> lo = db.Operator.Where(c => c.op_limit == "1").ToList();
+                List<Operator> operators = db.Operator.Where(c => c.op_limit == "1").ToList();
                 TakeOrderPrintModel orderModel = new TakeOrderPrintModel();
-                orderModel.listOperator = lo;
-                Operator person = lo.Where(o => o.op_name == driverName).FirstOrDefault();
+                orderModel.listOperator = operators;
+                Operator person = operators.Where(o => o.op_name == driverName).FirstOrDefault();
                 List<TakeOrderDetail> listTakeOrderDetail = new List<TakeOrderDetail>();
                 if (person != null)
                 {
-                    var l = db.FinishOrder.Where(c => c.DriversName == driverName && c.State == "快递中").ToList();
-                    var sn = l.Select(h => h.OrderSN).ToArray();
-                    var ol = db.Order.Where(o => sn.Contains(o.OrderSN)).OrderByDescending(c => c.OrderSN).ToList();
-                    if (ol != null)
+                    var finishOrders = db.FinishOrder.Where(c => c.DriversName == driverName && c.State == "快递中").ToList();
+                    var sn = finishOrders.Select(h => h.OrderSN).ToArray();
+                    var orders = db.Order.Where(o => sn.Contains(o.OrderSN)).OrderByDescending(c => c.OrderSN).ToList();
+                    if (orders != null)
                     {
                         using (var de = new ExamineEntities())
                         {
-                            foreach (var o in ol)
+                            foreach (var o in orders)
                             {
                                 TakeOrderDetail od = new TakeOrderDetail();
                                 od.Consignee = o.Consignee;
@@ -120,15 +120,13 @@ namespace ElreVio.Controllers
             List<OrdersPrintModel> colList = new List<OrdersPrintModel>();
             using (var db = new CoreBusinessEntities())
             {
-                string date = DateTime.Now.ToShortDateString();
-                DateTime dt1 = Convert.ToDateTime(date + " 00:00:00");
                 var ord = db.Order.Where(c => c.BatchNumber == batchnumber && c.OrderStatus == "配货完成");
-                var pIds = ord.Select(c => c.OrderSN).ToArray();
+                var sn = ord.Select(c => c.OrderSN).ToArray();
                 if (ord.Count() == 0)
                     return Redirect("/TipInfo/Message/没有可供打印的订单");
-                var pIdStr = string.Join(",", pIds);
-                List<OrderDetail> listDetail = GetOrderDetailList(pIdStr);
-                List<OrderBrandPresent> listProduct = GetOrderBrandPresentList(pIdStr);
+                var orderSns = string.Join(",", sn);
+                List<OrderDetail> listDetail = GetOrderDetailList(orderSns);
+                List<OrderBrandPresent> presentList = GetOrderBrandPresentList(orderSns);
                 int i = 0;
                 foreach (var o in ord)
                 {
@@ -139,13 +137,13 @@ namespace ElreVio.Controllers
                     }
                     else
                     {
-                        PSAEntities serProduct = new PSAEntities(new Uri("http://psa-service.example/PSAService.svc/"));
-                        model.sheng = serProduct.District.Where(d => d.AreaCode == o.provinceID).Select(d => d.AreaName).FirstOrDefault() + serProduct.District.Where(d => d.AreaCode == o.cityID).Select(d => d.AreaName).FirstOrDefault();
-                        model.xian = serProduct.District.Where(d => d.AreaCode == o.areaID).Select(d => d.AreaName).FirstOrDefault();
+                        PSAEntities psa = new PSAEntities(new Uri("http://psa-service.example/PSAService.svc/"));
+                        model.sheng = psa.District.Where(d => d.AreaCode == o.provinceID).Select(d => d.AreaName).FirstOrDefault() + psa.District.Where(d => d.AreaCode == o.cityID).Select(d => d.AreaName).FirstOrDefault();
+                        model.xian = psa.District.Where(d => d.AreaCode == o.areaID).Select(d => d.AreaName).FirstOrDefault();
                     }
                     model.order = o;
                     model.list = listDetail.Where(c => c.OrderSN == o.OrderSN).ToList<OrderDetail>();
-                    model.pList = listProduct.Where(c => c.OrderSN == o.OrderSN).ToList<OrderBrandPresent>();
+                    model.pList = presentList.Where(c => c.OrderSN == o.OrderSN).ToList<OrderBrandPresent>();
                     model.oid = i;
                     model.buyCount = db.Order.Where(ord2 => ord2.UserID == o.UserID && ord2.OrderStatus == "完成").Count();
                     i += 1;
