@@ -63,14 +63,14 @@ namespace ElreVio.Controllers
             CoreBusinessEntities entities = new CoreBusinessEntities();//实例化
             string safeOrderSNs = string.Join(",", (OrderSNs ?? "").Split(',').Select(s => s.Trim()).Where(s => { int n; return int.TryParse(s, out n); }).ToArray());
             //附送
-            string hql5 = "select a.OrderSN,a.Amount, a.GoodsSN,a.OrderBrandPresentID,a.PresentName from CoreBusinessEntities.OrderBrandPresent as a where a.OrderSN in {" + safeOrderSNs + "} ";
-            System.Collections.Generic.List<System.Data.Common.DbDataRecord> dbrlist5;
-            dbrlist5 = entities.CreateQuery<System.Data.Common.DbDataRecord>(hql5).ToList();//订单快递中附送的记录集合
+            string sql = "select a.OrderSN,a.Amount, a.GoodsSN,a.OrderBrandPresentID,a.PresentName from CoreBusinessEntities.OrderBrandPresent as a where a.OrderSN in {" + safeOrderSNs + "} ";
+            System.Collections.Generic.List<System.Data.Common.DbDataRecord> records;
+            records = entities.CreateQuery<System.Data.Common.DbDataRecord>(sql).ToList();//订单快递中附送的记录集合
             entities.Dispose();//注销实例
             System.Collections.Generic.List<OrderBrandPresent> orderbrandpresentList = new System.Collections.Generic.List<OrderBrandPresent>();
-            foreach (System.Data.Common.DbDataRecord dbr in dbrlist5)
+            foreach (System.Data.Common.DbDataRecord dbr in records)
             {
-                OrderBrandPresent ordbrdpres = new OrderBrandPresent()
+                OrderBrandPresent present = new OrderBrandPresent()
                 {
                     Amount = Convert.ToInt32(dbr["Amount"]),
                     Goodssn = dbr["Goodssn"].ToString(),
@@ -78,7 +78,7 @@ namespace ElreVio.Controllers
                     OrderSN = Convert.ToInt32(dbr["OrderSN"]),
                     PresentName = dbr["PresentName"].ToString(),
                 };//用此集合来装dbr里面的属性
-                orderbrandpresentList.Add(ordbrdpres);
+                orderbrandpresentList.Add(present);
             }
             return orderbrandpresentList;
         }

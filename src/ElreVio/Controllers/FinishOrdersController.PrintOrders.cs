@@ -43,7 +43,7 @@ namespace ElreVio.Controllers
 
                 var orderDetail = GetOrderDetailList(orderSns);
 
-                var orderList = GetOrderBrandPresentList(orderSns);
+                var presentList = GetOrderBrandPresentList(orderSns);
                 var oid = 0;
                 foreach (var o in orders)
                 {
@@ -62,7 +62,7 @@ namespace ElreVio.Controllers
                  
                     oprint.order = o;
                     oprint.list = orderDetail.Where(od => od.OrderSN == o.OrderSN).ToList();
-                    oprint.pList = orderList.Where(od => od.OrderSN == o.OrderSN).ToList();
+                    oprint.pList = presentList.Where(od => od.OrderSN == o.OrderSN).ToList();
                     oprint.oid = oid;
                     oprint.buyCount = dbc.Order.Where(ord => ord.UserID == o.UserID && ord.OrderStatus == "完成").Count();
                         oid++;
