@@ -76,7 +76,7 @@ namespace ElreVio.Controllers
                 {
                     addPoint = Convert.ToInt32(hasOrders.Integral);
                 }
-                OrderHelper.AddScores(Convert.ToInt32(hasOrders.UserID), Convert.ToInt32(addPoint), "订单：" + hasOrders.OrderSN + (isDouble == "1" ? "的双倍购物积分" : "的购物积分"));
+                OrderHelper.AddScores(Convert.ToInt32(hasOrders.UserID), addPoint, "订单：" + hasOrders.OrderSN + (isDouble == "1" ? "的双倍购物积分" : "的购物积分"));
             }
             catch
             {
@@ -118,11 +118,11 @@ namespace ElreVio.Controllers
             var nowTime = DateTime.Now;
             var startTime = nowTime.AddYears(-1);
             //得到订单消费总金额
-            var eostConn = new OrderService.OrderEntities(new Uri("http://service.order.shop.example/orderservice.svc/"));
+            var orderEntities = new OrderService.OrderEntities(new Uri("http://service.order.shop.example/orderservice.svc/"));
             var uri = new Uri("http://service.order.shop.example/orderservice.svc/GetOrderAmount?"+"uid='"+ hasOrders.UserID.ToString()+"'&&sDate='"+startTime+"'&&eDate='"+nowTime+"'");
             try
             {
-                var amountTotal = eostConn.Execute<decimal>(uri).First();
+                var amountTotal = orderEntities.Execute<decimal>(uri).First();
                 var lManager = new LevelManager();
                 lManager.LevelUp(Convert.ToInt32(hasOrders.UserID), amountTotal);
             }

@@ -105,32 +105,32 @@ namespace ElreVio.Controllers
 
 
                        //结账
-                        CheckOutOrder chan = new CheckOutOrder();
-                        chan.AddTime = now;
-                        chan.CancelNumber = cancelOrderCount;
-                        chan.DaiJinPrice = 0;
-                        chan.DriversName = "宅急送";
-                        List<TakeExchangeOrder> exCount = db.TakeExchangeOrder.Where(c => c.CrossTime > xianTime && c.CrossTime < endTIme && c.DriverName == "宅急送" && c.State == "已完").ToList();
-                        if (exCount != null)
+                        CheckOutOrder checkOrder = new CheckOutOrder();
+                        checkOrder.AddTime = now;
+                        checkOrder.CancelNumber = cancelOrderCount;
+                        checkOrder.DaiJinPrice = 0;
+                        checkOrder.DriversName = "宅急送";
+                        List<TakeExchangeOrder> takeExchange = db.TakeExchangeOrder.Where(c => c.CrossTime > xianTime && c.CrossTime < endTIme && c.DriverName == "宅急送" && c.State == "已完").ToList();
+                        if (takeExchange != null)
                         {
-                            chan.ExchangePrice = Convert.ToDecimal(exCount.Sum(c => c.ActualTotal));
+                            checkOrder.ExchangePrice = Convert.ToDecimal(takeExchange.Sum(c => c.ActualTotal));
                         }
                         else
                         {
-                            chan.ExchangePrice = 0;
+                            checkOrder.ExchangePrice = 0;
                         }
-                        chan.HuanPay = weixianCount;
-                        chan.AliPay = alipayCount;
-                        chan.PosPrice = 0;
-                        chan.RealAccept = OrderAmount + chan.DaiJinPrice;
-                        chan.RealNumber = ordercount;
-                        chan.ShouldAccept = Convert.ToDecimal(zhaiAmount);
-                        chan.ShouldNumber = allcount;
-                        chan.XianPrice = 0;
-                        chan.chinaPayPrice = xianCount;
-                        chan.daiPayPrice = daiCount;
-                        chan.CancelPrice = Convert.ToDecimal(zhaiAmount) - chan.RealAccept;
-                        db.AddToCheckOutOrder(chan);
+                        checkOrder.HuanPay = weixianCount;
+                        checkOrder.AliPay = alipayCount;
+                        checkOrder.PosPrice = 0;
+                        checkOrder.RealAccept = OrderAmount + checkOrder.DaiJinPrice;
+                        checkOrder.RealNumber = ordercount;
+                        checkOrder.ShouldAccept = zhaiAmount;
+                        checkOrder.ShouldNumber = allcount;
+                        checkOrder.XianPrice = 0;
+                        checkOrder.chinaPayPrice = xianCount;
+                        checkOrder.daiPayPrice = daiCount;
+                        checkOrder.CancelPrice = zhaiAmount - checkOrder.RealAccept;
+                        db.AddToCheckOutOrder(checkOrder);
                         try
                         {
                             db.SaveChanges();
@@ -177,7 +177,6 @@ namespace ElreVio.Controllers
         public ActionResult SuccessOrder(string ordersn)
         {
             CoreBusinessEntities db = new CoreBusinessEntities();
-            DateTime now = DateTime.Now;
             CheckOutOrder co = db.CheckOutOrder.Where(c => c.DriversName == ordersn).OrderByDescending(c => c.AddTime).FirstOrDefault();
             db.Dispose();
             return View(co);

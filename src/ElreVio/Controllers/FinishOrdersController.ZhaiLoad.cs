@@ -22,7 +22,6 @@ namespace ElreVio.Controllers
         public ActionResult ZhaiLoad()
         {
             CoreBusinessEntities db = new CoreBusinessEntities();
-            DateTime nowTime = DateTime.Now;
 
             var li = (from c in db.FinishOrder
                       where c.DriversName == "宅急送" && (c.State == "待完成" || c.State == "待取消")
