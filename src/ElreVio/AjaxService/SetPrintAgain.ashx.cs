@@ -14,13 +14,13 @@ namespace ElreVio.AjaxService
         {
             string name = context.Server.UrlDecode(context.Request["name"]);
             CoreBusinessEntities db = new CoreBusinessEntities();
-            var ss = db.TakeHelp.Where(c => c.DriverName == name).FirstOrDefault();
+            var help = db.TakeHelp.Where(c => c.DriverName == name).FirstOrDefault();
             string nowTime = DateTime.Now.ToShortDateString();
-            if (ss != null)
+            if (help != null)
             {
-                if (ss.IsTrue == "false" && ss.NowTime == nowTime)
+                if (help.IsTrue == "false" && help.NowTime == nowTime)
                 {
-                    ss.IsTrue = "true";
+                    help.IsTrue = "true";
                     db.SaveChanges();
                 }
             }

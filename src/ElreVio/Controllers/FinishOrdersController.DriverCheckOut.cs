@@ -58,9 +58,7 @@ namespace ElreVio.Controllers
         [AuthFilter]
         public ActionResult DirCheckOut(string orderSn)
         {
-            TakeOrderPrintModel takeModel = new TakeOrderPrintModel();
-            takeModel = getOrderByDriverName(orderSn);
-            return View(takeModel);
+            return View(getOrderByDriverName(orderSn));
         }
     }
 }

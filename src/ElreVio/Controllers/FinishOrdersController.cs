@@ -21,33 +21,33 @@ namespace ElreVio.Controllers
         {
             CoreBusinessEntities db = new CoreBusinessEntities();
             TakeOrderModel data = new TakeOrderModel();
-            string names = "";
+            string name = "";
 
             #region 快递公司
-            List<Operator> ls = new List<Operator>();
+            List<Operator> operators = new List<Operator>();
             //取业务员
-            ls = db.Operator.Where(c => c.op_limit == "1").ToList();
-            data.listOper = ls;
+            operators = db.Operator.Where(c => c.op_limit == "1").ToList();
+            data.listOper = operators;
             if (orderSn == "" || orderSn == null)
             {
-                if (ls.Count() != 0 && ls != null)
+                if (operators.Count() != 0 && operators != null)
                 {
-                    names = ls.FirstOrDefault().RealName;
+                    name = operators.FirstOrDefault().RealName;
                 }
 
             }
             else
             {
-                names = orderSn;
+                name = orderSn;
             }
             #endregion
 
             #region 新增快递单数
             List<FinishOrder> listFinOrder = new List<FinishOrder>();
-            listFinOrder = db.FinishOrder.Where(c => c.DriversName == names && c.State == "快递中").ToList();
+            listFinOrder = db.FinishOrder.Where(c => c.DriversName == name && c.State == "快递中").ToList();
             data.listFinOrder = listFinOrder;
             #endregion
-            data.name = names;
+            data.name = name;
             db.Dispose();
             return View(data);
         }
@@ -69,23 +69,23 @@ namespace ElreVio.Controllers
             {
                 foreach (var item in li)
                 {
-                    TakeOrderDetail oj = new TakeOrderDetail();
-                    oj.Consignee = item.Consignee;
-                    oj.orderAmount = (item.OrderAmount + item.ShippingFee).ToString();
-                    oj.address = Regex.Replace(item.Address, @"([ ]+)", "");//去掉地址中的空格
-                    oj.phone = item.Mobile + "/" + item.Tel;
+                    TakeOrderDetail detail = new TakeOrderDetail();
+                    detail.Consignee = item.Consignee;
+                    detail.orderAmount = (item.OrderAmount + item.ShippingFee).ToString();
+                    detail.address = Regex.Replace(item.Address, @"([ ]+)", "");//去掉地址中的空格
+                    detail.phone = item.Mobile + "/" + item.Tel;
                     if (item.Remark != null && item.Remark != "")
                     {
-                        oj.remark = Regex.Replace(item.Remark, @"([ ]+)", "");//去掉备注中的空格
+                        detail.remark = Regex.Replace(item.Remark, @"([ ]+)", "");//去掉备注中的空格
                     }
                     else
                     {
-                        oj.remark = item.Remark;
+                        detail.remark = item.Remark;
                     }
-                    oj.PayStatus = item.PayStatus == 22 ? "已付" : "";
-                    oj.orderImage = item.OrderSN.ToString();
-                    oj.addTime = Convert.ToDateTime(listFi.Where(h => h.OrderSN == item.OrderSN).FirstOrDefault().GetTime);
-                    listTakeOrderDetail.Add(oj);
+                    detail.PayStatus = item.PayStatus == 22 ? "已付" : "";
+                    detail.orderImage = item.OrderSN.ToString();
+                    detail.addTime = Convert.ToDateTime(listFi.Where(h => h.OrderSN == item.OrderSN).FirstOrDefault().GetTime);
+                    listTakeOrderDetail.Add(detail);
                 }
             }
             #endregion
