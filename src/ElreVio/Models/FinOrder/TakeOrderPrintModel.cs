@@ -5,7 +5,7 @@ namespace ElreVio.Models.FinOrder
     public class TakeOrderPrintModel
     {
         private string _name;
-        private List<Operator> _lisOperator;
+        private List<Operator> _listOperator;
         private List<TakeOrderDetail> _listTakeOrderDetail;//发货的商品
         private List<ExchangeOrder> _listExchangeOrder; //换货、赊销商品
 
@@ -22,8 +22,8 @@ namespace ElreVio.Models.FinOrder
         /// </summary>
         public List<Operator> listOperator
         {
-            get { return _lisOperator; }
-            set { _lisOperator = value; }
+            get { return _listOperator; }
+            set { _listOperator = value; }
         }
 
         /// <summary>
