@@ -69,9 +69,9 @@ namespace ElreVio.Controllers
 
                                     hasOrder.State = "完成";
                                     hasOrder.CrossTime = DateTime.Now;
-                                    var co = entities.Order.Where(c => c.OrderSN == osn).FirstOrDefault();
+                                    var order = entities.Order.Where(c => c.OrderSN == osn).FirstOrDefault();
 
-                                    if (co != null && co.OrderStatus == "快递中")
+                                    if (order != null && order.OrderStatus == "快递中")
                                     {
                                         SettledOrder settled = new SettledOrder();
                                         settled.orderSn = od;
@@ -80,7 +80,7 @@ namespace ElreVio.Controllers
                                         settledList.Add(settled);
                                         decimal realOrderPrice = Convert.ToDecimal(formValues["Real" + od]);
 
-                                        if (co.PayStatus == 22)
+                                        if (order.PayStatus == 22)
                                         {
                                             string payMode = formValues["PayStatus" + od];
                                             if (payMode == "1")
@@ -103,15 +103,15 @@ namespace ElreVio.Controllers
 
                                         realNumber++;
                                         realAccept = realAccept + realOrderPrice;
-                                        cancel = cancel + (Convert.ToDecimal(co.OrderAmount + co.ShippingFee) - realOrderPrice);
+                                        cancel = cancel + (Convert.ToDecimal(order.OrderAmount + order.ShippingFee) - realOrderPrice);
 
-                                        co.OrderStatus = "完成";
+                                        order.OrderStatus = "完成";
                                         var ob = entities.OrderBill.Where(c => c.OrderSN == osn && c.State == "未收款" && c.DriverName == hasOrder.DriversName).FirstOrDefault();
                                         if (ob != null)
                                         {
-                                            ob.AllTotal = Convert.ToDecimal(co.OrderAmount);
-                                            ob.FarePrice = co.ShippingFee;
-                                            ob.AllAccount = Convert.ToDecimal(co.OrderAmount) + co.ShippingFee;
+                                            ob.AllTotal = Convert.ToDecimal(order.OrderAmount);
+                                            ob.FarePrice = order.ShippingFee;
+                                            ob.AllAccount = Convert.ToDecimal(order.OrderAmount) + order.ShippingFee;
                                             ob.ActualTotal = realOrderPrice;
                                             ob.ReMark = formValues["Remark" + od];
                                             ob.State = "已收款";
@@ -227,8 +227,8 @@ namespace ElreVio.Controllers
             }
             else
             {
-                var zs = entities.FinishOrder.Where(c => c.DriversName == "宅急送" && (c.State == "待完成" || c.State == "待取消")).FirstOrDefault();
-                if (zs == null)
+                var pending = entities.FinishOrder.Where(c => c.DriversName == "宅急送" && (c.State == "待完成" || c.State == "待取消")).FirstOrDefault();
+                if (pending == null)
                 {
                     string CheckOrderSnList = formValues["CheckOrderSn"];
                     string[] osList = CheckOrderSnList.Split(',');

@@ -75,10 +75,10 @@ namespace ElreVio.Controllers
                     using (ExamineEntities ware = new ExamineEntities())
                     {
                         var orderS = o.OrderSN.ToString();
-                        var w = ware.GoodsInfos.Where(c => c.otherMark == orderS).FirstOrDefault();
-                        if (w != null)
+                        var cash = ware.GoodsInfos.Where(c => c.otherMark == orderS).FirstOrDefault();
+                        if (cash != null)
                         {
-                            oprint.cashPrice = w.Price;
+                            oprint.cashPrice = cash.Price;
                         }
                         else
                         {

@@ -41,19 +41,19 @@ namespace ElreVio.Controllers
                     decimal xianCount = 0;
                     using (System.Data.Common.DbTransaction trans = db.Connection.BeginTransaction(System.Data.IsolationLevel.Serializable))
                     {
-                        foreach (var items in edList)
+                        foreach (var item in edList)
                         {
-                            int osn = Convert.ToInt32(items.OrderSN);
-                            if (items.State == "待完成")
+                            int osn = Convert.ToInt32(item.OrderSN);
+                            if (item.State == "待完成")
                             {
-                                items.State = "完成";
-                                items.CrossTime = DateTime.Now;
+                                item.State = "完成";
+                                item.CrossTime = DateTime.Now;
                                 Order ord = db.Order.Where(c => c.OrderSN == osn).FirstOrDefault();
                                 if (ord != null && ord.OrderStatus == "快递中")
                                 {
                                     SettledOrder settled = new SettledOrder();
-                                    settled.orderSn = items.OrderSN.ToString();
-                                    settled.eoSN = items.EDSN;
+                                    settled.orderSn = item.OrderSN.ToString();
+                                    settled.eoSN = item.EDSN;
                                     settled.orderState = "完成";
                                     settledList.Add(settled);
                                     decimal coAmount = Convert.ToDecimal(ord.OrderAmount + ord.ShippingFee);
@@ -65,7 +65,7 @@ namespace ElreVio.Controllers
 
                                     EDAmount += Convert.ToDecimal(ord.OrderAmount + ord.ShippingFee) - coAmount;
                                     ord.OrderStatus = "完成";
-                                    OrderBill bill = db.OrderBill.Where(c => c.OrderSN == osn && c.State == "未收款" && c.DriverName == items.DriversName).FirstOrDefault();
+                                    OrderBill bill = db.OrderBill.Where(c => c.OrderSN == osn && c.State == "未收款" && c.DriverName == item.DriversName).FirstOrDefault();
                                     if (bill != null)
                                     {
                                         bill.AllTotal = Convert.ToDecimal(ord.OrderAmount);
@@ -78,18 +78,18 @@ namespace ElreVio.Controllers
                                     }
                                 }
                             }
-                            else if (items.State == "待取消")
+                            else if (item.State == "待取消")
                             {
-                                Order ord = db.Order.Where(c => c.OrderSN == items.OrderSN).FirstOrDefault();
+                                Order ord = db.Order.Where(c => c.OrderSN == item.OrderSN).FirstOrDefault();
                                 decimal coAmount = Convert.ToDecimal(ord.OrderAmount + ord.ShippingFee);
-                                items.State = "取消";
-                                items.CrossTime = DateTime.Now;
-                                OrderBill bill = db.OrderBill.Where(c => c.OrderSN == osn && c.State == "未收款" && c.DriverName == items.DriversName).FirstOrDefault();
+                                item.State = "取消";
+                                item.CrossTime = DateTime.Now;
+                                OrderBill bill = db.OrderBill.Where(c => c.OrderSN == osn && c.State == "未收款" && c.DriverName == item.DriversName).FirstOrDefault();
                                 cancelOrderCount++;
                                 EDAmount += coAmount;
                                 SettledOrder settled = new SettledOrder();
-                                settled.orderSn = items.OrderSN.ToString();
-                                settled.eoSN = items.EDSN;
+                                settled.orderSn = item.OrderSN.ToString();
+                                settled.eoSN = item.EDSN;
                                 settled.orderState = "取消";
                                 settledList.Add(settled);
                                 //取消订单
