@@ -57,7 +57,6 @@ namespace ElreVio.Controllers
             }
             else
             {
-                var nowTime = System.DateTime.Now.ToShortDateString();
                 var endTime = System.DateTime.Now.ToShortDateString();
                 var StartTime = setBTime(bTime);
                 var EndTIme = setETime(endTime);

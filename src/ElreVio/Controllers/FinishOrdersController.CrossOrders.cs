@@ -90,12 +90,11 @@ namespace ElreVio.Controllers
         public ActionResult RemoveOrderItem(string orderSn, string goodSn)
         {
             int OrderSN_Num = ConvertToInt.GetInt(orderSn, 0);
-            string GoodsSn_Fin = goodSn;
             if (OrderSN_Num != 0 && goodSn != null && goodSn != "")
             {
                 //获得订单单品
                 CoreBusinessEntities entities = new CoreBusinessEntities();
-                OrderDetail has_OrderDetail = entities.OrderDetail.Where(c => c.GoodsSn == GoodsSn_Fin && c.OrderSN == OrderSN_Num).FirstOrDefault();
+                OrderDetail has_OrderDetail = entities.OrderDetail.Where(c => c.GoodsSn == goodSn && c.OrderSN == OrderSN_Num).FirstOrDefault();
 
                 if (has_OrderDetail != null)
                 {

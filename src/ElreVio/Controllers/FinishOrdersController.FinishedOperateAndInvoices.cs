@@ -186,13 +186,13 @@ namespace ElreVio.Controllers
             {
                 //当天可供导出的订单集合比对
                 //相关命令返回的结果，内部封装到集合类型
-                var orderList = db.FinishOrder.Where(c => c.OrderSN == oid && c.State == "快递中").FirstOrDefault();
-                if(orderList==null)
+                var finishOrder = db.FinishOrder.Where(c => c.OrderSN == oid && c.State == "快递中").FirstOrDefault();
+                if(finishOrder==null)
                 {
                     //提示“没有可供导出的订单”
                     return Redirect("/TipInfo/Message/没有可供导出的订单");
                 }
-                var ordersin = new Int32?[]{orderList.OrderSN};
+                var ordersin = new Int32?[]{finishOrder.OrderSN};
                 setInvoice(ordersin, "补导");
             }
             //提示用户导出成功

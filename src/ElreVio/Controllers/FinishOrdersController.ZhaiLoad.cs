@@ -32,12 +32,12 @@ namespace ElreVio.Controllers
                 var orderSnArray = li.Where(c => c.State == "待取消" || c.State == "待完成").Select(c => c.OrderSN).ToArray();
                 var canclArray = li.Where(c => c.State == "待取消").Select(c => c.OrderSN).ToArray();
                 var realArray = li.Where(c => c.State == "待完成").Select(c => c.OrderSN).ToArray();
-                var shouldPrice = db.Order.Where(c => orderSnArray.Contains(c.OrderSN)).ToList();
-                var cancelPrice = db.Order.Where(c => canclArray.Contains(c.OrderSN)).ToList();
-                var realPrice = db.Order.Where(c => realArray.Contains(c.OrderSN)).ToList();
-                decimal? should = shouldPrice.Sum(c => c.OrderAmount + c.ShippingFee);
-                decimal? cancel = cancelPrice.Sum(c => c.OrderAmount + c.ShippingFee);
-                decimal? real = realPrice.Sum(c => c.OrderAmount + c.ShippingFee);
+                var shouldOrders = db.Order.Where(c => orderSnArray.Contains(c.OrderSN)).ToList();
+                var cancelOrders = db.Order.Where(c => canclArray.Contains(c.OrderSN)).ToList();
+                var realOrders = db.Order.Where(c => realArray.Contains(c.OrderSN)).ToList();
+                decimal? should = shouldOrders.Sum(c => c.OrderAmount + c.ShippingFee);
+                decimal? cancel = cancelOrders.Sum(c => c.OrderAmount + c.ShippingFee);
+                decimal? real = realOrders.Sum(c => c.OrderAmount + c.ShippingFee);
                 model.shoudPrice = should;
                 model.canclPrice = cancel;
                 model.realPrice = real;
