@@ -76,7 +76,7 @@ namespace ElreVio.Controllers
                 {
                     addPoint = Convert.ToInt32(hasOrders.Integral);
                 }
-                OrderHelper.AddScores(Convert.ToInt32(hasOrders.UserID), Convert.ToInt32(addPoint), "订单：" + hasOrders.OrderSN + (isDouble == "1" ? "的双倍购物积分" : "的购物积分"));
+                OrderHelper.AddScores(Convert.ToInt32(hasOrders.UserID), addPoint, "订单：" + hasOrders.OrderSN + (isDouble == "1" ? "的双倍购物积分" : "的购物积分"));
             }
             catch
             {
@@ -118,12 +118,12 @@ namespace ElreVio.Controllers
             var nowTime = DateTime.Now;
             var startTime = nowTime.AddYears(-1);
             //得到订单消费总金额
-            var eostConn = new OrderService.OrderEntities(new Uri("http://service.order.shop.example/orderservice.svc/"));
+            var orderEntities = new OrderService.OrderEntities(new Uri("http://service.order.shop.example/orderservice.svc/"));
             var uri = new Uri("http://service.order.shop.example/orderservice.svc/GetOrderAmount?"+"uid='"+ hasOrders.UserID.ToString()+"'&&sDate='"+startTime+"'&&eDate='"+nowTime+"'");
             try
             {
-                var amountTotal = eostConn.Execute<decimal>(uri).First();
-                var lManager = new LevelManagercs();
+                var amountTotal = orderEntities.Execute<decimal>(uri).First();
+                var lManager = new LevelManager();
                 lManager.LevelUp(Convert.ToInt32(hasOrders.UserID), amountTotal);
             }
             catch (Exception ex)
@@ -186,13 +186,13 @@ namespace ElreVio.Controllers
             {
                 //当天可供导出的订单集合比对
                 //相关命令返回的结果，内部封装到集合类型
-                var orderList = db.FinishOrder.Where(c => c.OrderSN == oid && c.State == "快递中").FirstOrDefault();
-                if(orderList==null)
+                var finishOrder = db.FinishOrder.Where(c => c.OrderSN == oid && c.State == "快递中").FirstOrDefault();
+                if(finishOrder==null)
                 {
                     //提示“没有可供导出的订单”
                     return Redirect("/TipInfo/Message/没有可供导出的订单");
                 }
-                var ordersin = new Int32?[]{orderList.OrderSN};
+                var ordersin = new Int32?[]{finishOrder.OrderSN};
                 setInvoice(ordersin, "补导");
             }
             //提示用户导出成功

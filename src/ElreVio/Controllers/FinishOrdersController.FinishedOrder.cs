@@ -45,7 +45,7 @@ namespace ElreVio.Controllers
                     List<int> intList = getIntArray(osList);
                     shouldAccept = entities.Order.Where(c => intList.Contains(c.OrderSN)).Sum(c => c.OrderAmount + c.ShippingFee);
 
-                    List<Student> list = new List<Student>();
+                    List<SettledOrder> settledList = new List<SettledOrder>();
                     entities.Connection.Open();
 
                     decimal payModeA = 0;//支付宝
@@ -69,18 +69,18 @@ namespace ElreVio.Controllers
 
                                     hasOrder.State = "完成";
                                     hasOrder.CrossTime = DateTime.Now;
-                                    var co = entities.Order.Where(c => c.OrderSN == osn).FirstOrDefault();
+                                    var order = entities.Order.Where(c => c.OrderSN == osn).FirstOrDefault();
 
-                                    if (co != null && co.OrderStatus == "快递中")
+                                    if (order != null && order.OrderStatus == "快递中")
                                     {
-                                        Student sd = new Student();
-                                        sd.orderSn = od;
-                                        sd.eoSN = hasOrder.EDSN;
-                                        sd.orderState = "完成";
-                                        list.Add(sd);
+                                        SettledOrder settled = new SettledOrder();
+                                        settled.orderSn = od;
+                                        settled.eoSN = hasOrder.EDSN;
+                                        settled.orderState = "完成";
+                                        settledList.Add(settled);
                                         decimal realOrderPrice = Convert.ToDecimal(formValues["Real" + od]);
 
-                                        if (co.PayStatus == 22)
+                                        if (order.PayStatus == 22)
                                         {
                                             string payMode = formValues["PayStatus" + od];
                                             if (payMode == "1")
@@ -103,15 +103,15 @@ namespace ElreVio.Controllers
 
                                         realNumber++;
                                         realAccept = realAccept + realOrderPrice;
-                                        cancel = cancel + (Convert.ToDecimal(co.OrderAmount + co.ShippingFee) - realOrderPrice);
+                                        cancel = cancel + (Convert.ToDecimal(order.OrderAmount + order.ShippingFee) - realOrderPrice);
 
-                                        co.OrderStatus = "完成";
+                                        order.OrderStatus = "完成";
                                         var ob = entities.OrderBill.Where(c => c.OrderSN == osn && c.State == "未收款" && c.DriverName == hasOrder.DriversName).FirstOrDefault();
                                         if (ob != null)
                                         {
-                                            ob.AllTotal = Convert.ToDecimal(co.OrderAmount);
-                                            ob.FarePrice = co.ShippingFee;
-                                            ob.AllAccount = Convert.ToDecimal(co.OrderAmount) + co.ShippingFee;
+                                            ob.AllTotal = Convert.ToDecimal(order.OrderAmount);
+                                            ob.FarePrice = order.ShippingFee;
+                                            ob.AllAccount = Convert.ToDecimal(order.OrderAmount) + order.ShippingFee;
                                             ob.ActualTotal = realOrderPrice;
                                             ob.ReMark = formValues["Remark" + od];
                                             ob.State = "已收款";
@@ -134,11 +134,11 @@ namespace ElreVio.Controllers
                                     var obb = entities.OrderBill.Where(c => c.OrderSN == osn && c.State == "未收款" && c.DriverName == has_FOrder.DriversName).FirstOrDefault();
                                     cancelNumber++;
                                     cancel = cancel + realOrderPrice;
-                                    Student sd = new Student();
-                                    sd.orderSn = od;
-                                    sd.eoSN = has_FOrder.EDSN;
-                                    sd.orderState = "取消";
-                                    list.Add(sd);
+                                    SettledOrder settled = new SettledOrder();
+                                    settled.orderSn = od;
+                                    settled.eoSN = has_FOrder.EDSN;
+                                    settled.orderState = "取消";
+                                    settledList.Add(settled);
                                     UpdateOrder.OrderCancel(osn, entities);
                                     if (obb != null)
                                     {
@@ -196,15 +196,15 @@ namespace ElreVio.Controllers
                             entities.Dispose();
                         }
 
-                        foreach (Student arr in list)
+                        foreach (SettledOrder settled in settledList)
                         {
-                            if (arr.orderState == "完成")
+                            if (settled.orderState == "完成")
                             {
-                                FinishedOperate(arr.orderSn, arr.eoSN);
+                                FinishedOperate(settled.orderSn, settled.eoSN);
                             }
-                            else if (arr.orderState == "取消")
+                            else if (settled.orderState == "取消")
                             {
-                                EndOrder(arr.orderSn);
+                                EndOrder(settled.orderSn);
                             }
                         }
                         return Redirect("/FinishOrders/SuccessOrder/" + DriversName);
@@ -227,8 +227,8 @@ namespace ElreVio.Controllers
             }
             else
             {
-                var zs = entities.FinishOrder.Where(c => c.DriversName == "宅急送" && (c.State == "待完成" || c.State == "待取消")).FirstOrDefault();
-                if (zs == null)
+                var pending = entities.FinishOrder.Where(c => c.DriversName == "宅急送" && (c.State == "待完成" || c.State == "待取消")).FirstOrDefault();
+                if (pending == null)
                 {
                     string CheckOrderSnList = formValues["CheckOrderSn"];
                     string[] osList = CheckOrderSnList.Split(',');

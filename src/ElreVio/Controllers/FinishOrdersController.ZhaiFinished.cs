@@ -31,7 +31,7 @@ namespace ElreVio.Controllers
                     decimal zhaiAmount = Convert.ToDecimal(db.Order.Where(c => intList.Contains(c.OrderSN)).Sum(c => c.OrderAmount + c.ShippingFee));
                     decimal OrderAmount = 0;//商品实收总价
                     decimal EDAmount = 0;
-                    List<Student> stuList = new List<Student>();
+                    List<SettledOrder> settledList = new List<SettledOrder>();
 
                     //修改订单状态
                     db.Connection.Open();
@@ -41,21 +41,21 @@ namespace ElreVio.Controllers
                     decimal xianCount = 0;
                     using (System.Data.Common.DbTransaction trans = db.Connection.BeginTransaction(System.Data.IsolationLevel.Serializable))
                     {
-                        foreach (var items in edList)
+                        foreach (var item in edList)
                         {
-                            int osn = Convert.ToInt32(items.OrderSN);
-                            if (items.State == "待完成")
+                            int osn = Convert.ToInt32(item.OrderSN);
+                            if (item.State == "待完成")
                             {
-                                items.State = "完成";
-                                items.CrossTime = DateTime.Now;
+                                item.State = "完成";
+                                item.CrossTime = DateTime.Now;
                                 Order ord = db.Order.Where(c => c.OrderSN == osn).FirstOrDefault();
                                 if (ord != null && ord.OrderStatus == "快递中")
                                 {
-                                    Student stu = new Student();
-                                    stu.orderSn = items.OrderSN.ToString();
-                                    stu.eoSN = items.EDSN;
-                                    stu.orderState = "完成";
-                                    stuList.Add(stu);
+                                    SettledOrder settled = new SettledOrder();
+                                    settled.orderSn = item.OrderSN.ToString();
+                                    settled.eoSN = item.EDSN;
+                                    settled.orderState = "完成";
+                                    settledList.Add(settled);
                                     decimal coAmount = Convert.ToDecimal(ord.OrderAmount + ord.ShippingFee);
                                     daiCount += coAmount;
 
@@ -65,7 +65,7 @@ namespace ElreVio.Controllers
 
                                     EDAmount += Convert.ToDecimal(ord.OrderAmount + ord.ShippingFee) - coAmount;
                                     ord.OrderStatus = "完成";
-                                    OrderBill bill = db.OrderBill.Where(c => c.OrderSN == osn && c.State == "未收款" && c.DriverName == items.DriversName).FirstOrDefault();
+                                    OrderBill bill = db.OrderBill.Where(c => c.OrderSN == osn && c.State == "未收款" && c.DriverName == item.DriversName).FirstOrDefault();
                                     if (bill != null)
                                     {
                                         bill.AllTotal = Convert.ToDecimal(ord.OrderAmount);
@@ -78,20 +78,20 @@ namespace ElreVio.Controllers
                                     }
                                 }
                             }
-                            else if (items.State == "待取消")
+                            else if (item.State == "待取消")
                             {
-                                Order ord = db.Order.Where(c => c.OrderSN == items.OrderSN).FirstOrDefault();
+                                Order ord = db.Order.Where(c => c.OrderSN == item.OrderSN).FirstOrDefault();
                                 decimal coAmount = Convert.ToDecimal(ord.OrderAmount + ord.ShippingFee);
-                                items.State = "取消";
-                                items.CrossTime = DateTime.Now;
-                                OrderBill bill = db.OrderBill.Where(c => c.OrderSN == osn && c.State == "未收款" && c.DriverName == items.DriversName).FirstOrDefault();
+                                item.State = "取消";
+                                item.CrossTime = DateTime.Now;
+                                OrderBill bill = db.OrderBill.Where(c => c.OrderSN == osn && c.State == "未收款" && c.DriverName == item.DriversName).FirstOrDefault();
                                 cancelOrderCount++;
                                 EDAmount += coAmount;
-                                Student stu = new Student();
-                                stu.orderSn = items.OrderSN.ToString();
-                                stu.eoSN = items.EDSN;
-                                stu.orderState = "取消";
-                                stuList.Add(stu);
+                                SettledOrder settled = new SettledOrder();
+                                settled.orderSn = item.OrderSN.ToString();
+                                settled.eoSN = item.EDSN;
+                                settled.orderState = "取消";
+                                settledList.Add(settled);
                                 //取消订单
                                 UpdateOrder.OrderCancel(osn, db);
                                 if (bill != null)
@@ -105,32 +105,32 @@ namespace ElreVio.Controllers
 
 
                        //结账
-                        CheckOutOrder chan = new CheckOutOrder();
-                        chan.AddTime = now;
-                        chan.CancelNumber = cancelOrderCount;
-                        chan.DaiJinPrice = 0;
-                        chan.DriversName = "宅急送";
-                        List<TakeExchangeOrder> exCount = db.TakeExchangeOrder.Where(c => c.CrossTime > xianTime && c.CrossTime < endTIme && c.DriverName == "宅急送" && c.State == "已完").ToList();
-                        if (exCount != null)
+                        CheckOutOrder checkOrder = new CheckOutOrder();
+                        checkOrder.AddTime = now;
+                        checkOrder.CancelNumber = cancelOrderCount;
+                        checkOrder.DaiJinPrice = 0;
+                        checkOrder.DriversName = "宅急送";
+                        List<TakeExchangeOrder> takeExchange = db.TakeExchangeOrder.Where(c => c.CrossTime > xianTime && c.CrossTime < endTIme && c.DriverName == "宅急送" && c.State == "已完").ToList();
+                        if (takeExchange != null)
                         {
-                            chan.ExchangePrice = Convert.ToDecimal(exCount.Sum(c => c.ActualTotal));
+                            checkOrder.ExchangePrice = Convert.ToDecimal(takeExchange.Sum(c => c.ActualTotal));
                         }
                         else
                         {
-                            chan.ExchangePrice = 0;
+                            checkOrder.ExchangePrice = 0;
                         }
-                        chan.HuanPay = weixianCount;
-                        chan.AliPay = alipayCount;
-                        chan.PosPrice = 0;
-                        chan.RealAccept = OrderAmount + chan.DaiJinPrice;
-                        chan.RealNumber = ordercount;
-                        chan.ShouldAccept = Convert.ToDecimal(zhaiAmount);
-                        chan.ShouldNumber = allcount;
-                        chan.XianPrice = 0;
-                        chan.chinaPayPrice = xianCount;
-                        chan.daiPayPrice = daiCount;
-                        chan.CancelPrice = Convert.ToDecimal(zhaiAmount) - chan.RealAccept;
-                        db.AddToCheckOutOrder(chan);
+                        checkOrder.HuanPay = weixianCount;
+                        checkOrder.AliPay = alipayCount;
+                        checkOrder.PosPrice = 0;
+                        checkOrder.RealAccept = OrderAmount + checkOrder.DaiJinPrice;
+                        checkOrder.RealNumber = ordercount;
+                        checkOrder.ShouldAccept = zhaiAmount;
+                        checkOrder.ShouldNumber = allcount;
+                        checkOrder.XianPrice = 0;
+                        checkOrder.chinaPayPrice = xianCount;
+                        checkOrder.daiPayPrice = daiCount;
+                        checkOrder.CancelPrice = zhaiAmount - checkOrder.RealAccept;
+                        db.AddToCheckOutOrder(checkOrder);
                         try
                         {
                             db.SaveChanges();
@@ -143,16 +143,16 @@ namespace ElreVio.Controllers
                             return RedirectToAction("Message");
                         }
                         finally { db.Connection.Dispose(); db.Dispose(); }
-                        foreach (var stu in stuList)
+                        foreach (var settled in settledList)
                         {
 
-                            if (stu.orderState == "完成")
+                            if (settled.orderState == "完成")
                             {
-                                FinishedOperate(stu.orderSn, stu.eoSN);
+                                FinishedOperate(settled.orderSn, settled.eoSN);
                             }
-                            else if (stu.orderState == "取消")
+                            else if (settled.orderState == "取消")
                             {
-                                EndOrder(stu.orderSn);
+                                EndOrder(settled.orderSn);
                             }
 
                         }
@@ -177,7 +177,6 @@ namespace ElreVio.Controllers
         public ActionResult SuccessOrder(string ordersn)
         {
             CoreBusinessEntities db = new CoreBusinessEntities();
-            DateTime now = DateTime.Now;
             CheckOutOrder co = db.CheckOutOrder.Where(c => c.DriversName == ordersn).OrderByDescending(c => c.AddTime).FirstOrDefault();
             db.Dispose();
             return View(co);

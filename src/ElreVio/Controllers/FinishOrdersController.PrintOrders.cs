@@ -43,7 +43,7 @@ namespace ElreVio.Controllers
 
                 var orderDetail = GetOrderDetailList(orderSns);
 
-                var orderList = GetOrderBrandPresentList(orderSns);
+                var presentList = GetOrderBrandPresentList(orderSns);
                 var oid = 0;
                 foreach (var o in orders)
                 {
@@ -62,7 +62,7 @@ namespace ElreVio.Controllers
                  
                     oprint.order = o;
                     oprint.list = orderDetail.Where(od => od.OrderSN == o.OrderSN).ToList();
-                    oprint.pList = orderList.Where(od => od.OrderSN == o.OrderSN).ToList();
+                    oprint.pList = presentList.Where(od => od.OrderSN == o.OrderSN).ToList();
                     oprint.oid = oid;
                     oprint.buyCount = dbc.Order.Where(ord => ord.UserID == o.UserID && ord.OrderStatus == "完成").Count();
                         oid++;
@@ -75,10 +75,10 @@ namespace ElreVio.Controllers
                     using (ExamineEntities ware = new ExamineEntities())
                     {
                         var orderS = o.OrderSN.ToString();
-                        var w = ware.GoodsInfos.Where(c => c.otherMark == orderS).FirstOrDefault();
-                        if (w != null)
+                        var cash = ware.GoodsInfos.Where(c => c.otherMark == orderS).FirstOrDefault();
+                        if (cash != null)
                         {
-                            oprint.cashPrice = w.Price;
+                            oprint.cashPrice = cash.Price;
                         }
                         else
                         {
