@@ -17,21 +17,21 @@ namespace ElreVio.Controllers
         /// <summary>
         /// 取促销赠品的商品编号
         /// </summary>
-        private static string rq(ElreVio.BackOrderService.BackOrderBrandPresent p)
+        private static string PresentGoodsSn(ElreVio.BackOrderService.BackOrderBrandPresent p)
         {
             return p.Goodssn;
         }
         /// <summary>
         /// 取订单明细的商品数量
         /// </summary>
-        private static int? rr(ElreVio.BackOrderService.BackOrderDetail od)
+        private static int? DetailGoodsNumber(ElreVio.BackOrderService.BackOrderDetail od)
         {
             return od.GoodsNumber;
         }
         /// <summary>
         /// 取订单明细的商品数量
         /// </summary>
-        private static int? rs(ElreVio.BackOrderService.BackOrderDetail od)
+        private static int? DetailGoodsQuantity(ElreVio.BackOrderService.BackOrderDetail od)
         {
             return od.GoodsNumber;
         }
