@@ -47,17 +47,17 @@ namespace ElreVio.Controllers
                     }
                     else
                     {
-                        var data = items.OrderByDescending(b => b.OrderID).Skip((currentPage - 1) * 8).Take(8).ToList();
+                        var data = items.OrderByDescending(b => b.OrderID).Skip((currentPage - 1) * pSize).Take(pSize).ToList();
 
-                        var it = GoodsStock.StockOutOrderSN(data.Select(o => o.OrderSN).ToArray());
+                        var stockoutSNs = GoodsStock.StockOutOrderSN(data.Select(o => o.OrderSN).ToArray());
                         List<OrderPro> list = new List<OrderPro>();
                         
                         foreach (var o in data)
                         {
-                            list.Add(new OrderPro { order = o, stockout = (it.Where(arr => arr == o.OrderSN).Count() == 0 ? false : true) });
+                            list.Add(new OrderPro { order = o, stockout = (stockoutSNs.Where(sn => sn == o.OrderSN).Count() == 0 ? false : true) });
                         }
 
-                        PagingModel<OrderPro> pm = new PagingModel<OrderPro>(list, currentPage, count, 8, "/Order/NotPickingStockoutOrderList/", searchDic);
+                        PagingModel<OrderPro> pm = new PagingModel<OrderPro>(list, currentPage, count, pSize, "/Order/NotPickingStockoutOrderList/", searchDic);
 
                         core.Dispose();
 
@@ -99,17 +99,17 @@ namespace ElreVio.Controllers
                     }
                     else
                     {
-                        var data = items.OrderByDescending(b => b.OrderID).Skip((currentPage - 1) * 8).Take(8).ToList();
+                        var data = items.OrderByDescending(b => b.OrderID).Skip((currentPage - 1) * pSize).Take(pSize).ToList();
 
-                        var it = GoodsStock.StockOutOrderSN(data.Select(o => o.OrderSN).ToArray());
+                        var stockoutSNs = GoodsStock.StockOutOrderSN(data.Select(o => o.OrderSN).ToArray());
                         List<OrderPro> list = new List<OrderPro>();
        
                         foreach (var o in data)
                         {
-                            list.Add(new OrderPro { order = o, stockout = (it.Where(arr => arr == o.OrderSN).Count() == 0 ? false : true) });
+                            list.Add(new OrderPro { order = o, stockout = (stockoutSNs.Where(sn => sn == o.OrderSN).Count() == 0 ? false : true) });
                         }
 
-                        PagingModel<OrderPro> pm = new PagingModel<OrderPro>(list, currentPage, count, 8, "/Order/PickingStockoutOrderList/", searchDic);
+                        PagingModel<OrderPro> pm = new PagingModel<OrderPro>(list, currentPage, count, pSize, "/Order/PickingStockoutOrderList/", searchDic);
 
                         core.Dispose();
 

@@ -15,22 +15,22 @@ namespace ElreVio.Controllers
         [SalesManager.AuthFilter]
         public ActionResult ShippingOrderList()
         {
-            DateTime nowTIme = DateTime.Now.AddDays(-60);
+            DateTime since = DateTime.Now.AddDays(-60);
             CoreBusinessEntities db = new CoreBusinessEntities();
             Dictionary<string, string> dictionary = new Dictionary<string, string>();
-            int pa = 0;
-            string p = Request["page"];
-            if (p == "" || p == null)
+            int pageIndex = 0;
+            string page = Request["page"];
+            if (page == "" || page == null)
             {
-                pa = 1;
+                pageIndex = 1;
             }
             else
             {
-                pa = Convert.ToInt32(p);
+                pageIndex = Convert.ToInt32(page);
             }
             int totalCount = 0;
-            List<OrderPro> LOP = new List<OrderPro>();
-            totalCount = db.Order.Where(o => (o.OrderStatus == "配货完成" || o.OrderStatus == "快递中") && o.AddTime > nowTIme).Count();
+            List<OrderPro> list = new List<OrderPro>();
+            totalCount = db.Order.Where(o => (o.OrderStatus == "配货完成" || o.OrderStatus == "快递中") && o.AddTime > since).Count();
             //获取此条件下数据数量
             if (totalCount == 0)
             {
@@ -39,12 +39,12 @@ namespace ElreVio.Controllers
             }
             else
             {
-                List<Order> lo = db.Order.Where(o => (o.OrderStatus == "配货完成" || o.OrderStatus == "快递中") && o.AddTime > nowTIme).OrderByDescending(b => b.OrderID).Skip((pa - 1) * 8).Take(8).ToList();
-                foreach (Order order in lo)
+                List<Order> orders = db.Order.Where(o => (o.OrderStatus == "配货完成" || o.OrderStatus == "快递中") && o.AddTime > since).OrderByDescending(b => b.OrderID).Skip((pageIndex - 1) * pSize).Take(pSize).ToList();
+                foreach (Order order in orders)
                 {
-                    LOP.Add(new OrderPro() { order = order, stockout = false });
+                    list.Add(new OrderPro() { order = order, stockout = false });
                 }
-                PagingModel<OrderPro> model = new PagingModel<OrderPro>(LOP, pa, totalCount, 8, "/Order/ShippingOrderList/", dictionary);
+                PagingModel<OrderPro> model = new PagingModel<OrderPro>(list, pageIndex, totalCount, pSize, "/Order/ShippingOrderList/", dictionary);
                 db.Dispose();
                 return View(model);
             }
@@ -140,22 +140,22 @@ namespace ElreVio.Controllers
         [SalesManager.AuthFilter]
         public ActionResult CompleteOrderList()
         {
-            DateTime nowTIme = DateTime.Now.AddDays(-60);
+            DateTime since = DateTime.Now.AddDays(-60);
             CoreBusinessEntities db = new CoreBusinessEntities();
             Dictionary<string, string> dictionary = new Dictionary<string, string>();
-            int pa = 0;
-            string p = Request["page"];
-            if (p == "" || p == null)
+            int pageIndex = 0;
+            string page = Request["page"];
+            if (page == "" || page == null)
             {
-                pa = 1;
+                pageIndex = 1;
             }
             else
             {
-                pa = Convert.ToInt32(p);
+                pageIndex = Convert.ToInt32(page);
             }
             int totalCount = 0;
-            List<OrderPro> LOP = new List<OrderPro>();
-            totalCount = db.Order.Where(o => o.OrderStatus=="完成" && o.AddTime > nowTIme).Count();
+            List<OrderPro> list = new List<OrderPro>();
+            totalCount = db.Order.Where(o => o.OrderStatus=="完成" && o.AddTime > since).Count();
             //获取此条件下数据数量
             if (totalCount == 0)
             {
@@ -164,12 +164,12 @@ namespace ElreVio.Controllers
             }
             else
             {
-                List<Order> lo = db.Order.Where(o => o.OrderStatus == "完成" && o.AddTime > nowTIme).OrderByDescending(b => b.OrderID).Skip((pa - 1) * 8).Take(8).ToList();
-                foreach (Order order in lo)
+                List<Order> orders = db.Order.Where(o => o.OrderStatus == "完成" && o.AddTime > since).OrderByDescending(b => b.OrderID).Skip((pageIndex - 1) * pSize).Take(pSize).ToList();
+                foreach (Order order in orders)
                 {
-                    LOP.Add(new OrderPro() { order = order, stockout = false });
+                    list.Add(new OrderPro() { order = order, stockout = false });
                 }
-                PagingModel<OrderPro> model = new PagingModel<OrderPro>(LOP, pa, totalCount, 8, "/Order/CompleteOrderList/", dictionary);
+                PagingModel<OrderPro> model = new PagingModel<OrderPro>(list, pageIndex, totalCount, pSize, "/Order/CompleteOrderList/", dictionary);
                 db.Dispose();
                 return View(model);
             }
@@ -179,22 +179,22 @@ namespace ElreVio.Controllers
         [SalesManager.AuthFilter]
         public ActionResult CancelOrderList()
         {
-            DateTime nowTIme = DateTime.Now.AddDays(-60);
+            DateTime since = DateTime.Now.AddDays(-60);
             CoreBusinessEntities db = new CoreBusinessEntities();
             Dictionary<string, string> dictionary = new Dictionary<string, string>();
-            int pa = 0;
-            string p = Request["page"];
-            if (p == "" || p == null)
+            int pageIndex = 0;
+            string page = Request["page"];
+            if (page == "" || page == null)
             {
-                pa = 1;
+                pageIndex = 1;
             }
             else
             {
-                pa = Convert.ToInt32(p);
+                pageIndex = Convert.ToInt32(page);
             }
             int totalCount = 0;
-            List<OrderPro> LOP = new List<OrderPro>();
-            totalCount = db.Order.Where(o => o.OrderStatus == "取消" && o.AddTime > nowTIme).Count();
+            List<OrderPro> list = new List<OrderPro>();
+            totalCount = db.Order.Where(o => o.OrderStatus == "取消" && o.AddTime > since).Count();
             //获取此条件下数据数量
             if (totalCount == 0)
             {
@@ -203,12 +203,12 @@ namespace ElreVio.Controllers
             }
             else
             {
-                List<Order> lo = db.Order.Where(o => o.OrderStatus == "取消" && o.AddTime > nowTIme).OrderByDescending(b => b.OrderID).Skip((pa - 1) * 8).Take(8).ToList();
-                foreach (Order order in lo)
+                List<Order> orders = db.Order.Where(o => o.OrderStatus == "取消" && o.AddTime > since).OrderByDescending(b => b.OrderID).Skip((pageIndex - 1) * pSize).Take(pSize).ToList();
+                foreach (Order order in orders)
                 {
-                    LOP.Add(new OrderPro() { order = order, stockout = false });
+                    list.Add(new OrderPro() { order = order, stockout = false });
                 }
-                PagingModel<OrderPro> model = new PagingModel<OrderPro>(LOP, pa, totalCount, 8, "/Order/CancelOrderList/", dictionary);
+                PagingModel<OrderPro> model = new PagingModel<OrderPro>(list, pageIndex, totalCount, pSize, "/Order/CancelOrderList/", dictionary);
                 db.Dispose();
                 return View(model);
             }
