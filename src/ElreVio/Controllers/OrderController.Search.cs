@@ -17,7 +17,7 @@ namespace ElreVio.Controllers
         [SalesManager.AuthFilter]//订单搜索
         public ActionResult OrderSearch()
         {
-            var nowTIme = DateTime.Now.AddDays(-60);//当前时间减去60天的时间
+            var since = DateTime.Now.AddDays(-60);//当前时间减去60天的时间
             var orderSN = Server.HtmlDecode((Request["txtOrderSN"] ?? "").Trim());//订单
             var buyer = Server.HtmlDecode((Request["txtBuyer"] ?? "").Trim());//购买人
             var consignee = Server.HtmlDecode((Request["txtConsignee"] ?? "").Trim());//收货人
@@ -49,9 +49,9 @@ namespace ElreVio.Controllers
             {
                 currPage = Convert.ToInt32(pageint);
             }
-            List<BackOrder> oc = new List<BackOrder>();//已成交（待确认）
-            List<ElreVio.Models.Order.SearchOrderPro> oc1 = new List<ElreVio.Models.Order.SearchOrderPro>();//临时合并列表
-            List<Order> ex = new List<Order>();//已成交(已确认，付未款)
+            List<BackOrder> shopOrders = new List<BackOrder>();//已成交（待确认）
+            List<ElreVio.Models.Order.SearchOrderPro> results = new List<ElreVio.Models.Order.SearchOrderPro>();//临时合并列表
+            List<Order> localOrders = new List<Order>();//已成交(已确认，付未款)
             int maxCount = 0;//总数量
 
             BackOrderEntities servicebackorder = new BackOrderEntities(new Uri("http://service.order.example/BackOrderService.svc/"));
@@ -59,15 +59,15 @@ namespace ElreVio.Controllers
             int sn;
             if (orderSN != "" && orderSN != null && int.TryParse(orderSN, out sn))//订单搜索（非整数的订单号查无订单）
             {
-                ex = dataDb.Order.Where(o => o.OrderSN == sn).ToList();
-                oc = servicebackorder.BackOrder.Where(o => o.OrderSN == sn && o.OrderStatus == "待确认" && o.AddTime >= nowTIme).ToList();
-                maxCount = oc.Count() + ex.Count();
+                localOrders = dataDb.Order.Where(o => o.OrderSN == sn).ToList();
+                shopOrders = servicebackorder.BackOrder.Where(o => o.OrderSN == sn && o.OrderStatus == "待确认" && o.AddTime >= since).ToList();
+                maxCount = shopOrders.Count() + localOrders.Count();
             }
             if (consignee != "" && consignee != null)//关键词搜索
             {
-                maxCount = servicebackorder.BackOrder.Where(o => o.Consignee == consignee && o.OrderStatus == "待确认" && o.AddTime >= nowTIme).Count() + dataDb.Order.Where(o => o.Consignee == consignee).Count();
-                ex = dataDb.Order.Where(o => o.Consignee == consignee).OrderByDescending(b => b.OrderID).Skip((currPage - 1) * 8).Take(8).ToList();
-                oc = servicebackorder.BackOrder.Where(o => o.Consignee == consignee && o.OrderStatus == "待确认" && o.AddTime >= nowTIme).OrderByDescending(b => b.OrderID).Skip((currPage - 1) * 8).Take(8).ToList();
+                maxCount = servicebackorder.BackOrder.Where(o => o.Consignee == consignee && o.OrderStatus == "待确认" && o.AddTime >= since).Count() + dataDb.Order.Where(o => o.Consignee == consignee).Count();
+                localOrders = dataDb.Order.Where(o => o.Consignee == consignee).OrderByDescending(b => b.OrderID).Skip((currPage - 1) * pSize).Take(pSize).ToList();
+                shopOrders = servicebackorder.BackOrder.Where(o => o.Consignee == consignee && o.OrderStatus == "待确认" && o.AddTime >= since).OrderByDescending(b => b.OrderID).Skip((currPage - 1) * pSize).Take(pSize).ToList();
             }
             if (buyer != "" && buyer != null)//购买人搜索
             {
@@ -75,36 +75,36 @@ namespace ElreVio.Controllers
                 int uid;
                 if (System.Text.RegularExpressions.Regex.IsMatch(buyer, reg) && int.TryParse(buyer, out uid))
                 {
-                    maxCount = servicebackorder.BackOrder.Where(o => o.OrderStatus == "待确认" && o.AddTime >= nowTIme && (o.buyer == buyer || o.UserID == uid)).Count() + dataDb.Order.Where(o => (o.buyer == buyer || o.UserID == uid)).Count();
-                    ex = dataDb.Order.Where(o => (o.buyer == buyer || o.UserID == uid)).OrderByDescending(b => b.OrderID).Skip((currPage - 1) * 8).Take(8).ToList();
-                    oc = servicebackorder.BackOrder.Where(o => o.OrderStatus == "待确认" && o.AddTime >= nowTIme && (o.buyer == buyer || o.UserID == uid)).OrderByDescending(b => b.OrderID).Skip((currPage - 1) * 8).Take(8).ToList();
+                    maxCount = servicebackorder.BackOrder.Where(o => o.OrderStatus == "待确认" && o.AddTime >= since && (o.buyer == buyer || o.UserID == uid)).Count() + dataDb.Order.Where(o => (o.buyer == buyer || o.UserID == uid)).Count();
+                    localOrders = dataDb.Order.Where(o => (o.buyer == buyer || o.UserID == uid)).OrderByDescending(b => b.OrderID).Skip((currPage - 1) * pSize).Take(pSize).ToList();
+                    shopOrders = servicebackorder.BackOrder.Where(o => o.OrderStatus == "待确认" && o.AddTime >= since && (o.buyer == buyer || o.UserID == uid)).OrderByDescending(b => b.OrderID).Skip((currPage - 1) * pSize).Take(pSize).ToList();
                    
                 }
                 else
                 {
-                    maxCount = servicebackorder.BackOrder.Where(o => o.buyer == buyer && o.OrderStatus == "待确认" && o.AddTime >= nowTIme).Count() + dataDb.Order.Where(o => o.buyer == buyer).Count();
-                    ex = dataDb.Order.Where(o => o.buyer == buyer).OrderByDescending(b => b.OrderID).Skip((currPage - 1) * 8).Take(8).ToList();
-                    oc = servicebackorder.BackOrder.Where(o => o.buyer == buyer && o.OrderStatus == "待确认" && o.AddTime >= nowTIme).OrderByDescending(b => b.OrderID).Skip((currPage - 1) * 8).Take(8).ToList();
+                    maxCount = servicebackorder.BackOrder.Where(o => o.buyer == buyer && o.OrderStatus == "待确认" && o.AddTime >= since).Count() + dataDb.Order.Where(o => o.buyer == buyer).Count();
+                    localOrders = dataDb.Order.Where(o => o.buyer == buyer).OrderByDescending(b => b.OrderID).Skip((currPage - 1) * pSize).Take(pSize).ToList();
+                    shopOrders = servicebackorder.BackOrder.Where(o => o.buyer == buyer && o.OrderStatus == "待确认" && o.AddTime >= since).OrderByDescending(b => b.OrderID).Skip((currPage - 1) * pSize).Take(pSize).ToList();
                     
                 }
             }
             if (tel != "" && tel != null)//手机号搜索
             {
-                maxCount = servicebackorder.BackOrder.Where(o => o.OrderStatus == "待确认" && o.AddTime >= nowTIme && (o.Tel == tel || o.Mobile.Contains(tel))).Count() + dataDb.Order.Where(o => (o.Tel == tel || o.Mobile.Contains(tel))).Count();
-                ex = dataDb.Order.Where(o => (o.Tel == tel || o.Mobile.Contains(tel))).OrderByDescending(b => b.OrderID).Skip((currPage - 1) * 8).Take(8).ToList();
-                oc = servicebackorder.BackOrder.Where(o => o.OrderStatus == "待确认" && o.AddTime >= nowTIme && (o.Tel == tel || o.Mobile.Contains(tel))).OrderByDescending(b => b.OrderID).Skip((currPage - 1) * 8).Take(8).ToList();
+                maxCount = servicebackorder.BackOrder.Where(o => o.OrderStatus == "待确认" && o.AddTime >= since && (o.Tel == tel || o.Mobile.Contains(tel))).Count() + dataDb.Order.Where(o => (o.Tel == tel || o.Mobile.Contains(tel))).Count();
+                localOrders = dataDb.Order.Where(o => (o.Tel == tel || o.Mobile.Contains(tel))).OrderByDescending(b => b.OrderID).Skip((currPage - 1) * pSize).Take(pSize).ToList();
+                shopOrders = servicebackorder.BackOrder.Where(o => o.OrderStatus == "待确认" && o.AddTime >= since && (o.Tel == tel || o.Mobile.Contains(tel))).OrderByDescending(b => b.OrderID).Skip((currPage - 1) * pSize).Take(pSize).ToList();
             }
             
             if (brandName != "" && brandName != null)//商品名称搜索
             {
                 var newBOrder = new List<BackOrder>();
-                var msns = servicebackorder.BackOrder.Where(a => a.OrderStatus == "待确认" && a.AddTime >= nowTIme).ToList();
-                foreach (var item in msns)
+                var pendingOrders = servicebackorder.BackOrder.Where(a => a.OrderStatus == "待确认" && a.AddTime >= since).ToList();
+                foreach (var item in pendingOrders)
                 {
                     try
                     {
-                        var sb = servicebackorder.BackOrderDetail.Where(c => c.OrderSN == item.OrderSN && c.GoodsName.Contains(brandName)).FirstOrDefault();
-                        if (sb != null) newBOrder.Add(item);
+                        var detail = servicebackorder.BackOrderDetail.Where(c => c.OrderSN == item.OrderSN && c.GoodsName.Contains(brandName)).FirstOrDefault();
+                        if (detail != null) newBOrder.Add(item);
                     }
                     catch (Exception ex1)
                     {
@@ -113,7 +113,7 @@ namespace ElreVio.Controllers
 
                 }
                 maxCount = newBOrder.Count();
-                oc = newBOrder.Skip((currPage - 1) * 8).Take(8).ToList();
+                shopOrders = newBOrder.Skip((currPage - 1) * pSize).Take(pSize).ToList();
             }
             if (maxCount == 0)
             {
@@ -121,16 +121,16 @@ namespace ElreVio.Controllers
             }
             else
             {
-                int[] allsn = oc.Select(o => o.OrderSN).Concat(ex.Select(o => o.OrderSN)).ToArray();
+                int[] allsn = shopOrders.Select(o => o.OrderSN).Concat(localOrders.Select(o => o.OrderSN)).ToArray();
                 //调仓库服务
-                List<int> st = GoodsStock.RemoteStockOutOrderSN(allsn);
+                List<int> stockoutSNs = GoodsStock.RemoteStockOutOrderSN(allsn);
 
                 //合并集合
-                oc1 = new List<SearchOrderPro>();
-                oc = oc.Where(b => b.AddTime.Value >= nowTIme).ToList();//再次筛选订单时间
-                foreach (var o in oc)
+                results = new List<SearchOrderPro>();
+                shopOrders = shopOrders.Where(b => b.AddTime.Value >= since).ToList();//再次筛选订单时间
+                foreach (var o in shopOrders)
                 {
-                    oc1.Add(new SearchOrderPro()
+                    results.Add(new SearchOrderPro()
                     {
                         Address = o.Address,
                         AddTime = o.AddTime,
@@ -143,12 +143,12 @@ namespace ElreVio.Controllers
                         PayName = o.PayName,
                         RunningNumber = o.RunningNumber,
                         Tel = o.Tel,                        
-                        stockout = st.Where(a => a == o.OrderSN).Count() > 0 ? true : false
+                        stockout = stockoutSNs.Where(a => a == o.OrderSN).Count() > 0 ? true : false
                     });
                 }
-                foreach (var o in ex)
+                foreach (var o in localOrders)
                 {
-                    oc1.Add(new SearchOrderPro()
+                    results.Add(new SearchOrderPro()
                     {
                         Address = o.Address,
                         AddTime = o.AddTime,
@@ -161,10 +161,10 @@ namespace ElreVio.Controllers
                         PayName = o.PayName,
                         RunningNumber = o.RunningNumber,
                         Tel = o.Tel,                        
-                        stockout = st.Where(a => a == o.OrderSN).Count() > 0 ? true : false
+                        stockout = stockoutSNs.Where(a => a == o.OrderSN).Count() > 0 ? true : false
                     });
                 }
-                PagingModel<SearchOrderPro> pm = new PagingModel<SearchOrderPro>(oc1, currPage, maxCount, 8, "/Order/OrderSearch/", searchlink);
+                PagingModel<SearchOrderPro> pm = new PagingModel<SearchOrderPro>(results, currPage, maxCount, pSize, "/Order/OrderSearch/", searchlink);
                 return View(pm);
             }
         }
