@@ -25,33 +25,33 @@ namespace ElreVio.Controllers
             CoreBusinessEntities cbe = null;
             try
             {
-                BackOrderEntities ote = new BackOrderEntities(new Uri("http://service.order.shop.example/BackOrderService.svc/"));
-                List<BackOrder> borders = (from o in ote.BackOrder
+                BackOrderEntities backOrderService = new BackOrderEntities(new Uri("http://service.order.shop.example/BackOrderService.svc/"));
+                List<BackOrder> backOrders = (from o in backOrderService.BackOrder
                                            where o.OrderStatus == "待确认" && (o.ShippingName == "中通速递" || o.ShippingName == "E邮宝" || (o.PayName == "在线支付" && o.PayStatus == payStatus) || o.ShippingName == "宅急送")
                                            select o).ToList();//支持在线支付或邮政速递
 
                 //过滤掉青岛中心城区配送区域的订单
-                List<BackOrder> borders2 = borders.Where(o=>!area.Contains(o.areaID)).ToList();
+                List<BackOrder> outsideOrders = backOrders.Where(o=>!area.Contains(o.areaID)).ToList();
                 
-                if (borders2.Count == 0)
+                if (outsideOrders.Count == 0)
                 {
                     message = "没有新订单";
                     return Redirect("/TipInfo/Message/" + message);
                 }
                 int pageSize = 200; //每次请求数
-                int pages=(borders2.Count-1)/pageSize+1;
+                int pages=(outsideOrders.Count-1)/pageSize+1;
                 List<BackOrderDetail> details = new List<BackOrderDetail>();
-                List<BackOrderBrandPresent> bbbp = new List<BackOrderBrandPresent>();
+                List<BackOrderBrandPresent> presents = new List<BackOrderBrandPresent>();
                 for (int i = 0; i < pages; i++)
                 {
-                    string orderSNs = string.Join(",", borders2.Select(o => o.OrderSN.ToString()).Skip(i*pageSize).Take(pageSize).ToArray());
-                    List<BackOrderDetail> detail = ote.Execute<List<BackOrderDetail>>(new Uri("http://service.order.shop.example/backOrderService.svc/GetOrderDetailList?OrderSNs='" + orderSNs + "'")).FirstOrDefault();
+                    string orderSNs = string.Join(",", outsideOrders.Select(o => o.OrderSN.ToString()).Skip(i*pageSize).Take(pageSize).ToArray());
+                    List<BackOrderDetail> detail = backOrderService.Execute<List<BackOrderDetail>>(new Uri("http://service.order.shop.example/backOrderService.svc/GetOrderDetailList?OrderSNs='" + orderSNs + "'")).FirstOrDefault();
                     details.AddRange(detail);
                     //品牌中的商品
-                    List<BackOrderBrandPresent> bbp = ote.Execute<List<BackOrderBrandPresent>>(new Uri("http://service.order.shop.example/backOrderService.svc/GetOrderBrandPresentList?OrderSNs='" + orderSNs + "'")).FirstOrDefault();
-                    if (bbp.Count > 0)
+                    List<BackOrderBrandPresent> presentList = backOrderService.Execute<List<BackOrderBrandPresent>>(new Uri("http://service.order.shop.example/backOrderService.svc/GetOrderBrandPresentList?OrderSNs='" + orderSNs + "'")).FirstOrDefault();
+                    if (presentList.Count > 0)
                     {
-                        bbbp.AddRange(bbp);
+                        presents.AddRange(presentList);
                     }
                 }
                 //本系统的entities
@@ -66,7 +66,7 @@ namespace ElreVio.Controllers
                 {
                     batchnumber = batch.BatchNumber;
                 }
-                foreach (var remoteOrder in borders2)
+                foreach (var remoteOrder in outsideOrders)
                 {
                     try
                     {
@@ -171,8 +171,8 @@ namespace ElreVio.Controllers
                 }
                 cbe.SaveChanges();
                 List<string> barcodes = details.Select(od => od.GoodsSn).Distinct().ToList();
-                barcodes.AddRange(bbbp.Select(p => p.Goodssn).Distinct().ToList());//加上促销品中商品的货号
-                List<GoodsBarcode> gbs = GoodsStock.GetBarcodeList(barcodes.ToArray());
+                barcodes.AddRange(presents.Select(p => p.Goodssn).Distinct().ToList());//加上促销品中商品的货号
+                List<GoodsBarcode> goodsBarcodes = GoodsStock.GetBarcodeList(barcodes.ToArray());
                 foreach (var od in details)
                 {
                     OrderDetail orderDetail = cbe.OrderDetail.Where(d => d.ItemID == od.ItemID).FirstOrDefault();
@@ -188,7 +188,7 @@ namespace ElreVio.Controllers
                             ItemID = od.ItemID,
                             OrderSN = Convert.ToInt32(od.OrderSN),
                             ShopPrice = Convert.ToDecimal(od.ShopPrice),
-                            BarCode = gbs.Where(g => g.GoodsSN == od.GoodsSn && g.Barcode != "").FirstOrDefault() != null ? gbs.Where(g => g.GoodsSN == od.GoodsSn && g.Barcode != "").FirstOrDefault().Barcode : "",
+                            BarCode = goodsBarcodes.Where(g => g.GoodsSN == od.GoodsSn && g.Barcode != "").FirstOrDefault() != null ? goodsBarcodes.Where(g => g.GoodsSN == od.GoodsSn && g.Barcode != "").FirstOrDefault().Barcode : "",
                             AllotItemCount=0,
                             StockStatus="未配",
                         };
@@ -205,7 +205,7 @@ namespace ElreVio.Controllers
                     }
                 }
 
-                foreach (var p in bbbp)
+                foreach (var p in presents)
                 {
                     OrderBrandPresent obp = cbe.OrderBrandPresent.Where(pp => pp.OrderBrandPresentID == p.OrderBrandPresentID).FirstOrDefault();
                     if (obp == null)
@@ -218,7 +218,7 @@ namespace ElreVio.Controllers
                             Goodssn = p.Goodssn,
                             OrderBrandPresentID = p.OrderBrandPresentID,
                             PresentName = p.PresentName,
-                            BarCode = gbs.Where(g => g.GoodsSN == p.Goodssn && g.Barcode != "").FirstOrDefault() != null ? gbs.Where(g => g.GoodsSN == p.Goodssn && g.Barcode != "").FirstOrDefault().Barcode : "",
+                            BarCode = goodsBarcodes.Where(g => g.GoodsSN == p.Goodssn && g.Barcode != "").FirstOrDefault() != null ? goodsBarcodes.Where(g => g.GoodsSN == p.Goodssn && g.Barcode != "").FirstOrDefault().Barcode : "",
                             AllotItemCount=0,
                             StockStatus="未配",
                         };
@@ -245,7 +245,7 @@ namespace ElreVio.Controllers
                         BatchNumber = batchnumber,
                         BatchStatus = "未配货",
                         ImportGoodsCount = Convert.ToInt32(details.Sum(od => od.GoodsNumber)),
-                        ImportOrderCount = borders2.Count,
+                        ImportOrderCount = outsideOrders.Count,
                         Operater = "",
                         OrderCount = 0,
                         GoodsCount = 0
@@ -257,7 +257,7 @@ namespace ElreVio.Controllers
                     b.ImportDate = DateTime.Now;
                     b.BatchDate = DateTime.Now;
                     b.ImportGoodsCount = Convert.ToInt32(details.Sum(od => od.GoodsNumber));
-                    b.ImportOrderCount = borders2.Count;
+                    b.ImportOrderCount = outsideOrders.Count;
                 }
                 cbe.SaveChanges();
             }
