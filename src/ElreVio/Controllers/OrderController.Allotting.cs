@@ -22,16 +22,16 @@ namespace ElreVio.Controllers
         {
             string bNum = Request["bNum"];
             bool synced = true;
-            CoreBusinessEntities b = new CoreBusinessEntities();
+            CoreBusinessEntities db = new CoreBusinessEntities();
             try
             {
-                b.Connection.Open();
-                var ordList = (from o in b.Order where o.BatchNumber == bNum && o.OrderStatus != "配货完成" && o.OrderStatus != "未拣货缺货" && o.OrderStatus != "取消" select o).ToList();
+                db.Connection.Open();
+                var ordList = (from o in db.Order where o.BatchNumber == bNum && o.OrderStatus != "配货完成" && o.OrderStatus != "未拣货缺货" && o.OrderStatus != "取消" select o).ToList();
                 foreach (Order ord in ordList)
                 {
-                    var odd = ((from od in b.OrderDetail where od.OrderSN == ord.OrderSN select od).ToList() );
-                    var opb = ((from p in b.OrderBrandPresent where p.OrderSN == ord.OrderSN select p ).ToList() );
-                        if (odd.Sum(t => t.GoodsNumber) <= odd.Sum(t => t.AllotItemCount) && opb.Sum(t => t.Amount) <= opb.Sum(t => t.AllotItemCount))
+                    var details = ((from od in db.OrderDetail where od.OrderSN == ord.OrderSN select od).ToList() );
+                    var presents = ((from p in db.OrderBrandPresent where p.OrderSN == ord.OrderSN select p ).ToList() );
+                        if (details.Sum(t => t.GoodsNumber) <= details.Sum(t => t.AllotItemCount) && presents.Sum(t => t.Amount) <= presents.Sum(t => t.AllotItemCount))
                         {//完全已配货完成
                             ord.OrderStatus = "配货完成";
                             try
@@ -42,23 +42,23 @@ namespace ElreVio.Controllers
                         }
                         else
                         {//部分配货缺货 进入配货缺货表
-                            foreach (OrderDetail od in odd)
+                            foreach (OrderDetail od in details)
                             {
-                                var tmpOd = ((from t in b.TempOrderDetail where t.ItemID == od.ItemID select t).FirstOrDefault() );
+                                var tmpOd = ((from t in db.TempOrderDetail where t.ItemID == od.ItemID select t).FirstOrDefault() );
                                 if (tmpOd == null)
                                 {
                                     tmpOd = new TempOrderDetail { BarCode = od.BarCode, GoodsName = od.GoodsName, GoodsNumber = od.GoodsNumber, GoodsSn = od.GoodsSn, ItemID = od.ItemID, Integral = od.Integral, BatchNumber = od.BatchNumber, OrderSN = od.OrderSN, ShopPrice = od.ShopPrice, StockStatus = od.StockStatus, AllotItemCount = od.AllotItemCount };
-                                    b.AddToTempOrderDetail(tmpOd);
+                                    db.AddToTempOrderDetail(tmpOd);
                                 }
                             }
 
-                            foreach (OrderBrandPresent p in opb)
+                            foreach (OrderBrandPresent p in presents)
                             {
-                                var tmpO = ((from t in  b.TempOrderBrandPresent where t.OrderBrandPresentID == p.OrderBrandPresentID select t ).FirstOrDefault());
+                                var tmpO = ((from t in  db.TempOrderBrandPresent where t.OrderBrandPresentID == p.OrderBrandPresentID select t ).FirstOrDefault());
                                 if (tmpO == null)
                                 {
                                     tmpO = new TempOrderBrandPresent { Amount = p.Amount, BarCode = p.BarCode, BatchNumber = p.BatchNumber, Goodssn = p.Goodssn, OrderBrandPresentID = p.OrderBrandPresentID, OrderSN = p.OrderSN, PresentName = p.PresentName, AllotItemCount = p.AllotItemCount };
-                                    b.AddToTempOrderBrandPresent(tmpO);
+                                    db.AddToTempOrderBrandPresent(tmpO);
                                 }
                             }
                             ord.OrderStatus = "已配货缺货";
@@ -71,12 +71,12 @@ namespace ElreVio.Controllers
 
                 }
 
-                var bat = (from b1 in b.Batch where b1.BatchNumber== bNum select b1).FirstOrDefault ();
-                bat.BatchStatus = "配货完成";
-                b.SaveChanges();
+                var batch = (from bt in db.Batch where bt.BatchNumber== bNum select bt).FirstOrDefault ();
+                batch.BatchStatus = "配货完成";
+                db.SaveChanges();
                 try
                 {
-                    var ordList2 = (from o in b.Order where o.BatchNumber == bNum select o).ToList();
+                    var ordList2 = (from o in db.Order where o.BatchNumber == bNum select o).ToList();
                     foreach (Order od in ordList2)
                     {
                         try
@@ -87,12 +87,12 @@ namespace ElreVio.Controllers
                     }
                 }
                 catch { }
-                b.Connection.Dispose();
+                db.Connection.Dispose();
             }
             finally
             {
-                if (b != null)
-                    ((IDisposable)b).Dispose();
+                if (db != null)
+                    db.Dispose();
             }
             if (!synced)
                 return Redirect("/TipInfo/Message/同步订单状态出错，请重复操作。");
@@ -103,16 +103,16 @@ namespace ElreVio.Controllers
         public ActionResult Warehouse()
         {
             string bNum = Request["bNum"];
-            CoreBusinessEntities b = new CoreBusinessEntities();
+            CoreBusinessEntities db = new CoreBusinessEntities();
             try
             {
-                List<TakeGoods> tgList = (from tg in b.TakeGoods where tg.BatchNumber == bNum && tg.DispatctArea == "C001" orderby tg.BrandID select tg).ToList();
+                List<TakeGoods> tgList = (from tg in db.TakeGoods where tg.BatchNumber == bNum && tg.DispatctArea == "C001" orderby tg.BrandID select tg).ToList();
                 return View(tgList);
             }
             finally
             {
-                if (b != null)
-                    ((IDisposable)b).Dispose();
+                if (db != null)
+                    db.Dispose();
             }
         }
         [SalesManager.AuthFilter]
@@ -120,16 +120,16 @@ namespace ElreVio.Controllers
         {
 
             string bNum = Request["bNum"];
-            CoreBusinessEntities b = new CoreBusinessEntities();
+            CoreBusinessEntities db = new CoreBusinessEntities();
             try
             {
-                List<TakeGoods> tgList = (from tg in b.TakeGoods where tg.BatchNumber == bNum && tg.DispatctArea == "001" orderby tg.BrandID select tg).ToList();
+                List<TakeGoods> tgList = (from tg in db.TakeGoods where tg.BatchNumber == bNum && tg.DispatctArea == "001" orderby tg.BrandID select tg).ToList();
                 return View(tgList);
             }
             finally
             {
-                if (b != null)
-                    ((IDisposable)b).Dispose();
+                if (db != null)
+                    db.Dispose();
             }
         }
 
@@ -196,7 +196,7 @@ namespace ElreVio.Controllers
         public ActionResult RemoteOrderDel(int id)
         {
             BackOrderService.BackOrderEntities entity = new BackOrderService.BackOrderEntities(new Uri("http://service.order.example/BackOrderService.svc/"));
-            string val = entity.Execute<string>(new Uri("http://service.order.example/backOrderService.svc/DelOrder?OrderSN='" + id + "'")).FirstOrDefault();
+            entity.Execute<string>(new Uri("http://service.order.example/backOrderService.svc/DelOrder?OrderSN='" + id + "'")).FirstOrDefault();
             return RedirectToAction("NewOrderList");
         }
 
