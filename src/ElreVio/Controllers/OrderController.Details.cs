@@ -53,20 +53,20 @@ namespace ElreVio.Controllers
                 List<OutGoods> goods = GoodsStock.GetOutGoodsAmount(lstod, lstop);
 
                 string[] goodsSnArray = (from og in GoodsStock.GetAllGoodsAmount(lstod, lstop) select og.GoodsSn).ToArray();
-                List<StockGoods> goodsSn = GoodsStock.DataSetToStockGoods(GoodsStock.GetRealStock(goodsSnArray));
+                List<StockGoods> stockList = GoodsStock.DataSetToStockGoods(GoodsStock.GetRealStock(goodsSnArray));
 
                 List<OrderDetailPro> list = new List<OrderDetailPro>();
                 List<PresentPro> pList = new List<PresentPro>();
 
                 foreach (OrderDetail od in lstod)
                 {
-                   StockGoods stockGoods = (from sg in goodsSn where sg.GoodsSn == od.GoodsSn && sg.DispatctArea == "001" select sg).FirstOrDefault();
-                   StockGoods WarehouseGoods = (from sg in goodsSn where sg.GoodsSn == od.GoodsSn && sg.DispatctArea == "C001" select sg).FirstOrDefault();
+                   StockGoods outletGoods = (from sg in stockList where sg.GoodsSn == od.GoodsSn && sg.DispatctArea == "001" select sg).FirstOrDefault();
+                   StockGoods warehouseGoods = (from sg in stockList where sg.GoodsSn == od.GoodsSn && sg.DispatctArea == "C001" select sg).FirstOrDefault();
 
                    OrderDetailPro detailPro = new OrderDetailPro();
                    detailPro.detail = od;
-                   detailPro.outlet_stock = stockGoods == null ? 0 : stockGoods.RtCount;
-                   detailPro.warehouse_stock = WarehouseGoods == null ? 0 : WarehouseGoods.RtCount;
+                   detailPro.outlet_stock = outletGoods == null ? 0 : outletGoods.RtCount;
+                   detailPro.warehouse_stock = warehouseGoods == null ? 0 : warehouseGoods.RtCount;
                    detailPro.stockout = od.GoodsNumber > od.AllotItemCount;
                    list.Add(detailPro);
                 }
@@ -75,13 +75,13 @@ namespace ElreVio.Controllers
 
                 foreach (var p in lstop)
                 {
-                    StockGoods stockGoods = (from sg in goodsSn where sg.GoodsSn == p.Goodssn && sg.DispatctArea == "001" select sg).FirstOrDefault();
-                    StockGoods WarehouseGoods = (from sg in goodsSn where sg.GoodsSn == p.Goodssn && sg.DispatctArea == "C001" select sg).FirstOrDefault();
+                    StockGoods outletGoods = (from sg in stockList where sg.GoodsSn == p.Goodssn && sg.DispatctArea == "001" select sg).FirstOrDefault();
+                    StockGoods warehouseGoods = (from sg in stockList where sg.GoodsSn == p.Goodssn && sg.DispatctArea == "C001" select sg).FirstOrDefault();
 
                     PresentPro presentPro = new PresentPro();
                     presentPro.present = p;
-                    presentPro.outlet_stock = stockGoods == null ? 0 : stockGoods.RtCount;
-                    presentPro.warehouse_stock = WarehouseGoods == null ? 0 : WarehouseGoods.RtCount;
+                    presentPro.outlet_stock = outletGoods == null ? 0 : outletGoods.RtCount;
+                    presentPro.warehouse_stock = warehouseGoods == null ? 0 : warehouseGoods.RtCount;
                     presentPro.stockout = p.Amount > p.AllotItemCount;
                     pList.Add(presentPro);
                 }
@@ -136,20 +136,20 @@ namespace ElreVio.Controllers
                 List<OutGoods> goods = GoodsStock.GetOutGoodsAmount(lstod, lstop);
 
                 string[] goodsSnArray = (from og in GoodsStock.GetAllGoodsAmount(lstod, lstop) select og.GoodsSn).ToArray();
-                List<StockGoods> goodsSn = GoodsStock.DataSetToStockGoods(GoodsStock.GetRealStock(goodsSnArray));
+                List<StockGoods> stockList = GoodsStock.DataSetToStockGoods(GoodsStock.GetRealStock(goodsSnArray));
 
                 List<OrderDetailPro> list = new List<OrderDetailPro>();
                 List<PresentPro> pList = new List<PresentPro>();
 
                 foreach (OrderDetail od in lstod)
                 {
-                    StockGoods stockGoods = (from sg in goodsSn where sg.GoodsSn == od.GoodsSn && sg.DispatctArea == "001" select sg).FirstOrDefault();
-                    StockGoods FactoryGoods = (from sg in goodsSn where sg.GoodsSn == od.GoodsSn && sg.DispatctArea == "C001" select sg).FirstOrDefault();
+                    StockGoods outletGoods = (from sg in stockList where sg.GoodsSn == od.GoodsSn && sg.DispatctArea == "001" select sg).FirstOrDefault();
+                    StockGoods warehouseGoods = (from sg in stockList where sg.GoodsSn == od.GoodsSn && sg.DispatctArea == "C001" select sg).FirstOrDefault();
 
                     OrderDetailPro detailPro = new OrderDetailPro();
                     detailPro.detail = od;
-                    detailPro.outlet_stock = stockGoods == null ? 0 : stockGoods.RtCount;
-                    detailPro.warehouse_stock = FactoryGoods == null ? 0 : FactoryGoods.RtCount;
+                    detailPro.outlet_stock = outletGoods == null ? 0 : outletGoods.RtCount;
+                    detailPro.warehouse_stock = warehouseGoods == null ? 0 : warehouseGoods.RtCount;
                     detailPro.stockout = od.GoodsNumber > detailPro.outlet_stock + detailPro.warehouse_stock;
                     list.Add(detailPro);
                 }
@@ -158,13 +158,13 @@ namespace ElreVio.Controllers
 
                 foreach (var p in lstop)
                 {
-                    StockGoods stockGoods = (from sg in goodsSn where sg.GoodsSn == p.Goodssn && sg.DispatctArea == "001" select sg).FirstOrDefault();
-                    StockGoods FactoryGoods = (from sg in goodsSn where sg.GoodsSn == p.Goodssn && sg.DispatctArea == "C001" select sg).FirstOrDefault();
+                    StockGoods outletGoods = (from sg in stockList where sg.GoodsSn == p.Goodssn && sg.DispatctArea == "001" select sg).FirstOrDefault();
+                    StockGoods warehouseGoods = (from sg in stockList where sg.GoodsSn == p.Goodssn && sg.DispatctArea == "C001" select sg).FirstOrDefault();
 
                     PresentPro presentPro = new PresentPro();
                     presentPro.present = p;
-                    presentPro.outlet_stock = stockGoods == null ? 0 : stockGoods.RtCount;
-                    presentPro.warehouse_stock = FactoryGoods == null ? 0 : FactoryGoods.RtCount;
+                    presentPro.outlet_stock = outletGoods == null ? 0 : outletGoods.RtCount;
+                    presentPro.warehouse_stock = warehouseGoods == null ? 0 : warehouseGoods.RtCount;
                     presentPro.stockout = p.Amount > presentPro.outlet_stock + presentPro.warehouse_stock;
                     pList.Add(presentPro);
                 }
