@@ -27,9 +27,9 @@ namespace ElreVio.Controllers
             }
             else
             {
-                PSAEntities bDate = new PSAEntities(new Uri("http://regions.example/PSAService.svc/"));
-                oInfo.City = bDate.District.Where(d => d.AreaCode == oInfo.order.provinceID).Select(d => d.AreaName).FirstOrDefault() + bDate.District.Where(d => d.AreaCode == oInfo.order.cityID).Select(d => d.AreaName).FirstOrDefault();
-                oInfo.AreaName = bDate.District.Where(d => d.AreaCode == oInfo.order.areaID).Select(d => d.AreaName).FirstOrDefault();
+                PSAEntities psa = new PSAEntities(new Uri("http://regions.example/PSAService.svc/"));
+                oInfo.City = psa.District.Where(d => d.AreaCode == oInfo.order.provinceID).Select(d => d.AreaName).FirstOrDefault() + psa.District.Where(d => d.AreaCode == oInfo.order.cityID).Select(d => d.AreaName).FirstOrDefault();
+                oInfo.AreaName = psa.District.Where(d => d.AreaCode == oInfo.order.areaID).Select(d => d.AreaName).FirstOrDefault();
             }
             oInfo.buyCount = bOrder.BackOrder.Where(o => o.UserID == oInfo.order.UserID && o.OrderStatus == "完成").Count();
 

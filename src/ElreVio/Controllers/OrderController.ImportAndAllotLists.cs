@@ -27,15 +27,15 @@ namespace ElreVio.Controllers
         public ActionResult ImportData()
         {
             string op = Request["op"];
-            SEBSService.CoreBusinessEntities rs = new SEBSService.CoreBusinessEntities(new Uri(SEBSServiceUriConnString));
+            SEBSService.CoreBusinessEntities sebs = new SEBSService.CoreBusinessEntities(new Uri(SEBSServiceUriConnString));
             if (op == "Import")
             {
-                var result = rs.Execute<string>(new Uri(SEBSServiceUriConnString + "/ImportData")).FirstOrDefault();
+                var result = sebs.Execute<string>(new Uri(SEBSServiceUriConnString + "/ImportData")).FirstOrDefault();
                 return Redirect("/TipInfo/Message/" + result);
             }
             else if (op == "Allo")
             {
-                var result = rs.Execute<string>(new Uri(SEBSServiceUriConnString + "/Allo")).FirstOrDefault();
+                var result = sebs.Execute<string>(new Uri(SEBSServiceUriConnString + "/Allo")).FirstOrDefault();
                 return Redirect("/TipInfo/Message/" + result);
             }
             else
@@ -76,7 +76,7 @@ namespace ElreVio.Controllers
         public ActionResult NewOrderList()
         {
 
-            BackOrderEntities bbe = new BackOrderEntities(new Uri("http://order.service.example/BackOrderService.svc/"));
+            BackOrderEntities backOrderService = new BackOrderEntities(new Uri("http://order.service.example/BackOrderService.svc/"));
 
             Dictionary<string, string> param = new Dictionary<string, string>();
 
@@ -96,30 +96,30 @@ namespace ElreVio.Controllers
             int total = 0;
             List<RemoteOrderPro> models = new List<RemoteOrderPro>();
 
-            total = bbe.BackOrder.Where(o => o.OrderStatus == "待确认").Count();
+            total = backOrderService.BackOrder.Where(o => o.OrderStatus == "待确认").Count();
 
             if (total == 0)
             {
                 return Redirect("/TipInfo/Message/此项目下，没有订单记录");
             }
 
-            List<BackOrder> orders = bbe.BackOrder.Where(o => o.OrderStatus == "待确认").OrderByDescending(b => b.OrderID).Skip((pageIndex - 1) * pSize).Take(pSize).ToList();
+            List<BackOrder> orders = backOrderService.BackOrder.Where(o => o.OrderStatus == "待确认").OrderByDescending(b => b.OrderID).Skip((pageIndex - 1) * pSize).Take(pSize).ToList();
 
-            List<int> SN = GoodsStock.RemoteStockOutOrderSN(orders.Select(o => o.OrderSN).ToArray());
+            List<int> stockoutSNs = GoodsStock.RemoteStockOutOrderSN(orders.Select(o => o.OrderSN).ToArray());
 
             CoreBusinessEntities cbe = new CoreBusinessEntities();
-            using (var re = new ExamineEntities())
+            using (var examine = new ExamineEntities())
             {
                 foreach (BackOrder o in orders)
                 {
                     string orderS = o.OrderSN.ToString();
-                    GoodsInfos g = re.GoodsInfos.Where(c => c.otherMark == orderS).FirstOrDefault();
+                    GoodsInfos g = examine.GoodsInfos.Where(c => c.otherMark == orderS).FirstOrDefault();
                     models.Add(new RemoteOrderPro
                     {
                         order = o,
                         price = g == null ? 0 : g.Price,
                         newOrder = cbe.Order.Where(so => so.UserID == o.UserID && so.OrderStatus == "完成").Count(),
-                        stockout = (SN.Where(so => so == o.OrderSN).Count() == 0 ? false : true)
+                        stockout = (stockoutSNs.Where(sn => sn == o.OrderSN).Count() == 0 ? false : true)
                     });
                 }
             }
@@ -180,14 +180,14 @@ namespace ElreVio.Controllers
 
             List<Order> orders = db.Order.Where(o => (o.OrderStatus == "配货中" || o.OrderStatus=="二次配货")).OrderByDescending(b => b.OrderID).Skip((pageIndex - 1) * pSize).Take(pSize).ToList();
 
-            List<int> SN = GoodsStock.StockOutOrderSN(orders.Select(o => o.OrderSN).ToArray());
+            List<int> stockoutSNs = GoodsStock.StockOutOrderSN(orders.Select(o => o.OrderSN).ToArray());
 
             foreach (Order o in orders)
             {
                 models.Add(new OrderPro
                 {
                     order = o,
-                    stockout = (SN.Where(so => so == o.OrderSN).Count() == 0 ? false : true)
+                    stockout = (stockoutSNs.Where(sn => sn == o.OrderSN).Count() == 0 ? false : true)
                 });
             }
 
