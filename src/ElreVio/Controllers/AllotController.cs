@@ -81,10 +81,10 @@ namespace ElreVio.Controllers
             using (CoreBusinessEntities cbes = new CoreBusinessEntities())
             {
 
-                Order bao = cbes.Order.Where(o => o.OrderSN == id).FirstOrDefault();
-                List<OrderDetail> bap = cbes.OrderDetail.Where(od => od.OrderSN == id).ToList();
-                opm.order = bao;
-                opm.list = bap;
+                Order order = cbes.Order.Where(o => o.OrderSN == id).FirstOrDefault();
+                List<OrderDetail> details = cbes.OrderDetail.Where(od => od.OrderSN == id).ToList();
+                opm.order = order;
+                opm.list = details;
 
                 //1产生省份信息,支持二次配货打印
 
@@ -94,10 +94,10 @@ namespace ElreVio.Controllers
                 }
                 else
                 {
-                    PSAService.PSAEntities ape = new PSAService.PSAEntities(new Uri("http://psa-service.example/PSAService.svc/"));
-                    opm.sheng = ape.District.Where(d => d.AreaCode == opm.order.provinceID).Select(d => d.AreaName).FirstOrDefault()
-                              + ape.District.Where(d => d.AreaCode == opm.order.cityID).Select(d => d.AreaName).FirstOrDefault();
-                    opm.xian = ape.District.Where(d => d.AreaCode == opm.order.areaID).Select(d => d.AreaName).FirstOrDefault();
+                    PSAService.PSAEntities psa = new PSAService.PSAEntities(new Uri("http://psa-service.example/PSAService.svc/"));
+                    opm.sheng = psa.District.Where(d => d.AreaCode == opm.order.provinceID).Select(d => d.AreaName).FirstOrDefault()
+                              + psa.District.Where(d => d.AreaCode == opm.order.cityID).Select(d => d.AreaName).FirstOrDefault();
+                    opm.xian = psa.District.Where(d => d.AreaCode == opm.order.areaID).Select(d => d.AreaName).FirstOrDefault();
                 }
                 //1加备注
                 var remark = cbes.OrderRemark.Where(c => c.OrderSn == id).OrderByDescending(c => c.AddTime).FirstOrDefault();
@@ -110,11 +110,11 @@ namespace ElreVio.Controllers
                 opm.listPresent = cbes.OrderBrandPresent.Where(c => c.OrderSN == id).ToList();
                 using (ExamineEntities examine = new ExamineEntities())
                 {
-                    string orderS = bao.OrderSN.ToString();
-                    GoodsInfos sp = examine.GoodsInfos.Where(c => c.otherMark == orderS).FirstOrDefault();
-                    if (sp != null)
+                    string orderS = order.OrderSN.ToString();
+                    GoodsInfos goodsInfo = examine.GoodsInfos.Where(c => c.otherMark == orderS).FirstOrDefault();
+                    if (goodsInfo != null)
                     {
-                        opm.cashPrice = sp.Price;
+                        opm.cashPrice = goodsInfo.Price;
                     }
                     else
                     {
@@ -133,7 +133,7 @@ namespace ElreVio.Controllers
         [SalesManager.AuthFilter]
         public ActionResult BPrint(int id)
         {
-            PSAService.PSAEntities ape = new PSAService.PSAEntities(new Uri("http://psa-service.example/PSAService.svc/"));
+            PSAService.PSAEntities psa = new PSAService.PSAEntities(new Uri("http://psa-service.example/PSAService.svc/"));
             OrderBarcode ob = new OrderBarcode();
             using (CoreBusinessEntities cbe = new CoreBusinessEntities())
             {
@@ -152,7 +152,7 @@ namespace ElreVio.Controllers
                 }
                 else
                 {
-                    ob.Area = (ape.District.Where(d => d.AreaCode == order.areaID).Select(d => d.AreaName).FirstOrDefault() ?? "未知区域").Trim();
+                    ob.Area = (psa.District.Where(d => d.AreaCode == order.areaID).Select(d => d.AreaName).FirstOrDefault() ?? "未知区域").Trim();
                 }
                 BarCodeHelper.getImage(order.OrderSN.ToString(), "");
             }

@@ -12,10 +12,10 @@ namespace ElreVio.Models.Help
             {
                 string batchstr = "";
                 string transDate = getTransDate();
-                Batch hhc = db.Batch.Where(c => c.BatchStatus == "未配货").FirstOrDefault<Batch>();
-                if (hhc != null)
+                Batch openBatch = db.Batch.Where(c => c.BatchStatus == "未配货").FirstOrDefault<Batch>();
+                if (openBatch != null)
                 {
-                    return hhc.BatchNumber;
+                    return openBatch.BatchNumber;
                 }
                 else
                 {
