@@ -528,7 +528,7 @@ namespace ElreVio
             var presents = ctx.OrderBrandPresent.Where(p => sns.Contains(p.OrderSN)).ToList();
             foreach (var detail in ods)
             {
-                var settingDetail = new TempOrderDetail()
+                var tempDetail = new TempOrderDetail()
                 {
                     BarCode = detail.BarCode,
                     GoodsName = detail.GoodsName,
@@ -541,11 +541,11 @@ namespace ElreVio
                     ShopPrice = detail.ShopPrice,
                     StockStatus = detail.StockStatus
                 };
-                ctx.AddToTempOrderDetail(settingDetail);
+                ctx.AddToTempOrderDetail(tempDetail);
             }
             foreach (var present in presents)
             {
-                var settingPresent = new TempOrderBrandPresent()
+                var tempPresent = new TempOrderBrandPresent()
                 {
                     Amount = present.Amount,
                     BarCode = present.BarCode,
@@ -555,7 +555,7 @@ namespace ElreVio
                     OrderSN = present.OrderSN,
                     PresentName = present.PresentName,
                 };
-                ctx.AddToTempOrderBrandPresent(settingPresent);
+                ctx.AddToTempOrderBrandPresent(tempPresent);
             }
             ctx.SaveChanges();
             ctx.Dispose();

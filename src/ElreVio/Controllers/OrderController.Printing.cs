@@ -77,16 +77,16 @@ namespace ElreVio.Controllers
                 {
                     return Redirect("/TipInfo/Message/没有可供打印的订单");
                 }
-                string oIdList = String.Join(",", ordersList.Select(o => o.OrderSN).ToArray());
-                var oList = GetOrderDetailList(oIdList);
-                var pList = GetOrderBrandPresentList(oIdList);
+                string orderSNs = String.Join(",", ordersList.Select(o => o.OrderSN).ToArray());
+                var details = GetOrderDetailList(orderSNs);
+                var presents = GetOrderBrandPresentList(orderSNs);
                 int num = 0;
                 foreach (var o in ordersList)
                 {
                     var orderPrint = new OrderPrintModel();
                     orderPrint.order = o;
-                    orderPrint.list = oList.Where(od => od.OrderSN == o.OrderSN).ToList();
-                    orderPrint.pList = pList.Where(p => p.OrderSN == o.OrderSN).ToList();
+                    orderPrint.list = details.Where(od => od.OrderSN == o.OrderSN).ToList();
+                    orderPrint.pList = presents.Where(p => p.OrderSN == o.OrderSN).ToList();
 					orderPrint.oid = num;
 					num++;
                     var lp = core.OrderBrandPresent.Where(c => c.OrderSN == o.OrderSN).ToList();
