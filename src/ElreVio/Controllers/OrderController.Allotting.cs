@@ -152,16 +152,16 @@ namespace ElreVio.Controllers
             List<DbDataRecord> data = entities.CreateQuery<DbDataRecord>(esqlQuery).ToList();
             entities.Dispose();
             List<OrderDetail> list = new List<OrderDetail>();
-            foreach (DbDataRecord order in data) 
+            foreach (DbDataRecord record in data) 
             {
                 list.Add(new OrderDetail() 
                 { 
-                     GoodsNumber =Convert.ToInt32( order["GoodsNumber"]),
-                     GoodsName =order["GoodsName"].ToString(),
-                     GoodsSn =order["GoodsSn"].ToString(),
-                     ItemID =Convert.ToInt32( order["ItemID"]),
-                     OrderSN =Convert.ToInt32( order["OrderSN"]),
-                     ShopPrice =Convert.ToDecimal( order["ShopPrice"]),
+                     GoodsNumber =Convert.ToInt32( record["GoodsNumber"]),
+                     GoodsName =record["GoodsName"].ToString(),
+                     GoodsSn =record["GoodsSn"].ToString(),
+                     ItemID =Convert.ToInt32( record["ItemID"]),
+                     OrderSN =Convert.ToInt32( record["OrderSN"]),
+                     ShopPrice =Convert.ToDecimal( record["ShopPrice"]),
                 });
             }
             return list;
@@ -173,15 +173,15 @@ namespace ElreVio.Controllers
             string esqlQuery = "select a.OrderSN,a.Amount, a.GoodsSN,a.OrderBrandPresentID,a.PresentName from CoreBusinessEntities.OrderBrandPresent as a where a.OrderSN in {" + SafeOrderSNs(OrderSNs) + "} ";
             List<DbDataRecord> data = entities.CreateQuery<DbDataRecord>(esqlQuery).ToList();
             entities.Dispose(); List<OrderBrandPresent> list = new List<OrderBrandPresent>();
-            foreach (DbDataRecord order in data)
+            foreach (DbDataRecord record in data)
             {
                 list.Add(new OrderBrandPresent()
                 {
-                    Amount = Convert.ToInt32(order["Amount"]),
-                    Goodssn = order["Goodssn"].ToString(),
-                    OrderBrandPresentID = Convert.ToInt32(order["OrderBrandPresentID"]),
-                    OrderSN = Convert.ToInt32(order["OrderSN"]),
-                    PresentName = order["PresentName"].ToString(),
+                    Amount = Convert.ToInt32(record["Amount"]),
+                    Goodssn = record["Goodssn"].ToString(),
+                    OrderBrandPresentID = Convert.ToInt32(record["OrderBrandPresentID"]),
+                    OrderSN = Convert.ToInt32(record["OrderSN"]),
+                    PresentName = record["PresentName"].ToString(),
                 });
             }
             return list;

@@ -24,9 +24,9 @@ namespace ElreVio.Controllers
         {
             OrderInfo oInfo = new OrderInfo();
             //订单信息
-            using (CoreBusinessEntities cbq = new CoreBusinessEntities())
+            using (CoreBusinessEntities db = new CoreBusinessEntities())
             {
-                oInfo.order = cbq.Order.Where(o => o.OrderSN == id).FirstOrDefault();
+                oInfo.order = db.Order.Where(o => o.OrderSN == id).FirstOrDefault();
                 if (oInfo.order == null)
                 {
                     return Redirect("/TipInfo/Message/没有找到此订单");
@@ -43,12 +43,12 @@ namespace ElreVio.Controllers
                     oInfo.City = "";
                 }
                 //购买次数
-                oInfo.buyCount = cbq.Order.Where(o => o.UserID == oInfo.order.UserID && o.OrderStatus == "完成").Count();
+                oInfo.buyCount = db.Order.Where(o => o.UserID == oInfo.order.UserID && o.OrderStatus == "完成").Count();
 
                 #region 商品信息
 
-                List<OrderDetail> lstod = cbq.OrderDetail.Where(od => od.OrderSN == id).ToList();
-                List<OrderBrandPresent> lstop = cbq.OrderBrandPresent.Where(p => p.OrderSN == id).ToList();
+                List<OrderDetail> lstod = db.OrderDetail.Where(od => od.OrderSN == id).ToList();
+                List<OrderBrandPresent> lstop = db.OrderBrandPresent.Where(p => p.OrderSN == id).ToList();
 
                 List<OutGoods> goods = GoodsStock.GetOutGoodsAmount(lstod, lstop);
 
@@ -92,7 +92,7 @@ namespace ElreVio.Controllers
 
                 #region 备注信息
                 //备注信息
-                oInfo.listRemark = cbq.OrderRemark.Where(c => c.OrderSn == id).ToList();
+                oInfo.listRemark = db.OrderRemark.Where(c => c.OrderSn == id).ToList();
                 #endregion
             }
             return View(oInfo);
@@ -107,9 +107,9 @@ namespace ElreVio.Controllers
         {
             OrderInfo oInfo = new OrderInfo();
             //订单信息
-            using (CoreBusinessEntities cbq = new CoreBusinessEntities())
+            using (CoreBusinessEntities db = new CoreBusinessEntities())
             {
-                oInfo.order = cbq.Order.Where(o => o.OrderSN == id).FirstOrDefault();
+                oInfo.order = db.Order.Where(o => o.OrderSN == id).FirstOrDefault();
                 if (oInfo.order == null)
                 {
                     return Redirect("/TipInfo/Message/没有找到此订单");
@@ -126,12 +126,12 @@ namespace ElreVio.Controllers
                     oInfo.City = "";
                 }
                 //购买次数
-                oInfo.buyCount = cbq.Order.Where(o => o.UserID == oInfo.order.UserID && o.OrderStatus == "完成").Count();
+                oInfo.buyCount = db.Order.Where(o => o.UserID == oInfo.order.UserID && o.OrderStatus == "完成").Count();
 
                 #region 商品信息
 
-                List<OrderDetail> lstod = cbq.OrderDetail.Where(od => od.OrderSN == id).ToList();
-                List<OrderBrandPresent> lstop = cbq.OrderBrandPresent.Where(p => p.OrderSN == id).ToList();
+                List<OrderDetail> lstod = db.OrderDetail.Where(od => od.OrderSN == id).ToList();
+                List<OrderBrandPresent> lstop = db.OrderBrandPresent.Where(p => p.OrderSN == id).ToList();
 
                 List<OutGoods> goods = GoodsStock.GetOutGoodsAmount(lstod, lstop);
 
@@ -175,7 +175,7 @@ namespace ElreVio.Controllers
 
                 #region 备注信息
                 //备注信息
-                oInfo.listRemark = cbq.OrderRemark.Where(c => c.OrderSn == id).ToList();
+                oInfo.listRemark = db.OrderRemark.Where(c => c.OrderSn == id).ToList();
                 #endregion
             }
             return View(oInfo);
