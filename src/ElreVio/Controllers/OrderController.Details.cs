@@ -24,9 +24,9 @@ namespace ElreVio.Controllers
         {
             OrderInfo oInfo = new OrderInfo();
             //订单信息
-            using (CoreBusinessEntities cbq = new CoreBusinessEntities())
+            using (CoreBusinessEntities db = new CoreBusinessEntities())
             {
-                oInfo.order = cbq.Order.Where(o => o.OrderSN == id).FirstOrDefault();
+                oInfo.order = db.Order.Where(o => o.OrderSN == id).FirstOrDefault();
                 if (oInfo.order == null)
                 {
                     return Redirect("/TipInfo/Message/没有找到此订单");
@@ -43,30 +43,30 @@ namespace ElreVio.Controllers
                     oInfo.City = "";
                 }
                 //购买次数
-                oInfo.buyCount = cbq.Order.Where(o => o.UserID == oInfo.order.UserID && o.OrderStatus == "完成").Count();
+                oInfo.buyCount = db.Order.Where(o => o.UserID == oInfo.order.UserID && o.OrderStatus == "完成").Count();
 
                 #region 商品信息
 
-                List<OrderDetail> lstod = cbq.OrderDetail.Where(od => od.OrderSN == id).ToList();
-                List<OrderBrandPresent> lstop = cbq.OrderBrandPresent.Where(p => p.OrderSN == id).ToList();
+                List<OrderDetail> lstod = db.OrderDetail.Where(od => od.OrderSN == id).ToList();
+                List<OrderBrandPresent> lstop = db.OrderBrandPresent.Where(p => p.OrderSN == id).ToList();
 
                 List<OutGoods> goods = GoodsStock.GetOutGoodsAmount(lstod, lstop);
 
                 string[] goodsSnArray = (from og in GoodsStock.GetAllGoodsAmount(lstod, lstop) select og.GoodsSn).ToArray();
-                List<StockGoods> goodsSn = GoodsStock.DataSetToStockGoods(GoodsStock.GetRealStock(goodsSnArray));
+                List<StockGoods> stockList = GoodsStock.DataSetToStockGoods(GoodsStock.GetRealStock(goodsSnArray));
 
                 List<OrderDetailPro> list = new List<OrderDetailPro>();
                 List<PresentPro> pList = new List<PresentPro>();
 
                 foreach (OrderDetail od in lstod)
                 {
-                   StockGoods stockGoods = (from sg in goodsSn where sg.GoodsSn == od.GoodsSn && sg.DispatctArea == "001" select sg).FirstOrDefault();
-                   StockGoods WarehouseGoods = (from sg in goodsSn where sg.GoodsSn == od.GoodsSn && sg.DispatctArea == "C001" select sg).FirstOrDefault();
+                   StockGoods outletGoods = (from sg in stockList where sg.GoodsSn == od.GoodsSn && sg.DispatctArea == "001" select sg).FirstOrDefault();
+                   StockGoods warehouseGoods = (from sg in stockList where sg.GoodsSn == od.GoodsSn && sg.DispatctArea == "C001" select sg).FirstOrDefault();
 
                    OrderDetailPro detailPro = new OrderDetailPro();
                    detailPro.detail = od;
-                   detailPro.outlet_stock = stockGoods == null ? 0 : stockGoods.RtCount;
-                   detailPro.warehouse_stock = WarehouseGoods == null ? 0 : WarehouseGoods.RtCount;
+                   detailPro.outlet_stock = outletGoods == null ? 0 : outletGoods.RtCount;
+                   detailPro.warehouse_stock = warehouseGoods == null ? 0 : warehouseGoods.RtCount;
                    detailPro.stockout = od.GoodsNumber > od.AllotItemCount;
                    list.Add(detailPro);
                 }
@@ -75,13 +75,13 @@ namespace ElreVio.Controllers
 
                 foreach (var p in lstop)
                 {
-                    StockGoods stockGoods = (from sg in goodsSn where sg.GoodsSn == p.Goodssn && sg.DispatctArea == "001" select sg).FirstOrDefault();
-                    StockGoods WarehouseGoods = (from sg in goodsSn where sg.GoodsSn == p.Goodssn && sg.DispatctArea == "C001" select sg).FirstOrDefault();
+                    StockGoods outletGoods = (from sg in stockList where sg.GoodsSn == p.Goodssn && sg.DispatctArea == "001" select sg).FirstOrDefault();
+                    StockGoods warehouseGoods = (from sg in stockList where sg.GoodsSn == p.Goodssn && sg.DispatctArea == "C001" select sg).FirstOrDefault();
 
                     PresentPro presentPro = new PresentPro();
                     presentPro.present = p;
-                    presentPro.outlet_stock = stockGoods == null ? 0 : stockGoods.RtCount;
-                    presentPro.warehouse_stock = WarehouseGoods == null ? 0 : WarehouseGoods.RtCount;
+                    presentPro.outlet_stock = outletGoods == null ? 0 : outletGoods.RtCount;
+                    presentPro.warehouse_stock = warehouseGoods == null ? 0 : warehouseGoods.RtCount;
                     presentPro.stockout = p.Amount > p.AllotItemCount;
                     pList.Add(presentPro);
                 }
@@ -92,7 +92,7 @@ namespace ElreVio.Controllers
 
                 #region 备注信息
                 //备注信息
-                oInfo.listRemark = cbq.OrderRemark.Where(c => c.OrderSn == id).ToList();
+                oInfo.listRemark = db.OrderRemark.Where(c => c.OrderSn == id).ToList();
                 #endregion
             }
             return View(oInfo);
@@ -107,9 +107,9 @@ namespace ElreVio.Controllers
         {
             OrderInfo oInfo = new OrderInfo();
             //订单信息
-            using (CoreBusinessEntities cbq = new CoreBusinessEntities())
+            using (CoreBusinessEntities db = new CoreBusinessEntities())
             {
-                oInfo.order = cbq.Order.Where(o => o.OrderSN == id).FirstOrDefault();
+                oInfo.order = db.Order.Where(o => o.OrderSN == id).FirstOrDefault();
                 if (oInfo.order == null)
                 {
                     return Redirect("/TipInfo/Message/没有找到此订单");
@@ -126,30 +126,30 @@ namespace ElreVio.Controllers
                     oInfo.City = "";
                 }
                 //购买次数
-                oInfo.buyCount = cbq.Order.Where(o => o.UserID == oInfo.order.UserID && o.OrderStatus == "完成").Count();
+                oInfo.buyCount = db.Order.Where(o => o.UserID == oInfo.order.UserID && o.OrderStatus == "完成").Count();
 
                 #region 商品信息
 
-                List<OrderDetail> lstod = cbq.OrderDetail.Where(od => od.OrderSN == id).ToList();
-                List<OrderBrandPresent> lstop = cbq.OrderBrandPresent.Where(p => p.OrderSN == id).ToList();
+                List<OrderDetail> lstod = db.OrderDetail.Where(od => od.OrderSN == id).ToList();
+                List<OrderBrandPresent> lstop = db.OrderBrandPresent.Where(p => p.OrderSN == id).ToList();
 
                 List<OutGoods> goods = GoodsStock.GetOutGoodsAmount(lstod, lstop);
 
                 string[] goodsSnArray = (from og in GoodsStock.GetAllGoodsAmount(lstod, lstop) select og.GoodsSn).ToArray();
-                List<StockGoods> goodsSn = GoodsStock.DataSetToStockGoods(GoodsStock.GetRealStock(goodsSnArray));
+                List<StockGoods> stockList = GoodsStock.DataSetToStockGoods(GoodsStock.GetRealStock(goodsSnArray));
 
                 List<OrderDetailPro> list = new List<OrderDetailPro>();
                 List<PresentPro> pList = new List<PresentPro>();
 
                 foreach (OrderDetail od in lstod)
                 {
-                    StockGoods stockGoods = (from sg in goodsSn where sg.GoodsSn == od.GoodsSn && sg.DispatctArea == "001" select sg).FirstOrDefault();
-                    StockGoods FactoryGoods = (from sg in goodsSn where sg.GoodsSn == od.GoodsSn && sg.DispatctArea == "C001" select sg).FirstOrDefault();
+                    StockGoods outletGoods = (from sg in stockList where sg.GoodsSn == od.GoodsSn && sg.DispatctArea == "001" select sg).FirstOrDefault();
+                    StockGoods warehouseGoods = (from sg in stockList where sg.GoodsSn == od.GoodsSn && sg.DispatctArea == "C001" select sg).FirstOrDefault();
 
                     OrderDetailPro detailPro = new OrderDetailPro();
                     detailPro.detail = od;
-                    detailPro.outlet_stock = stockGoods == null ? 0 : stockGoods.RtCount;
-                    detailPro.warehouse_stock = FactoryGoods == null ? 0 : FactoryGoods.RtCount;
+                    detailPro.outlet_stock = outletGoods == null ? 0 : outletGoods.RtCount;
+                    detailPro.warehouse_stock = warehouseGoods == null ? 0 : warehouseGoods.RtCount;
                     detailPro.stockout = od.GoodsNumber > detailPro.outlet_stock + detailPro.warehouse_stock;
                     list.Add(detailPro);
                 }
@@ -158,13 +158,13 @@ namespace ElreVio.Controllers
 
                 foreach (var p in lstop)
                 {
-                    StockGoods stockGoods = (from sg in goodsSn where sg.GoodsSn == p.Goodssn && sg.DispatctArea == "001" select sg).FirstOrDefault();
-                    StockGoods FactoryGoods = (from sg in goodsSn where sg.GoodsSn == p.Goodssn && sg.DispatctArea == "C001" select sg).FirstOrDefault();
+                    StockGoods outletGoods = (from sg in stockList where sg.GoodsSn == p.Goodssn && sg.DispatctArea == "001" select sg).FirstOrDefault();
+                    StockGoods warehouseGoods = (from sg in stockList where sg.GoodsSn == p.Goodssn && sg.DispatctArea == "C001" select sg).FirstOrDefault();
 
                     PresentPro presentPro = new PresentPro();
                     presentPro.present = p;
-                    presentPro.outlet_stock = stockGoods == null ? 0 : stockGoods.RtCount;
-                    presentPro.warehouse_stock = FactoryGoods == null ? 0 : FactoryGoods.RtCount;
+                    presentPro.outlet_stock = outletGoods == null ? 0 : outletGoods.RtCount;
+                    presentPro.warehouse_stock = warehouseGoods == null ? 0 : warehouseGoods.RtCount;
                     presentPro.stockout = p.Amount > presentPro.outlet_stock + presentPro.warehouse_stock;
                     pList.Add(presentPro);
                 }
@@ -175,7 +175,7 @@ namespace ElreVio.Controllers
 
                 #region 备注信息
                 //备注信息
-                oInfo.listRemark = cbq.OrderRemark.Where(c => c.OrderSn == id).ToList();
+                oInfo.listRemark = db.OrderRemark.Where(c => c.OrderSn == id).ToList();
                 #endregion
             }
             return View(oInfo);
